@@ -1,0 +1,9 @@
+using System.ComponentModel;
+using System.CodeDom.Compiler;
+
+namespace Nevron.Nov.Diagram.Licensing
+{
+	/// <exclude/>
+	[GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+	public delegate void BitsDuJourCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
+}

@@ -1,0 +1,8 @@
+using System.CodeDom.Compiler;
+
+namespace Nevron.Nov.Diagram.Licensing
+{
+	/// <exclude/>
+	[GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+	public delegate void DeactivateCompletedEventHandler(object sender, DeactivateCompletedEventArgs e);
+}

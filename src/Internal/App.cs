@@ -1,0 +1,399 @@
+using System;
+using System.Linq;
+using AppKit;
+using Foundation;
+using Nevron.Nov.Dom;
+using Nevron.Nov.Presentation;
+using Nevron.Nov.Diagram.DrawingCommands;
+using Nevron.Nov.UI;
+
+using Nevron.Nov.Office.Draw;
+using StoreKit;
+using Nevron.Nov.Diagram.UI;
+using Nevron.Nov.Diagram;
+using Nevron.Nov.Mac;
+
+namespace Nevron.Nov.Internal
+{
+    //Window delegate
+    class NMainWindowDelegate : NSWindowDelegate
+    {
+        readonly NMainWindow m_MainWindow;
+
+        public NMainWindowDelegate(NMainWindow mainWindow)
+        {
+            m_MainWindow = mainWindow;
+        }
+
+        public override bool WindowShouldClose(Foundation.NSObject sender)
+        {
+            return ((сСв<кцп>)m_MainWindow.шХс).цСв();
+        }
+    }
+
+    class NHideCommandAction : NDrawingCommandAction
+    {
+        #region Static
+
+        public static readonly NSchema NHideCommandActionSchema;
+
+        #endregion
+
+        #region Constructors
+
+        public NHideCommandAction()
+        {
+        }
+
+        static NHideCommandAction()
+        {
+            // Register the type
+            NHideCommandActionSchema = NSchema.Create(typeof(NHideCommandAction), NDrawingCommandAction.NDrawingCommandActionSchema);
+        }
+
+        #endregion
+
+        #region NDrawingCommandAction Members
+
+        public override NCommand GetCommand()
+        {
+            return NMacDiagramControl.HideCommand;
+        }
+
+        public override void Execute(NNode node, object commandExecutionContext)
+        {
+            NSApplication.SharedApplication.Hide(NMacApplicationDelegate.фХс);
+        }
+
+        #endregion
+    }
+
+    class NHideOthersCommandAction : NDrawingCommandAction
+    {
+        #region Static
+
+        public static readonly NSchema NHideOthersCommandActionSchema;
+
+        #endregion
+
+        #region Constructors
+
+        public NHideOthersCommandAction()
+        {
+        }
+
+        static NHideOthersCommandAction()
+        {
+            // Register the type
+            NHideOthersCommandActionSchema = NSchema.Create(typeof(NHideOthersCommandAction), NDrawingCommandAction.NDrawingCommandActionSchema);
+        }
+
+        #endregion
+
+        #region NDrawingCommandAction Members
+
+        public override NCommand GetCommand()
+        {
+            return NMacDiagramControl.HideOthersCommand;
+        }
+
+        public override void Execute(NNode node, object commandExecutionContext)
+        {
+            NSApplication.SharedApplication.HideOtherApplications(NMacApplicationDelegate.фХс);
+        }
+
+        #endregion
+    }
+
+    class NMacMyDrawFileMenuBuilder : NDiagramFileMenuBuilder
+    {
+        #region Fields
+
+        bool m_OpenOnly;
+
+        #endregion
+
+        #region Construction
+
+        public NMacMyDrawFileMenuBuilder(bool openOnly)
+        {
+            m_OpenOnly = openOnly;
+        }
+
+        #endregion
+
+        #region Implementation
+
+        protected override void AddItems(NMenuItemCollection items)
+        {
+            if (m_OpenOnly)
+                items.Add(CreateMenuItem(NResources.Image_File_Open_png, NDrawingView.OpenCommand));
+            else
+                base.AddItems(items);
+        }
+
+        #endregion
+    }
+
+    class NLicensingControl : бЩо
+    {
+        #region Fields
+
+        SKProduct mSKProduct;
+        NStorePurchase mPurchase;
+        NButton mBuyButton;
+        NButton mRestoreButton;
+        NStackPanel mPurchasePanel;
+
+        Nevron.Draw.Licensing.NLicensing mLicensingSrvice;
+
+        static NSString sProductKey;
+
+        public static readonly NSchema NLicensingControlSchema;
+
+        #endregion
+
+        #region Constructors
+
+        public NLicensingControl()
+        {
+            mLicensingSrvice = new global::Nevron.Draw.Licensing.NLicensing();
+            mLicensingSrvice.GetCurrentLicenseCompleted += new Nevron.Draw.Licensing.GetCurrentLicenseCompletedEventHandler(mLicensingSrvice_GetCurrentLicenseCompleted);
+            mLicensingSrvice.GetAvailableLicensesCompleted += mLicensingSrvice_GetAvailableLicensesCompleted;
+            mLicensingSrvice.ActivateCompleted += mLicensingSrvice_ActivateCompleted;
+            mLicensingSrvice.DeactivateCompleted += mLicensingSrvice_DeactivateCompleted;
+            mLicensingSrvice.GetVersionsCompleted += mLicensingSrvice_GetVersionsCompleted;
+            mLicensingSrvice.GetLatestVersionCompleted += mLicensingSrvice_GetLatestVersionCompleted;
+            mLicensingSrvice.Timeout = 30000;
+        }
+
+        static NLicensingControl()
+        {
+            sProductKey = new NSString("N.APP.TEXTEDITOR.MAC");
+            NLicensingControlSchema = NSchema.Create(typeof(NLicensingControl), бЩо.бЩоSchema);
+        }
+
+        #endregion
+
+        #region Doors_LicensingBaseControl_Implementation
+
+        protected override void гЩо()
+        {
+            String productVersion = вЩо();
+            Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(ENEditionType.Purchase, productVersion);
+            mLicensingSrvice.GetCurrentLicenseAsync(licenseParameters, System.Environment.MachineName);
+        }
+
+        protected override void дЩо()
+        {
+            mLicensingSrvice.GetAvailableLicensesAsync("<web-service-code>", Nevron.Draw.Licensing.ENProduct.MyDrawMac, пЭо);
+        }
+
+        protected override void еЩо(ENEditionType licenseType, string licenseInfoVersion)
+        {
+            Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(licenseType, licenseInfoVersion);
+            mLicensingSrvice.ActivateAsync(licenseParameters, System.Environment.MachineName);
+        }
+
+        protected override void иЩо(ENEditionType licenseType, string licenseInfoVersion)
+        {
+            Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(licenseType, licenseInfoVersion);
+            mLicensingSrvice.DeactivateAsync(licenseParameters, System.Environment.MachineName);
+        }
+
+        protected override void лЩо(ENEditionType licenseType)
+        {
+            Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(licenseType, вЩо());
+            mLicensingSrvice.GetVersionsAsync(licenseParameters);
+        }
+
+        protected override void нЩо()
+        {
+            mLicensingSrvice.GetLatestVersionAsync("<web-service-code>", Nevron.Draw.Licensing.ENProduct.MyDrawMac);
+        }
+
+        Nevron.Draw.Licensing.NLicenseParameters CreateNLicenseParameters(ENEditionType licenseType, string licenseInfoVersion)
+        {
+            Nevron.Draw.Licensing.NLicenseParameters licenseParameters = new Nevron.Draw.Licensing.NLicenseParameters();
+            licenseParameters.SecurityCode = "<web-service-code>";
+            licenseParameters.UserName = пЭо;
+            licenseParameters.Password = рЭо;
+            licenseParameters.MachineId = NLicenseManager.Instance.жЪг;
+            licenseParameters.Product = Nevron.Draw.Licensing.ENProduct.MyDrawMac;
+            licenseParameters.VersionNumber = licenseInfoVersion;
+            licenseParameters.LicenseType = licenseType;
+            return licenseParameters;
+        }
+
+        private void mLicensingSrvice_GetCurrentLicenseCompleted(object sender, Nevron.Draw.Licensing.GetCurrentLicenseCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                юЩо(ENActivationResult.NotActivated, e.Error);
+                return;
+            }
+            ENActivationResult result = e.Result;
+            юЩо(result, e.Error);
+        }
+
+        private void mLicensingSrvice_GetAvailableLicensesCompleted(object sender, Nevron.Draw.Licensing.GetAvailableLicensesCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                ВЩо(null, e.Error);
+                return;
+            }
+            Nevron.Draw.Licensing.NLicenseCounter[] items = e.Result;
+            ЛЭо[] nLicensingCounters =
+                items == null ? null :
+                items.Length == 0 ? new ЛЭо[0] :
+                new ЛЭо[items.Length];
+
+            if (items != null)
+            {
+                for (int i = 0; i < items.Length; i++)
+                {
+                    Nevron.Draw.Licensing.NLicenseCounter licenseInfo = items[i];
+                    ENEditionType licenseType = licenseInfo.LicenseType;
+
+                    nLicensingCounters[i] = new ЛЭо(
+                        licenseType, licenseInfo.Version, licenseInfo.Count);
+
+                }
+            }
+
+            ВЩо(nLicensingCounters, e.Error);
+        }
+
+        private void mLicensingSrvice_ActivateCompleted(object sender, Nevron.Draw.Licensing.ActivateCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                ЕЩо(ENActivationResult.NotActivated, e.Error);
+                return;
+            }
+            ENActivationResult result = e.Result;
+            ЕЩо(result, e.Error);
+        }
+
+        private void mLicensingSrvice_DeactivateCompleted(object sender, Nevron.Draw.Licensing.DeactivateCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                ИЩо(ENActivationResult.NotActivated, e.Error);
+                return;
+            }
+            ENActivationResult result = e.Result;
+            ИЩо(result, e.Error);
+        }
+
+        private void mLicensingSrvice_GetVersionsCompleted(object sender, Nevron.Draw.Licensing.GetVersionsCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                ЛЩо(null, e.Error);
+                return;
+            }
+
+            Nevron.Draw.Licensing.NVersion currentVersion = e.Result;
+            if (currentVersion == null)
+            {
+                ЛЩо(null, e.Error);
+                return;
+            }
+
+            Nevron.Draw.Licensing.NVersion latestVersion = e.latestVersion;
+            if (latestVersion == null)
+            {
+                ЛЩо(null, e.Error);
+                return;
+            }
+
+            ВЭо licenseVersionInfo = new ВЭо(
+                currentVersion.Name, latestVersion.Name, latestVersion.ReleaseDate);
+            licenseVersionInfo.ЙЭо = "https://downloads.vendor.example/setup/mac/Setup.pkg";
+            licenseVersionInfo.КЭо = "https://www.vendor.example/buy/upgrade";
+
+            ЛЩо(licenseVersionInfo, e.Error);
+        }
+
+        private void mLicensingSrvice_GetLatestVersionCompleted(object sender, Nevron.Draw.Licensing.GetLatestVersionCompletedEventArgs e)
+        {
+            Nevron.Draw.Licensing.NVersion nVersion = e.Result;
+            mLicensingSrvice_GetVersionsCompleted(
+                sender, new Nevron.Draw.Licensing.GetVersionsCompletedEventArgs(
+                    new object[] { nVersion, nVersion },
+                    e.Error, e.Cancelled, e.UserState));
+        }
+
+
+        #endregion
+
+
+        #region Doors_IAPControl_Implementation
+        void OnRestoreCleanUp(Dom.NEventArgs args)
+        {
+            NSUserDefaults.StandardUserDefaults.SetPersistentDomain(new NSDictionary(), NSBundle.MainBundle.BundleIdentifier);
+        }
+
+        void ShowProduct(SKProduct product)
+        {
+            mSKProduct = product;
+            mPurchasePanel.Clear();
+
+            mBuyButton = new NButton("Buy " + product.LocalizedTitle + " for " + product.GetLocalizedPrice());
+            mBuyButton.Click += OnBuyPro;
+            mPurchasePanel.Add(mBuyButton);
+
+            mRestoreButton = new NButton("Restore previous purchase for this Apple Id.");
+            mRestoreButton.Click += Restore;
+            mPurchasePanel.Add(mRestoreButton);
+        }
+
+        void ShowPriceFailed()
+        {
+            mPurchasePanel.Clear();
+            mPurchasePanel.Add(new NLabel("Failed to get price information. Check your network connection."));
+        }
+
+        void OnPlayerBoughtPro(SKProduct product)
+        {
+        }
+
+        void HandleGetSubscriptionsFailed()
+        {
+            mPurchase = null;
+            EnableButtons(true);
+        }
+
+        void OnBuyPro(Dom.NEventArgs args)
+        {
+            mPurchase = GetISubscriptionInfo();
+            EnableButtons(false);
+            mPurchase.Buy();
+        }
+
+        void Restore(Dom.NEventArgs args)
+        {
+            mPurchase = GetISubscriptionInfo();
+            EnableButtons(false);
+            mPurchase.Restore();
+        }
+
+        NStorePurchase GetISubscriptionInfo()
+        {
+            return new NStorePurchase(mSKProduct, OnPlayerBoughtPro, HandleGetSubscriptionsFailed);
+        }
+
+        void EnableButtons(bool enabled)
+        {
+            if (mBuyButton != null)
+                mBuyButton.Enabled = enabled;
+
+            if (mRestoreButton != null)
+                mRestoreButton.Enabled = enabled;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+/*
+ * Start-up and error handling for the main form, built on rnpb with product group 2 and the
+ * license flag. Unhandled exceptions passed to CxK go to the program's error dialog. On start-up,
+ * bxK ends the thread when AbSb.hISb is set. Otherwise it installs two services, subscribes to
+ * crash report requests and starts loading the family tree library before the base start-up
+ * continues.
+ */
+namespace Nevron.Nov.Internal
+{
+    internal class Ehpb : rnpb
+    {
+        private static readonly bool updateLicenseState;
+
+        public Ehpb(System.Windows.Forms.Form mainForm)
+            : base(
+                mainForm,
+                (Nevron.Nov.ENProductGroup)2,
+                updateLicenseState
+            ) { }
+
+        protected override void CxK(System.Exception exception)
+        {
+            Nevron.Nov.Office.Draw.Program.ShowErrorDialog(exception);
+        }
+
+        protected override void bxK(Nevron.Nov.NUndefined arg)
+        {
+            if (updateLicenseState)
+            {
+                Mtnb.xvnb.jvnb.ArUd(AbSb.hISb);
+            }
+            if (AbSb.hISb)
+            {
+                base.ExitThread();
+            }
+            else
+            {
+                rnOb.tQOb = new bjpb();
+                AvOG.MvOG = new rlpb();
+                // Reports requested through Mtnb.xvnb go to the crash report sender with no
+                // completion callback, so nothing runs after a send.
+                Mtnb.xvnb.Ovnb += this.OnCrashReportRequested;
+                Nevron.Nov.IO.NFile file = AbSb
+                    .WGSb
+                    .GetFile(
+                        Nevron.Nov.IO.NPath.Current.Combine(
+                            "ShapeLibraries",
+                            "Family Tree",
+                            "Family Tree Shapes.nlb"));
+                Nevron.Nov.Diagram.Formats.NDrawingFormat.Gedcom.LoadFamilyTreeLibraryFromFileAsync(file);
+                base.bxK(arg);
+            }
+        }
+
+        private void OnCrashReportRequested(string email, string report)
+        {
+            OMpb.bnpb(email, report, null);
+        }
+    }
+}

@@ -1,0 +1,203 @@
+using System;
+
+using CoreGraphics;
+using CoreAnimation;
+using AppKit;
+using Foundation;
+
+using Nevron.Nov;
+using Nevron.Nov.UI;
+using Nevron.Nov.Input;
+using Nevron.Nov.Layout;
+using Nevron.Nov.Text;
+using Nevron.Nov.Graphics;
+using Nevron.Nov.Dom;
+using Nevron.Nov.Diagram;
+using Nevron.Nov.Diagram.DrawingCommands;
+using Nevron.Draw.Licensing;
+
+using System.IO;
+using System.Collections.Concurrent;
+using System.Globalization;
+
+using Nevron.Nov.Internal;
+
+namespace Nevron.Nov.Office.Draw
+{
+	public class NQuitCommandAction : NDrawingCommandAction
+	{
+		public static readonly NSchema NQuitCommandActionSchema;
+
+		static NQuitCommandAction()
+		{
+			NQuitCommandActionSchema = NSchema.Create(typeof(NQuitCommandAction), NDrawingCommandAction.NDrawingCommandActionSchema);
+		}
+
+		public override NCommand GetCommand()
+		{
+			return NDrawView.QUIT;
+		}
+
+		public override void Execute(NNode target, object parameter)
+		{
+			new NQuitRequest(((NDrawView)(object)GetDrawingView(target)).Application);
+		}
+	}
+
+	public class NMacDrawHomeScreenMenuBuilder : NCommandBarUIBuilder
+	{
+		NMacDrawHomeScreen m_HomeScreen;
+
+		internal NMacDrawHomeScreenMenuBuilder(NMacDrawHomeScreen homeScreen)
+		{
+			m_HomeScreen = homeScreen;
+		}
+
+		public override NMenuBar CreateMenuBar()
+		{
+			NMenuBar nMenuBar = base.CreateMenuBar();
+			try
+			{
+				new NMacNativeMenuBuilder(m_HomeScreen).Build(nMenuBar);
+			}
+			catch (Exception e)
+			{
+				NTrace.WriteException("Failed to build main menu.", e);
+			}
+			return null;
+		}
+
+		protected override void AddMenuDropDownBuilders(NCommandBuilderCollection<NMenuDropDownBuilder> menuBuilders)
+		{
+			menuBuilders.Add(new NDrawMenuBuilder(true));
+			menuBuilders.Add(new NMacAppMenuBuilder());
+		}
+
+		protected override NStatusBarBuilder CreateStatusBarBuilder()
+		{
+			return null;
+		}
+
+		protected override void AddToolBarBuilders(NCommandBuilderCollection<NToolBarBuilder> toolBarBuilders)
+		{
+		}
+	}
+
+	public class NErrorDialogAlert : NSAlert
+	{
+		enum ENAlertButton
+		{
+			Close = 1000,
+			SaveToFile = 1001,
+			SendToSupport = 1002
+		}
+
+		NSTextField m_EmailTextField;
+
+		public NErrorDialogAlert()
+		{
+			AlertStyle = NSAlertStyle.Critical;
+			if (NApplication.Instance != null)
+			{
+				MessageText = "MyDraw " + NLicenseManager.GetProductGroupFriendlyText(ENProductGroup.MyDraw) + " Crashed Unexpectedly";
+			}
+			else
+			{
+				MessageText = "MyDraw Crashed Unexpectedly";
+			}
+			m_EmailTextField = new NSTextField(new CGRect(0f, 0f, 300f, 20f));
+			m_EmailTextField.PlaceholderString = "Your email address";
+			AccessoryView = m_EmailTextField;
+			AddButton("Close");
+			AddButton("Save to File...");
+			AddButton("Send to MyDraw Support");
+		}
+
+		public void ShowForException(Exception exception)
+		{
+			InformativeText = exception.Message;
+			string crashReport = GetCrashReport(exception);
+			ENAlertButton button = (ENAlertButton)(int)RunModal();
+			switch (button)
+			{
+				case ENAlertButton.SaveToFile:
+				{
+					NSSavePanel nSSavePanel = NSSavePanel.SavePanel;
+					nSSavePanel.Title = "Save Crash Report to File";
+					nSSavePanel.NameFieldStringValue = "MyDrawCrash_" + DateTime.UtcNow.ToString("yyyy_MM_dd_T_hh_mm_ss", CultureInfo.InvariantCulture) + ".err";
+					nSSavePanel.AllowedFileTypes = new string[1] { "err" };
+					if (nSSavePanel.RunModal() == 1)
+					{
+						File.WriteAllText(nSSavePanel.Url.Path, crashReport);
+					}
+					break;
+				}
+				case ENAlertButton.SendToSupport:
+				{
+					string text = m_EmailTextField.StringValue;
+					if (string.IsNullOrEmpty(text) || text.IsValidEmail())
+					{
+						SendCrashReport(text, crashReport);
+					}
+					else
+					{
+						new NSAlert
+						{
+							AlertStyle = NSAlertStyle.Critical,
+							MessageText = "Invalid email address entered."
+						}.RunModal();
+						ShowForException(exception);
+					}
+					break;
+				}
+				default:
+					break;
+			}
+		}
+
+		public static bool SendCrashReport(string userEmail, string crashReport)
+		{
+			NLicensing nLicensing = new NLicensing();
+			if (!string.IsNullOrEmpty(userEmail))
+			{
+				crashReport = crashReport + Environment.NewLine + "==================================================" + Environment.NewLine + "Reported by: " + userEmail;
+			}
+			try
+			{
+				nLicensing.ReportError("YOUR_SERVICE_PASSWORD", ENProduct.MyDrawMac, crashReport);
+				return true;
+			}
+			catch
+			{
+				string title = NLoc.Get("Failed to send crash report");
+				string text = NLoc.Get("Please use the \"Save to File\" button of the crash report dialog and send the crash report to support@vendor.example.");
+				new NSAlert
+				{
+					AlertStyle = NSAlertStyle.Warning,
+					MessageText = title,
+					InformativeText = text
+				}.RunModal();
+				return false;
+			}
+		}
+
+		static string GetCrashReport(Exception exception)
+		{
+			string details = NTrace.GetExceptionDetails(exception, true);
+			if (NApplication.Instance == null)
+			{
+				string productGroupText = NLicenseManager.GetProductGroupFriendlyText(ENProductGroup.MyDraw);
+				details = details.Replace("NOV Application", "MyDraw " + productGroupText + " for " + ENPlatform.Mac.ToString());
+			}
+			if (MainClass.MacStore)
+			{
+				int num;
+				if ((num = details.IndexOf("Error", StringComparison.Ordinal)) != -1)
+				{
+					details = details.Substring(0, num) + "Store " + details.Substring(num);
+				}
+			}
+			return details;
+		}
+	}
+}
