@@ -20,7 +20,7 @@ namespace Nevron.Nov.Internal
 	///////////////////////////////////////////////////////////////////////////
 	// Class: DrawMainForm
 	///////////////////////////////////////////////////////////////////////////
-	internal class DrawMainForm : AErb<CfQb>
+	internal class DrawMainForm : Kdpb<NDrawDrawingView>
 	{
 		#region Constructors
 
@@ -35,14 +35,14 @@ namespace Nevron.Nov.Internal
 
 		#region Protected Overrides
 
-		protected override NOfficeMainWidget Gxl()
+		protected override NOfficeMainWidget CreateMainWidget()
 		{
 			return new NDrawMainWidget();
 		}
 
-		protected override NNovWidgetHost<NWidget> fxl()
+		protected override NNovWidgetHost<NWidget> CreateWidgetHost()
 		{
-			NNovWidgetHost<NWidget> widgetHost = base.fxl();
+			NNovWidgetHost<NWidget> widgetHost = base.CreateWidgetHost();
 
 			widgetHost.Controls[0].DragOver += OnHostDragOver;
 			widgetHost.Controls[0].DragDrop += OnHostDragDrop;
@@ -50,7 +50,7 @@ namespace Nevron.Nov.Internal
 			return widgetHost;
 		}
 
-		protected override string hxl()
+		protected override string GetIconResourceName()
 		{
 			return "Nevron.Nov.Diagram.MyDraw.ico";
 		}
@@ -58,16 +58,16 @@ namespace Nevron.Nov.Internal
 		protected override void OnLoad(System.EventArgs e)
 		{
 			string fileName = NOfficeApplication.Instance.CmdLineFileName;
-			((NDrawMainWidget)jErb).ChQb = String.IsNullOrEmpty(fileName);
+			((NDrawMainWidget)tdpb).m_bStartWithSelectTemplateDialog = String.IsNullOrEmpty(fileName);
 
 			base.OnLoad(e);
 		}
 
-		protected override void Exl(string filePath)
+		protected override void OpenFile(string filePath)
 		{
-			CfQb.jGQb(filePath).Then((documentFormat) => {
+			NDrawDrawingView.GetDocumentFormat(filePath).Then((documentFormat) => {
 				if (documentFormat is NDrawingFormat)
-					base.Exl(filePath);
+					base.OpenFile(filePath);
 				else if (documentFormat is NLibraryFormat)
 					this.OpenLibrary(filePath);
 				return;
@@ -96,22 +96,22 @@ namespace Nevron.Nov.Internal
 
 		private void OpenLibrary(string filePath)
 		{
-			NDrawMainWidget appWidget = (NDrawMainWidget)jErb;
+			NDrawMainWidget appWidget = (NDrawMainWidget)tdpb;
 			NLibraryView libView = new NLibraryView();
 
 			libView.LoadFromFileAsync(filePath, (NLibraryFormat)null, (NLibraryLoadSettings)null, false, false).Then((success) => {
 				if (success)
 				{
-					NLibraryFileSection librarySection = appWidget.AhQb.AddLibrarySection(libView);
-					appWidget.AhQb.ExpandedLibrarySection = librarySection;
-					librarySection.GYKI();
+					NLibraryFileSection librarySection = appWidget.m_LibraryBrowser.AddLibrarySection(libView);
+					appWidget.m_LibraryBrowser.ExpandedLibrarySection = librarySection;
+					librarySection.SetHeaderTitleFromLibrary();
 				}
 
-				((CfQb)appWidget.DocumentView).rfQb(null);
-				((CfQb)appWidget.DocumentView).QfQb();
+				((NDrawDrawingView)appWidget.DocumentView).RejectNewDocumentPromise(null);
+				((NDrawDrawingView)appWidget.DocumentView).EnsureVisible();
 			}, (ex) => {
-				((CfQb)appWidget.DocumentView).rfQb(null);
-				((CfQb)appWidget.DocumentView).QfQb();
+				((NDrawDrawingView)appWidget.DocumentView).RejectNewDocumentPromise(null);
+				((NDrawDrawingView)appWidget.DocumentView).EnsureVisible();
 				return;
 			});
 		}
@@ -133,10 +133,10 @@ namespace Nevron.Nov.Internal
 					{
 						NPoint point = ToDipPoint(e.X, e.Y);
 						NPoint localPoint;
-						if (!jErb.TryScreenToLocal(point, out localPoint))
+						if (!tdpb.TryScreenToLocal(point, out localPoint))
 							return;
 
-						NVisual hitTestVisual = NVisualTreeHelpers.HitTestTopMostByPoint(jErb, localPoint);
+						NVisual hitTestVisual = NVisualTreeHelpers.HitTestTopMostByPoint(tdpb, localPoint);
 						if (hitTestVisual == null)
 							return;
 
@@ -157,7 +157,7 @@ namespace Nevron.Nov.Internal
 				{
 					if (docFile.Format is NDrawingFormat)
 					{
-						jErb.DocumentView.LoadFromFileAsync(docFile.FilePath, (NDrawingFormat)docFile.Format, null, false, true);
+						tdpb.DocumentView.LoadFromFileAsync(docFile.FilePath, (NDrawingFormat)docFile.Format, null, false, true);
 					}
 					else if (docFile.Format is NLibraryFormat)
 					{
@@ -171,7 +171,7 @@ namespace Nevron.Nov.Internal
 						return;
 
 					NPoint point = ToDipPoint(e.X, e.Y);
-					NDrawingView drawingView = (NDrawingView)jErb.DocumentView;
+					NDrawingView drawingView = (NDrawingView)tdpb.DocumentView;
 					NPoint pagePoint;
 					if (!drawingView.ActivePage.TryScreenToLocal(point, out pagePoint))
 						return;
@@ -203,7 +203,7 @@ namespace Nevron.Nov.Internal
 						}
 					}
 
-					((CfQb)jErb.DocumentView).QfQb();
+					((NDrawDrawingView)tdpb.DocumentView).EnsureVisible();
 				}
 				return;
 			});
@@ -246,7 +246,7 @@ namespace Nevron.Nov.Internal
 				for (int i = 0; i < fileNames.Length; i++)
 				{
 					string fileName = fileNames[i];
-					CfQb.jGQb(fileName).Then((documentFormat) => {
+					NDrawDrawingView.GetDocumentFormat(fileName).Then((documentFormat) => {
 						if (!formatFound)
 						{
 							filesChecked++;

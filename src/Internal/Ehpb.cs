@@ -1,7 +1,7 @@
 /*
  * Start-up and error handling for the main form, built on rnpb with product group 2 and the
  * license flag. Unhandled exceptions passed to CxK go to the program's error dialog. On start-up,
- * bxK ends the thread when AbSb.hISb is set. Otherwise it installs two services, subscribes to
+ * bxK ends the thread when NApplication.hISb is set. Otherwise it installs two services, subscribes to
  * crash report requests and starts loading the family tree library before the base start-up
  * continues.
  */
@@ -27,9 +27,9 @@ namespace Nevron.Nov.Internal
         {
             if (updateLicenseState)
             {
-                Mtnb.xvnb.jvnb.ArUd(AbSb.hISb);
+                Nevron.Nov.UI.NApplication.Instance.jvnb.ArUd(Nevron.Nov.UI.NApplication.hISb);
             }
-            if (AbSb.hISb)
+            if (Nevron.Nov.UI.NApplication.hISb)
             {
                 base.ExitThread();
             }
@@ -37,10 +37,10 @@ namespace Nevron.Nov.Internal
             {
                 rnOb.tQOb = new bjpb();
                 AvOG.MvOG = new rlpb();
-                // Reports requested through Mtnb.xvnb go to the crash report sender with no
+                // Reports requested through NApplication.Instance go to the crash report sender with no
                 // completion callback, so nothing runs after a send.
-                Mtnb.xvnb.Ovnb += this.OnCrashReportRequested;
-                Nevron.Nov.IO.NFile file = AbSb
+                Nevron.Nov.UI.NApplication.Instance.SendExceptionReport += this.OnCrashReportRequested;
+                Nevron.Nov.IO.NFile file = Nevron.Nov.UI.NApplication
                     .WGSb
                     .GetFile(
                         Nevron.Nov.IO.NPath.Current.Combine(

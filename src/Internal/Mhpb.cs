@@ -18,7 +18,7 @@ using Nevron.Nov.Windows.Forms;
 
 namespace Nevron.Nov.Internal
 {
-	internal class Mhpb : COpb<AlOb>
+	internal class Mhpb : Kdpb<Nevron.Nov.Office.Draw.NDrawDrawingView>
 	{
 		/// <summary>
 		/// Maps a file extension to drawing, library or image; filled once by the static
@@ -43,14 +43,14 @@ namespace Nevron.Nov.Internal
 			Mhpb.fileKinds = Mhpb.CreateFileKinds();
 		}
 
-		protected override bWnb<AlOb> jWK()
+		protected override Nevron.Nov.Office.NOfficeMainWidget CreateMainWidget()
 		{
-			return new dKOb();
+			return new Nevron.Nov.Office.Draw.NDrawMainWidget();
 		}
 
-		protected override Nevron.Nov.Windows.Forms.NNovWidgetHost<Nevron.Nov.UI.NWidget> IWK()
+		protected override Nevron.Nov.Windows.Forms.NNovWidgetHost<Nevron.Nov.UI.NWidget> CreateWidgetHost()
 		{
-			Nevron.Nov.Windows.Forms.NNovWidgetHost<Nevron.Nov.UI.NWidget> nNovWidgetHost = base.IWK();
+			Nevron.Nov.Windows.Forms.NNovWidgetHost<Nevron.Nov.UI.NWidget> nNovWidgetHost = base.CreateWidgetHost();
 			// Hooked on the host's first child so drags over the widget surface run the same
 			// handlers as drags over the form's own area.
 			nNovWidgetHost.Controls[0].DragOver += new System.Windows.Forms.DragEventHandler(this.OnHostDragOver);
@@ -60,16 +60,16 @@ namespace Nevron.Nov.Internal
 
 		protected override Nevron.Nov.UI.NTopLevelWindow KWK()
 		{
-			Nevron.Nov.UI.NWindow focusedWindowIfNull = Nevron.Nov.UI.NWindow.GetFocusedWindowIfNull(this.OOpb.DisplayWindow);
-			return AbSb.vdSb<hUOb>(focusedWindowIfNull);
+			Nevron.Nov.UI.NWindow focusedWindowIfNull = Nevron.Nov.UI.NWindow.GetFocusedWindowIfNull(this.tdpb.DisplayWindow);
+			return Nevron.Nov.UI.NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(focusedWindowIfNull);
 		}
 
-		protected override string lWK()
+		protected override string GetIconResourceName()
 		{
 			return "Nevron.Nov.Diagram.MyDraw.ico";
 		}
 
-		protected override string MWK()
+		protected override string GetHelpFilePath()
 		{
 			NPath current = NPath.Current;
 			return current.Combine(
@@ -79,25 +79,25 @@ namespace Nevron.Nov.Internal
 
 		protected override void OnLoad(System.EventArgs e)
 		{
-			dKOb drawingView = (dKOb)this.OOpb;
+			Nevron.Nov.Office.Draw.NDrawMainWidget drawingView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb;
 			// Set before base.OnLoad so the view already has the flag while the base load runs; it
 			// is true only when the form was created without a file name.
-			drawingView.rKOb = string.IsNullOrEmpty(this.nOpb);
+			drawingView.m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(this.nOpb);
 			base.OnLoad(e);
 			// The splash form is closed only after the base load has finished.
 			Office.Draw.Program.SplashForm.Close();
 		}
 
-		protected override void hWK(string fileName)
+		protected override void OpenFile(string fileName)
 		{
 			// Format detection is asynchronous; a drawing format goes to the base open, a library
 			// format to OpenLibrary, and any other result, including none, does nothing.
-			AlOb.GMOb(fileName).Then(
+			Nevron.Nov.Office.Draw.NDrawDrawingView.GetDocumentFormat(fileName).Then(
 			    (Nevron.Nov.Dom.NDocumentFormatBase documentFormat) =>
 			    {
     				if (documentFormat is Nevron.Nov.Diagram.Formats.NDrawingFormat)
     				{
-    					base.hWK(fileName);
+    					base.OpenFile(fileName);
     				}
     				else if (documentFormat is Nevron.Nov.Diagram.Formats.NLibraryFormat)
     				{
@@ -124,10 +124,10 @@ namespace Nevron.Nov.Internal
 			// The load is started but not awaited, so the section is added and expanded at once
 			// while its shapes may still be loading.
 			libraryView.LoadFromFileAsync(fileName, null, null, false, false);
-			dKOb mainView = (dKOb)this.OOpb;
-			Nevron.Nov.Diagram.NLibraryFileSection nLibraryFileSection = mainView.pKOb.AddLibrarySection(libraryView);
-			mainView.pKOb.ExpandedLibrarySection = nLibraryFileSection;
-			((bWnb<AlOb>)mainView).Sxnb.plOb();
+			Nevron.Nov.Office.Draw.NDrawMainWidget mainView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb;
+			Nevron.Nov.Diagram.NLibraryFileSection nLibraryFileSection = mainView.m_LibraryBrowser.AddLibrarySection(libraryView);
+			mainView.m_LibraryBrowser.ExpandedLibrarySection = nLibraryFileSection;
+			((Nevron.Nov.Office.NOfficeMainWidget<Nevron.Nov.Office.Draw.NDrawDrawingView>)mainView).DocumentView.EnsureVisible();
 		}
 
 		private void OnHostDragOver(object sender, System.Windows.Forms.DragEventArgs e)
@@ -158,13 +158,13 @@ namespace Nevron.Nov.Internal
 							e.X,
 							e.Y);
 						NPoint nPoint;
-						if (!((Nevron.Nov.Dom.NVisual)this.OOpb).TryScreenToLocal(
+						if (!((Nevron.Nov.Dom.NVisual)this.tdpb).TryScreenToLocal(
                             devicePoint, 
                             out nPoint))
 						{
 							return;
 						}
-						Nevron.Nov.Dom.NVisual visual = Nevron.Nov.Dom.NVisualTreeHelpers.HitTestTopMostByPoint(this.OOpb, nPoint);
+						Nevron.Nov.Dom.NVisual visual = Nevron.Nov.Dom.NVisualTreeHelpers.HitTestTopMostByPoint(this.tdpb, nPoint);
 						if (visual == null)
 						{
 							return;
@@ -198,7 +198,7 @@ namespace Nevron.Nov.Internal
 				    {
 					    if (docFile.Format is NDrawingFormat)
 					    {
-						    ((NDrawingView)this.OOpb.Sxnb).LoadFromFileAsync(docFile.FileName, null, null, false, true);
+						    ((NDrawingView)this.tdpb.DocumentView).LoadFromFileAsync(docFile.FileName, null, null, false, true);
 					    }
 					    else if (docFile.Format is NLibraryFormat)
 					    {
@@ -217,7 +217,7 @@ namespace Nevron.Nov.Internal
 							e.X,
 							e.Y);
 					    NPoint pagePoint;
-					    NDrawingView drawingView = (NDrawingView)this.OOpb.Sxnb;
+					    NDrawingView drawingView = (NDrawingView)this.tdpb.DocumentView;
 					    // The drop point is converted into the active page's coordinates; if that
 					    // fails, nothing is inserted.
 					    if (!drawingView.ActivePage.TryScreenToLocal(
@@ -263,7 +263,7 @@ namespace Nevron.Nov.Internal
 						    {
 						    }
 					    }
-					    this.OOpb.Sxnb.plOb();
+					    this.tdpb.DocumentView.EnsureVisible();
 				    }
 			    });
 		}
@@ -312,7 +312,7 @@ namespace Nevron.Nov.Internal
 				for (int i = 0, count = fileNames.Length; i < count; i++)
 				{
 					string fileName = fileNames[i];
-					AlOb.GMOb(fileName).Then(
+					Nevron.Nov.Office.Draw.NDrawDrawingView.GetDocumentFormat(fileName).Then(
                         (documentFormat) =>
                         {
                             // Once a format is found, later completions are ignored, so the

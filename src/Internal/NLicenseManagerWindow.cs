@@ -99,6 +99,7 @@ namespace Nevron.Nov.Internal
             // The version number comes from the base class, so the service always receives the
             // running version.
             string szVersionNumber = base.цЖо();
+            Enum.TryParse(eEditionType.ToString(), out ENLicenseType licenseType);
             NLicenseParameters param = new NLicenseParameters()
                 {
                     SecurityCode = "YOUR_SECURITY_CODE",
@@ -107,7 +108,7 @@ namespace Nevron.Nov.Internal
                     MachineId = NLicenseManager.Instance.чУг,
                     Product = ENProduct.MyDrawWindows, 
                     VersionNumber = szVersionNumber,
-                    LicenseType = eEditionType
+                    LicenseType = licenseType
                 };
 			
 			return param;
@@ -132,7 +133,7 @@ namespace Nevron.Nov.Internal
 				return;
 			}
 
-            ENActivationResult eResult = e.Result;
+            ENActivationResult eResult = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
 
             // e.Error is always null at this point, so the base class receives the service's own
             // result with no error.
@@ -172,7 +173,7 @@ namespace Nevron.Nov.Internal
 				editionTypes = new ENEditionType[results.Length];
 				for (int i = 0; i < results.Length; i++)
 				{
-					editionTypes[i] = results[i].LicenseType;
+					editionTypes[i] = (ENEditionType)Enum.Parse(typeof(ENEditionType), results[i].LicenseType.ToString());
 				}
 			}
 
@@ -194,7 +195,7 @@ namespace Nevron.Nov.Internal
 				return;
 			}
 
-            ENActivationResult eResult = e.Result;
+            ENActivationResult eResult = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
 
             base.УЖо(eResult, e.Error);
 		}
@@ -214,7 +215,7 @@ namespace Nevron.Nov.Internal
 				return;
 			}
 
-            ENActivationResult eResult = e.Result;
+            ENActivationResult eResult = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
 
             base.ЩЖо(eResult, e.Error);
 		}

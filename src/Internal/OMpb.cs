@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using Nevron.Nov.Diagram.Licensing;
+using Nevron.Draw.Licensing;
 
 namespace Nevron.Nov.Internal
 {
@@ -34,10 +34,10 @@ namespace Nevron.Nov.Internal
             base.Padding = new System.Windows.Forms.Padding(5);
 
             this.CreateControls();
-            // The title names the edition only when Mtnb.xvnb exists.
-            if (Mtnb.xvnb != null)
+            // The title names the edition only when NApplication.Instance exists.
+            if (Nevron.Nov.UI.NApplication.Instance != null)
             {
-                string edition = MMUd.QnUd((Nevron.Nov.ENProductGroup)2);
+                string edition = Nevron.Nov.NLicenseManager.GetProductGroupFriendlyText((Nevron.Nov.ENProductGroup)2);
                 base.Text = "MyDraw " + edition + " Crashed Unexpectedly";
             }
             else
@@ -99,7 +99,7 @@ namespace Nevron.Nov.Internal
             this.emailPanel.Controls.Add(emailLabel);
 
             this.emailTextBox = new System.Windows.Forms.TextBox();
-            this.emailTextBox.Text = Mtnb.xvnb.lUnb();
+            this.emailTextBox.Text = Nevron.Nov.UI.NApplication.Instance.lUnb();
             this.emailTextBox.MinimumSize = new System.Drawing.Size(200, this.emailTextBox.Height);
             this.emailPanel.Controls.Add(this.emailTextBox);
 
@@ -154,7 +154,7 @@ namespace Nevron.Nov.Internal
             string text = this.emailTextBox.Text;
             // An empty email is allowed; a non-empty one must pass vYvd, otherwise DialogResult
             // None keeps the dialog open.
-            if (!string.IsNullOrEmpty(text) && !Nevron.Nov.NStringHelpers.vYvd(text))
+            if (!string.IsNullOrEmpty(text) && !Nevron.Nov.NStringHelpers.IsValidEmail(text))
             {
                 MessageBox.Show(
                     "Invalid email address entered.",
@@ -186,8 +186,8 @@ namespace Nevron.Nov.Internal
 
         public static void bnpb(string Cnpb, string dnpb, Nevron.Nov.Function Enpb)
         {
-            var licensingService = new Nevron.Nov.Diagram.Licensing.NLicensing();
-            Nevron.Nov.NErrorLog.hSUd().Then(
+            var licensingService = new Nevron.Draw.Licensing.NLicensing();
+            Nevron.Nov.NErrorLog.ReadErrorLog().Then(
                 (string errorLog) =>
                 {
 				    // A report counts as sent when the error log text already contains it.
@@ -251,11 +251,11 @@ namespace Nevron.Nov.Internal
         private static string GetCrashReport(Exception exception)
         {
             string text = Nevron.Nov.NErrorLog.GetExceptionDetails(exception, true);
-            // Only when Mtnb.xvnb is null is the generic application name in the details replaced
+            // Only when NApplication.Instance is null is the generic application name in the details replaced
             // with the product edition and the platform name.
-            if (Mtnb.xvnb == null)
+            if (Nevron.Nov.UI.NApplication.Instance == null)
             {
-                string edition = MMUd.QnUd((Nevron.Nov.ENProductGroup)2);
+                string edition = Nevron.Nov.NLicenseManager.GetProductGroupFriendlyText((Nevron.Nov.ENProductGroup)2);
                 text = text.Replace("NOV Application", "MyDraw " + edition + " for " + ((Nevron.Nov.ENIntegrationPlatform)1).ToString());
             }
             return text;

@@ -32,7 +32,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// This is the main form of the application
 	/// </summary>
-	internal class NDrawMainForm : ЩШу<Nevron.Nov.Office.Draw.NDrawDrawingView>
+	internal class NDrawMainForm : Kdpb<Nevron.Nov.Office.Draw.NDrawDrawingView>
 	{
 		#region Constructors
 
@@ -45,7 +45,7 @@ namespace Nevron.Nov.Internal
 			//
 			// when drag and drop, the effect will be on the Nov control
 			//
-            Control cntDrawing = (NNovWidgetHost<Евп>)this.Controls[0];
+            Control cntDrawing = (NNovWidgetHost<Nevron.Nov.Office.Draw.NDrawMainWidget>)this.Controls[0];
             // The cast assumes the first control is the widget host, and an InvalidCastException
             // is thrown otherwise. Fill docking makes the host cover the whole form.
             cntDrawing.Dock = DockStyle.Fill;
@@ -61,9 +61,9 @@ namespace Nevron.Nov.Internal
         /// The host is created here and its widget is handed back to the base class as the root
         /// view.
         /// </summary>
-        protected override Nevron.Nov.Windows.Forms.NNovChildWindowHost ЪШу(out щЭв<Nevron.Nov.Office.Draw.NDrawDrawingView> root)
+        protected override Nevron.Nov.Windows.Forms.NNovChildWindowHost ЪШу(out Nevron.Nov.Office.NOfficeMainWidget<Nevron.Nov.Office.Draw.NDrawDrawingView> root)
         {
-            NNovWidgetHost<Евп> host = new NNovWidgetHost<Евп>();
+            NNovWidgetHost<Nevron.Nov.Office.Draw.NDrawMainWidget> host = new NNovWidgetHost<Nevron.Nov.Office.Draw.NDrawMainWidget>();
 			root = host.Widget;
             return host;
         }
@@ -71,20 +71,20 @@ namespace Nevron.Nov.Internal
         /// The licence window opens as a top level window. Its owner comes from
         /// NWindow.GetFocusedWindowIfNull applied to the view's owner window.
         /// </summary>
-        protected override NTopLevelWindow аЮу()
+        protected override NTopLevelWindow KWK()
         {
             return NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(
-                NWindow.GetFocusedWindowIfNull(this.иЮу.OwnerWindow));
+                NWindow.GetFocusedWindowIfNull(this.tdpb.OwnerWindow));
         }
 
-        protected override string СШу()
+        protected override string GetIconResourceName()
         {
             // Name of the embedded icon resource, which must match the resource name in the
             // assembly.
             return "Nevron.Nov.Office.Draw.MyDraw.ico";
         }
 
-        protected override string ТШу()
+        protected override string GetHelpFilePath()
         {
             // The help file is expected next to the executable.
             return NPath.Combine(Application.StartupPath, "MyDraw.chm");
@@ -95,7 +95,7 @@ namespace Nevron.Nov.Internal
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
-            ((Евп)this.иЮу).Нвп = string.IsNullOrEmpty(зЮу);
+            ((Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb).m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(nOpb);
 
 			base.OnLoad(e);
 
@@ -133,10 +133,10 @@ namespace Nevron.Nov.Internal
         {
             NPoint pt;
             // When the point cannot be mapped into the view, the effect is left as it is.
-            if (!this.иЮу.TryScreenToLocal(new NPoint(e.X, e.Y), out pt))
+            if (!this.tdpb.TryScreenToLocal(new NPoint(e.X, e.Y), out pt))
                 return;
 
-            NVisual drawingView = NVisualTreeHelpers.HitTestTopMostByPoint(this.иЮу, pt);
+            NVisual drawingView = NVisualTreeHelpers.HitTestTopMostByPoint(this.tdpb, pt);
 
             if (drawingView == null)
                 return;
@@ -182,16 +182,16 @@ namespace Nevron.Nov.Internal
                 // A drawing replaces the content of the active view and a library opens in a new
                 // pane. Both load asynchronously.
                 if (docFormat is NDrawingFormat)
-                    this.иЮу.оЬв.LoadFromFileAsync(fileName, true);
+                    this.tdpb.DocumentView.LoadFromFileAsync(fileName, true);
                 else if (docFormat is NLibraryFormat)
                 {
                     NLibraryView libView = new NLibraryView();
                     libView.LoadFromFileAsync(fileName);
 
-                    Евп eView = (Евп)this.иЮу;
-                    NNavigationBarPane paneLibraries = eView.Мвп.AddLibraryPane(libView, null, null);
+                    Nevron.Nov.Office.Draw.NDrawMainWidget eView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb;
+                    NNavigationBarPane paneLibraries = eView.NavigationPanel.AddLibraryPane(libView, null, null);
                     // The new pane is selected so the dropped library is the one shown.
-                    eView.Мвп.NavigationBar.SelectedPane = paneLibraries;
+                    eView.NavigationPanel.NavigationBar.SelectedPane = paneLibraries;
                 }
             }
             else
@@ -207,7 +207,7 @@ namespace Nevron.Nov.Internal
                     NImage image = NImage.FromFileBytes(fileName);
                     NPoint pLocation = new NPoint(e.X, e.Y);
                     NPoint pLocalLocation;
-                    NDrawingView activeView = this.иЮу.оЬв;
+                    NDrawingView activeView = this.tdpb.DocumentView;
                     if (activeView.TryScreenToLocal(pLocation, out pLocalLocation))
                     {
                         // The drop point is converted from view coordinates into the active page's

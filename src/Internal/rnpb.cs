@@ -1,0 +1,36 @@
+using System;
+using System.Windows.Forms;
+
+namespace Nevron.Nov.Internal
+{
+	/// <summary>
+	/// Application context of the Windows program's message loop: unhandled exceptions go to CxK,
+	/// and bxK, which runs once start-up has ended, makes the main form the context's main form.
+	/// </summary>
+	internal abstract class rnpb : ApplicationContext
+	{
+		#region Constructors
+		protected rnpb(Form mainForm, ENProductGroup productGroup, bool updateLicenseState)
+		{
+			m_MainForm = mainForm;
+
+			Application.ThreadException += (sender, e) => CxK(e.Exception);
+			AppDomain.CurrentDomain.UnhandledException += (sender, e) => CxK((Exception)e.ExceptionObject);
+
+			bxK(NUndefined.Instance);
+		}
+		#endregion
+
+		#region Overridable
+		protected abstract void CxK(Exception exception);
+		protected virtual void bxK(NUndefined arg)
+		{
+			MainForm = m_MainForm;
+		}
+		#endregion
+
+		#region Fields
+		private readonly Form m_MainForm;
+		#endregion
+	}
+}

@@ -1,0 +1,104 @@
+// Stand-in for the diagram framework's modules, resources and outside services that the programs
+// install at start: cloud storage (sign-in services, not rebuilt: they hold their settings and do
+// nothing else), the script compiler and the text and barcode modules.
+using System.Text;
+
+namespace Nevron.Nov
+{
+	public class NEmbeddedResource
+	{
+		public readonly string Name;
+		public readonly byte[] Data;
+
+		public NEmbeddedResource(string name, string text) { Name = name; Data = Encoding.UTF8.GetBytes(text); }
+	}
+
+	public class NResources
+	{
+		public static readonly NResources Instance = new NResources();
+
+		public static readonly NEmbeddedResource RSTR_CloudStorage_GoogleDriveClientSecretDesktop_json = new NEmbeddedResource("GoogleDriveClientSecretDesktop.json", "{}");
+		public static readonly NEmbeddedResource RSTR_CloudStorage_DropBoxClientSecret_json = new NEmbeddedResource("DropBoxClientSecret.json", "{}");
+	}
+}
+
+namespace Nevron.Nov.Networking.CloudStorage
+{
+	public abstract class NCloudStorageService
+	{
+		public readonly byte[] ClientSecret;
+
+		protected NCloudStorageService(byte[] clientSecret) { ClientSecret = clientSecret; }
+	}
+}
+
+namespace Nevron.Nov.Networking.CloudStorage.GoogleDrive
+{
+	public class NGoogleDriveService : CloudStorage.NCloudStorageService
+	{
+		public readonly string ProductName;
+
+		public NGoogleDriveService(string productName, byte[] clientSecret) : base(clientSecret) { ProductName = productName; }
+	}
+}
+
+namespace Nevron.Nov.CloudStorage.DropBox
+{
+	public class NDropBoxService : Networking.CloudStorage.NCloudStorageService
+	{
+		public NDropBoxService(byte[] clientSecret) : base(clientSecret) { }
+	}
+}
+
+namespace Nevron.Nov.Compiler
+{
+	/// <summary>The script compiler: scripts are not part of the stand-in.</summary>
+	public class NRoslynCompilerService
+	{
+	}
+}
+
+namespace Nevron.Nov.Text
+{
+	public class NTextModule : NModule
+	{
+		public static readonly NTextModule Instance = new NTextModule();
+	}
+}
+
+namespace Nevron.Nov.Barcode
+{
+	public class NBarcodeModule : NModule
+	{
+		public static readonly NBarcodeModule Instance = new NBarcodeModule();
+	}
+}
+
+// Namespaces that the programs import and use nothing from.
+namespace Nevron.Nov.Presentation { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Presentation.Office { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Widgets { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Editors { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Graphics.Effects { internal static class NamespaceAnchor { } }
+
+namespace Nevron.Nov
+{
+	/// <summary>Two service slots that the Windows start-up fills, and the services it puts in them; the stand-in keeps what is set.</summary>
+	public static class rnOb
+	{
+		public static object tQOb;
+	}
+
+	public static class AvOG
+	{
+		public static object MvOG;
+	}
+
+	public class bjpb
+	{
+	}
+
+	public class rlpb
+	{
+	}
+}

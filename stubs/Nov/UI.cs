@@ -1,0 +1,184 @@
+// Stand-in for the diagram framework's user interface types (Nevron.Nov.UI): the application
+// object, widgets that keep what is set on them, windows, message boxes and the activation manager.
+// Nothing is rendered; a top level window opened while a Windows Forms message loop runs is shown
+// as an empty form with its title.
+using System;
+using System.Collections.Generic;
+using Nevron.Nov.Dom;
+using Nevron.Nov.IO;
+
+namespace Nevron.Nov.UI
+{
+	public class NApplication
+	{
+		public static NApplication Instance { get; private set; }
+
+		/// <summary>Set when the application must close during start-up; nothing in the stand-in sets it.</summary>
+		public static bool hISb;
+
+		public static Networking.CloudStorage.NCloudStorageService[] CloudStorageServices;
+		public static Compiler.NRoslynCompilerService CompilerService;
+
+		public static NFileSystem WGSb { get { return NFileSystem.Current; } }
+
+		public NApplication()
+		{
+			Instance = this;
+			ActivationManager = new NActivationManager();
+		}
+
+		public NActivationManager ActivationManager { get; private set; }
+		public NActivationManager jvnb { get { return ActivationManager; } }
+
+		/// <summary>Raised when a crash report is requested: the user's email and the report.</summary>
+		public event Action<string, string> SendExceptionReport;
+
+		public void RequestExceptionReport(string userEmail, string report)
+		{
+			SendExceptionReport?.Invoke(userEmail, report);
+		}
+
+		/// <summary>The signed-in user's email; sign-in is not part of the stand-in, so there is none.</summary>
+		public string lUnb() { return string.Empty; }
+
+		public static T CreateTopLevelWindow<T>(NWindow ownerWindow) where T : NTopLevelWindow, new()
+		{
+			return new T { Owner = ownerWindow };
+		}
+
+		public static readonly List<string> OpenedUrls = new List<string>();
+
+		[Obsolete]
+		public static void OpenUrl(string url) { OpenedUrls.Add(url); }
+	}
+
+	/// <summary>Checks the activation of the running product; the stand-in never finds one.</summary>
+	public class NActivationManager
+	{
+		public Office.INDocumentView DocumentView { get; set; }
+		public bool LicenseStateUpdated { get; private set; }
+
+		public bool CheckActivation() { return NLicenseManager.Instance.IsLicensed; }
+
+		public void ArUd(bool state) { LicenseStateUpdated = state; }
+	}
+
+	public class NWidget : NVisual
+	{
+		public bool Enabled { get; set; } = true;
+		public bool IsFocused { get; private set; }
+
+		public void Focus() { IsFocused = true; }
+	}
+
+	public class NWindow : NNode
+	{
+		public static NWindow FocusedWindow { get; set; }
+
+		public static NWindow GetFocusedWindowIfNull(NWindow window) { return window ?? FocusedWindow; }
+	}
+
+	public class NTopLevelWindow : NWindow
+	{
+		System.Windows.Forms.Form m_Form;
+
+		public NWindow Owner { get; set; }
+		public string Title { get; set; }
+		public NWidget Content { get; set; }
+		public bool IsOpen { get; private set; }
+
+		public event Action<NEventArgs> Closed;
+
+		public void Open()
+		{
+			IsOpen = true;
+			if (System.Windows.Forms.Application.MessageLoop)
+			{
+				m_Form = new System.Windows.Forms.Form { Text = Title };
+				m_Form.FormClosed += (sender, e) => Close();
+				m_Form.Show();
+			}
+		}
+
+		public void Close()
+		{
+			if (!IsOpen) return;
+			IsOpen = false;
+			if (m_Form != null && !m_Form.IsDisposed) m_Form.Close();
+			Closed?.Invoke(new NEventArgs { EventPhase = ENEventPhase.AtTarget });
+		}
+	}
+
+	public class NFileDialogFileType
+	{
+		public readonly string Name;
+		public readonly string[] Extensions;
+
+		public NFileDialogFileType(string name, string[] extensions) { Name = name; Extensions = extensions; }
+	}
+
+	public class NLabel : NWidget
+	{
+		public NLabel() { }
+		public NLabel(string text) { Text = text; }
+
+		public string Text { get; set; }
+	}
+
+	public class NTextBox : NWidget
+	{
+		public string Text { get; set; } = string.Empty;
+	}
+
+	public class NButton : NWidget
+	{
+		public NButton(string text) { Text = text; }
+
+		public string Text { get; set; }
+
+		public event Action<NEventArgs> Click;
+
+		public void PerformClick()
+		{
+			if (Enabled) Click?.Invoke(new NEventArgs { EventPhase = ENEventPhase.AtTarget });
+		}
+	}
+
+	public class NComboBox : NWidget
+	{
+		public readonly List<object> Items = new List<object>();
+
+		public int SelectedIndex { get; set; } = -1;
+
+		public object SelectedItem { get { return SelectedIndex < 0 ? null : Items[SelectedIndex]; } }
+	}
+
+	public class NStackPanel : NWidget
+	{
+		readonly List<NWidget> m_Items = new List<NWidget>();
+
+		public IList<NWidget> Items { get { return m_Items.AsReadOnly(); } }
+
+		public void Add(NWidget widget)
+		{
+			m_Items.Add(widget);
+			AddVisualChild(widget);
+		}
+
+		public void Clear() { m_Items.Clear(); }
+	}
+
+	/// <summary>Message boxes, shown as Windows Forms message boxes.</summary>
+	public static class NMessageBox
+	{
+		public static void ShowInformation(string text, string caption)
+		{
+			System.Windows.Forms.MessageBox.Show(text, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+		}
+
+		public static void ShowError(string text, string caption)
+		{
+			System.Windows.Forms.MessageBox.Show(text, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+		}
+	}
+}
