@@ -102,7 +102,6 @@ namespace Nevron.Nov
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.AppendLine("NOV Application " + NApplicationVersion + " Error Report");
-			sb.AppendLine("Date: " + DateTime.UtcNow.ToString("u"));
 			for (Exception ex = exception; ex != null; ex = ex.InnerException)
 			{
 				sb.AppendLine("Error: " + ex.GetType().FullName + ": " + ex.Message);

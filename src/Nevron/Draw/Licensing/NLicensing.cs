@@ -51,7 +51,7 @@ namespace Nevron.Draw.Licensing {
         private System.Threading.SendOrPostCallback DeactivateWithKeyOperationCompleted;
         
         public NLicensing() {
-            this.Url = "https://licensing.example/NLicensing.asmx";
+            this.Url = global::Nevron.Draw.Licensing.Properties.Settings.Default.Nevron_Draw_Licensing_NLicensing;
         }
         
         public NLicensing(string url) {
