@@ -120,9 +120,8 @@ namespace Nevron.Nov.Internal
             
             var saveToFileButton = new System.Windows.Forms.Button();
             saveToFileButton.AutoSize = true;
-            // OK closes the dialog after the click handler runs, unless the handler resets
-            // DialogResult to None.
-            saveToFileButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            // The click handler closes the dialog with OK once the report is saved. (Mono closes a
+            // modal form as soon as its DialogResult is set, so the button sets none itself.)
             saveToFileButton.Text = "Save to File...";
             saveToFileButton.Click += this.OnSaveToFileClick;
             this.buttonPanel.Controls.Add(saveToFileButton);
@@ -178,16 +177,16 @@ namespace Nevron.Nov.Internal
             {
                 string text = OMpb.GetCrashReport(this.exception);
                 File.WriteAllText(saveFileDialog.FileName, text);
+                base.DialogResult = DialogResult.OK;
                 return;
             }
-            // A cancelled save sets None so the button's OK result does not close the dialog.
-            base.DialogResult = DialogResult.None;
+            // A cancelled save leaves the dialog open.
         }
 
         public static void bnpb(string Cnpb, string dnpb, Nevron.Nov.Function Enpb)
         {
             var licensingService = new Nevron.Draw.Licensing.NLicensing();
-            Nevron.Nov.NErrorLog.ReadErrorLog().Then(
+            System.Action<string> sendUnlessLogged =
                 (string errorLog) =>
                 {
 				    // A report counts as sent when the error log text already contains it.
@@ -232,8 +231,17 @@ namespace Nevron.Nov.Internal
 				    {
 				        OMpb.ShowSendFailedMessage();
 				    }
-                },
-                (ex) => OMpb.ShowSendFailedMessage()
+                };
+            // With no error log yet (KeyNotFoundException) the report cannot have been sent.
+            Nevron.Nov.NErrorLog.ReadErrorLog().Then(
+                sendUnlessLogged,
+                (ex) =>
+                {
+                    if (ex is System.Collections.Generic.KeyNotFoundException)
+                        sendUnlessLogged(null);
+                    else
+                        OMpb.ShowSendFailedMessage();
+                }
             );
         }
         

@@ -14,10 +14,19 @@ namespace Nevron.Nov.Internal
 		{
 			m_MainForm = mainForm;
 
-			Application.ThreadException += (sender, e) => CxK(e.Exception);
-			AppDomain.CurrentDomain.UnhandledException += (sender, e) => CxK((Exception)e.ExceptionObject);
+			Application.ThreadException += OnThreadException;
+			AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
 
 			bxK(NUndefined.Instance);
+		}
+		#endregion
+
+		#region Overrides
+		protected override void ExitThreadCore()
+		{
+			Application.ThreadException -= OnThreadException;
+			AppDomain.CurrentDomain.UnhandledException -= OnUnhandledException;
+			base.ExitThreadCore();
 		}
 		#endregion
 
@@ -26,6 +35,17 @@ namespace Nevron.Nov.Internal
 		protected virtual void bxK(NUndefined arg)
 		{
 			MainForm = m_MainForm;
+		}
+		#endregion
+
+		#region Implementation
+		private void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+		{
+			CxK(e.Exception);
+		}
+		private void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+		{
+			CxK((Exception)e.ExceptionObject);
 		}
 		#endregion
 

@@ -88,8 +88,14 @@ namespace Nevron.Nov
 		{
 			return NPromise<string>.Create(promise =>
 			{
-				if (!File.Exists(FilePath)) throw new KeyNotFoundException("No error log yet.");
-				promise.Fulfill(File.ReadAllText(FilePath));
+				try
+				{
+					promise.Fulfill(File.ReadAllText(FilePath));
+				}
+				catch (FileNotFoundException)
+				{
+					throw new KeyNotFoundException("No error log yet.");
+				}
 			});
 		}
 

@@ -18,6 +18,15 @@ namespace Draw.Tests
 	static class Ui
 	{
 		public const string RecordFile = "/tmp/draw-service-records.txt";
+		public const string ServiceAddress = "http://127.0.0.1:8089/";
+
+		// Under Mono, settings classes in a test AppDomain read their defaults, not the test's
+		// config file: the tests point the licensing clients at the service stand-in themselves.
+		static Ui()
+		{
+			Nevron.Nov.Office.Draw.Properties.Settings.Default["MyDraw_Licensing_NLicensing"] = ServiceAddress + "NLicensing.asmx";
+			Nevron.Draw.Licensing.Properties.Settings.Default["Nevron_Draw_Licensing_NLicensing"] = ServiceAddress + "NLicensing.asmx";
+		}
 
 		public static void Run(Action body)
 		{
@@ -68,30 +77,42 @@ namespace Draw.Tests
 
 		public sealed class Script
 		{
-			readonly Queue<Func<bool>> m_Steps;
-			readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer { Interval = 50 };
+			readonly Func<bool>[] m_Steps;
 			readonly DateTime m_Deadline = DateTime.Now.AddSeconds(30);
+			System.Windows.Forms.Timer m_Timer;
+			int m_Next;
 			Exception m_Error;
 
 			public Script(Func<bool>[] steps)
 			{
-				m_Steps = new Queue<Func<bool>>(steps);
+				m_Steps = steps;
+				Schedule();
+			}
+
+			// Mono does not tick a timer again while its Tick handler runs, so each tick schedules the
+			// next on a timer of its own: a step may open a modal dialog, and the steps after it run
+			// inside that dialog's loop.
+			void Schedule()
+			{
+				m_Timer = new System.Windows.Forms.Timer { Interval = 50 };
 				m_Timer.Tick += OnTick;
 				m_Timer.Start();
 			}
 
 			void OnTick(object sender, EventArgs e)
 			{
+				((System.Windows.Forms.Timer)sender).Dispose();
+				if (m_Error != null || m_Next == m_Steps.Length) return;
+				Schedule();
 				try
 				{
 					if (DateTime.Now > m_Deadline) throw new TimeoutException("A step did not happen: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
-					while (m_Steps.Count > 0 && m_Steps.Peek()()) m_Steps.Dequeue();
-					if (m_Steps.Count == 0) m_Timer.Stop();
+					int step = m_Next++;
+					if (!m_Steps[step]() && m_Next == step + 1) m_Next = step;
 				}
 				catch (Exception ex)
 				{
 					m_Error = ex;
-					m_Timer.Stop();
 					foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
 				}
 			}
@@ -99,9 +120,9 @@ namespace Draw.Tests
 			/// <summary>Rethrows what a step threw; fails when steps are left.</summary>
 			public void Check()
 			{
-				m_Timer.Stop();
+				m_Timer.Dispose();
 				if (m_Error != null) ExceptionDispatchInfo.Capture(m_Error).Throw();
-				Assert.True(m_Steps.Count == 0, m_Steps.Count + " step(s) did not run.");
+				Assert.True(m_Next == m_Steps.Length, (m_Steps.Length - m_Next) + " step(s) did not run.");
 			}
 		}
 	}

@@ -29,7 +29,10 @@ namespace Nevron.Nov.Office.Draw
 		/// </summary>
 		internal static void ShowErrorDialog(Exception exception)
 		{
-			new OMpb().pMpb(exception);
+			using (OMpb dialog = new OMpb())
+			{
+				dialog.pMpb(exception);
+			}
 		}
 
 		[STAThread]
