@@ -89,9 +89,11 @@ namespace Nevron.Nov.UI
 
 		public event Action<NEventArgs> Closed;
 
+		/// <summary>Opens the window, which becomes the focused window.</summary>
 		public void Open()
 		{
 			IsOpen = true;
+			FocusedWindow = this;
 			if (System.Windows.Forms.Application.MessageLoop)
 			{
 				m_Form = new System.Windows.Forms.Form { Text = Title };
@@ -104,6 +106,7 @@ namespace Nevron.Nov.UI
 		{
 			if (!IsOpen) return;
 			IsOpen = false;
+			if (FocusedWindow == this) FocusedWindow = null;
 			if (m_Form != null && !m_Form.IsDisposed) m_Form.Close();
 			Closed?.Invoke(new NEventArgs { EventPhase = ENEventPhase.AtTarget });
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -26,22 +27,41 @@ namespace Draw.Tests
 		{
 			Nevron.Nov.Office.Draw.Properties.Settings.Default["MyDraw_Licensing_NLicensing"] = ServiceAddress + "NLicensing.asmx";
 			Nevron.Draw.Licensing.Properties.Settings.Default["Nevron_Draw_Licensing_NLicensing"] = ServiceAddress + "NLicensing.asmx";
+
+			Thread thread = new Thread(() =>
+			{
+				foreach (Action work in s_Work.GetConsumingEnumerable()) work();
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
 		}
 
+		/// <summary>
+		/// Runs a test body on the one thread of the tests' user interface (under Mono, completions
+		/// of asynchronous calls go to the first thread that had one) and rethrows what it threw.
+		/// </summary>
 		public static void Run(Action body)
 		{
 			ExceptionDispatchInfo error = null;
-			Thread thread = new Thread(() =>
+			using (ManualResetEventSlim done = new ManualResetEventSlim())
 			{
-				try { body(); }
-				catch (Exception ex) { error = ExceptionDispatchInfo.Capture(ex); }
-				finally { foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose(); }
-			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			Assert.True(thread.Join(TimeSpan.FromSeconds(90)), "The test's user interface did not finish.");
+				s_Work.Add(() =>
+				{
+					try { body(); }
+					catch (Exception ex) { error = ExceptionDispatchInfo.Capture(ex); }
+					finally
+					{
+						foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+						done.Set();
+					}
+				});
+				Assert.True(done.Wait(TimeSpan.FromSeconds(90)), "The test's user interface did not finish.");
+			}
 			error?.Throw();
 		}
+
+		static readonly BlockingCollection<Action> s_Work = new BlockingCollection<Action>();
 
 		/// <summary>Runs each step in turn from a timer; a step that returns false runs again at the next tick.</summary>
 		public static Script Steps(params Func<bool>[] steps) { return new Script(steps); }

@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using Nevron.Nov.Internal;
+using Nevron.Nov.UI;
+using Xunit;
+using LicensingSettings = Nevron.Nov.Office.Draw.Properties.Settings;
+
+namespace Draw.Tests
+{
+	public class LicenseWindowTests
+	{
+		/// <summary>
+		/// Starts the program and presses buttons of the licence window that it opens as it starts
+		/// unlicensed, each once the previous answer is shown. Returns each button's answer and the
+		/// window's texts at the end.
+		/// </summary>
+		static string[] Press(out string[] texts, Action setUp, params string[] buttons)
+		{
+			string[] answers = new string[buttons.Length];
+			string[] shown = null;
+			Ui.Run(() =>
+			{
+				setUp();
+				DrawDocumentHost form = null;
+				NLicenseManagerWindow window = null;
+				Func<string[]> labels = () => ((NStackPanel)window.Content).Items.OfType<NLabel>().Select(l => l.Text).ToArray();
+				Func<bool> press(int i) => () =>
+				{
+					if (window == null && ((form = Ui.Open<DrawDocumentHost>()) == null || (window = NWindow.FocusedWindow as NLicenseManagerWindow) == null))
+						return false;
+					((NStackPanel)window.Content).Items.OfType<NButton>().Single(b => b.Text == buttons[i]).PerformClick();
+					return true;
+				};
+				Func<bool> answered(int i) => () =>
+					(answers[i] = labels().FirstOrDefault(text => text != null && text.StartsWith(Answer(buttons[i]) + ": "))) != null;
+				Ui.Script script = Ui.Steps(buttons.SelectMany((b, i) => new[] { press(i), answered(i) }).Concat(new Func<bool>[]
+				{
+					() =>
+					{
+						shown = labels();
+						form.Close();
+						return true;
+					}
+				}).ToArray());
+
+				new DrawApplication(false, new string[0]).Start();
+
+				script.Check();
+			});
+			texts = shown;
+			return answers;
+		}
+
+		static string Press(string button, out string[] texts)
+		{
+			return Press(out texts, () => { }, button)[0];
+		}
+
+		static string Answer(string button)
+		{
+			switch (button)
+			{
+				case "Current License": return "Current license";
+				case "Available Licenses": return "Available licenses";
+				case "Check for Updates": return "Latest version";
+				default: return button == "Activate" ? "Activation" : "Deactivation";
+			}
+		}
+
+		[Fact]
+		public void TheCurrentLicenseIsRefusedAndTheWindowStaysUnlicensed()
+		{
+			Assert.Equal("Current license: Failed", Press("Current License", out string[] texts));
+			Assert.Contains("License: not activated", texts);
+		}
+
+		[Fact]
+		public void NoLicenseIsAvailable()
+		{
+			Assert.Equal("Available licenses: none", Press("Available Licenses", out string[] texts));
+		}
+
+		[Fact]
+		public void ActivationIsRefused()
+		{
+			Assert.Equal("Activation: Failed", Press("Activate", out string[] texts));
+			Assert.Contains("License: not activated", texts);
+		}
+
+		[Fact]
+		public void DeactivationIsRefused()
+		{
+			Assert.Equal("Deactivation: Failed", Press("Deactivate", out string[] texts));
+		}
+
+		[Fact]
+		public void TheServiceKnowsNoLatestVersion()
+		{
+			Assert.Equal("Latest version: unknown", Press("Check for Updates", out string[] texts));
+		}
+
+		[Fact]
+		public void WithTheServiceDownEachRequestShowsItsError()
+		{
+			string address = LicensingSettings.Default.MyDraw_Licensing_NLicensing;
+			try
+			{
+				string[] answers = Press(out string[] texts,
+					() => LicensingSettings.Default["MyDraw_Licensing_NLicensing"] = "http://127.0.0.1:1/NLicensing.asmx",
+					"Current License", "Available Licenses", "Activate", "Deactivate", "Check for Updates");
+				Assert.All(answers, answer => Assert.Contains("refused", answer));
+				Assert.Contains("License: not activated", texts);
+			}
+			finally
+			{
+				LicensingSettings.Default["MyDraw_Licensing_NLicensing"] = address;
+			}
+		}
+	}
+}
