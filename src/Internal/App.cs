@@ -27,7 +27,17 @@ namespace Nevron.Nov.Internal
 
         public override bool WindowShouldClose(Foundation.NSObject sender)
         {
-            return ((сСв<кцп>)m_MainWindow.шХс).цСв();
+            return ((сСв<кцп>)m_MainWindow.MainWidget).цСв();
+        }
+
+        public override void DidBecomeKey(NSNotification notification)
+        {
+            ((NMacApplicationDelegate)NSApplication.SharedApplication.Delegate).OnWindowBecameKey(m_MainWindow);
+        }
+
+        public override void WillClose(NSNotification notification)
+        {
+            ((NMacApplicationDelegate)NSApplication.SharedApplication.Delegate).OnWindowWillClose(m_MainWindow);
         }
     }
 
@@ -165,6 +175,10 @@ namespace Nevron.Nov.Internal
             mLicensingSrvice.GetVersionsCompleted += mLicensingSrvice_GetVersionsCompleted;
             mLicensingSrvice.GetLatestVersionCompleted += mLicensingSrvice_GetLatestVersionCompleted;
             mLicensingSrvice.Timeout = 30000;
+
+            mPurchasePanel = new NStackPanel();
+            Add(mPurchasePanel);
+            new NProductInfoManager(sProductKey.ToString(), ShowProduct, ShowPriceFailed);
         }
 
         static NLicensingControl()
@@ -218,10 +232,11 @@ namespace Nevron.Nov.Internal
             licenseParameters.SecurityCode = "<web-service-code>";
             licenseParameters.UserName = пЭо;
             licenseParameters.Password = рЭо;
-            licenseParameters.MachineId = NLicenseManager.Instance.жЪг;
+            licenseParameters.MachineId = NLicenseManager.Instance.чУг;
             licenseParameters.Product = Nevron.Draw.Licensing.ENProduct.MyDrawMac;
             licenseParameters.VersionNumber = licenseInfoVersion;
-            licenseParameters.LicenseType = licenseType;
+            Enum.TryParse(licenseType.ToString(), out Nevron.Draw.Licensing.ENLicenseType serviceLicenseType);
+            licenseParameters.LicenseType = serviceLicenseType;
             return licenseParameters;
         }
 
@@ -232,7 +247,7 @@ namespace Nevron.Nov.Internal
                 юЩо(ENActivationResult.NotActivated, e.Error);
                 return;
             }
-            ENActivationResult result = e.Result;
+            ENActivationResult result = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
             юЩо(result, e.Error);
         }
 
@@ -254,7 +269,7 @@ namespace Nevron.Nov.Internal
                 for (int i = 0; i < items.Length; i++)
                 {
                     Nevron.Draw.Licensing.NLicenseCounter licenseInfo = items[i];
-                    ENEditionType licenseType = licenseInfo.LicenseType;
+                    ENEditionType licenseType = (ENEditionType)Enum.Parse(typeof(ENEditionType), licenseInfo.LicenseType.ToString());
 
                     nLicensingCounters[i] = new ЛЭо(
                         licenseType, licenseInfo.Version, licenseInfo.Count);
@@ -272,7 +287,7 @@ namespace Nevron.Nov.Internal
                 ЕЩо(ENActivationResult.NotActivated, e.Error);
                 return;
             }
-            ENActivationResult result = e.Result;
+            ENActivationResult result = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
             ЕЩо(result, e.Error);
         }
 
@@ -283,7 +298,7 @@ namespace Nevron.Nov.Internal
                 ИЩо(ENActivationResult.NotActivated, e.Error);
                 return;
             }
-            ENActivationResult result = e.Result;
+            ENActivationResult result = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
             ИЩо(result, e.Error);
         }
 

@@ -31,7 +31,7 @@ namespace Nevron.Nov.Internal
 
 		public override NCommand GetCommand()
 		{
-			return xfx.jGx;
+			return NMacDiagramControl.HideOthersCommand;
 		}
 
 		public override void Execute(NNode target, object parameter)

@@ -97,7 +97,7 @@ namespace Nevron.Nov.Internal
             commander.AddChild(new NQuitCommandAction());
             NCommandAction viewAction = commander.GetCommandAction(NDrawingView.ViewPresentationCommand);
             commander.Remove(viewAction);
-            commander.Add(new йат());
+            commander.Add(new UGx());
         }
 
         #endregion

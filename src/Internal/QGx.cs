@@ -21,9 +21,9 @@ using Foundation;
 
 namespace Nevron.Nov.Internal
 {
-	internal class QGx : lrW
+	internal class QGx : Гхп
 	{
-		internal QGx(nhx owner)
+		internal QGx(NMacPanelSwitcher owner)
 		{
 			m_Owner = owner;
 		}
@@ -34,7 +34,7 @@ namespace Nevron.Nov.Internal
 			int index = builders.IndexOf(NDiagramCommandBarBuilder.MenuFileName);
 			if (index != -1)
 			{
-				builders[index] = new tfx(false);
+				builders[index] = new NMacMyDrawFileMenuBuilder(false);
 			}
 		}
 
@@ -43,8 +43,8 @@ namespace Nevron.Nov.Internal
 			NMenuBar menuBar = base.CreateMenuBar();
 			try
 			{
-				ffx menuBuilder = new ffx(this.m_Owner);
-				menuBuilder.SplI(menuBar);
+				NMacMyDrawMenuBuilder menuBuilder = new NMacMyDrawMenuBuilder(this.m_Owner);
+				menuBuilder.ЖЬс(menuBar);
 			}
 			catch (Exception ex)
 			{
@@ -53,6 +53,6 @@ namespace Nevron.Nov.Internal
 			return null;
 		}
 
-		private nhx m_Owner;
+		private NMacPanelSwitcher m_Owner;
 	}
 }

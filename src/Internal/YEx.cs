@@ -31,7 +31,7 @@ namespace Nevron.Nov.Internal
 
 		public override NCommand GetCommand()
 		{
-			return xfx.KGx;
+			return NMacDiagramControl.HideCommand;
 		}
 
 		public override void Execute(NNode target, object parameter)

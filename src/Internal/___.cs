@@ -45,7 +45,7 @@ namespace Nevron.Nov.Internal
 
         protected override void щхп(NValueChangeEventArgs args)
         {
-            if ((int)args.NewValue == 0)
+            if ((int)args.NewValue == 1)
             {
                 new NMacMyDrawUIBuilder(this).CreateMenuBar();
             }

@@ -13,6 +13,11 @@ using Nevron.Nov.UI;
 
 namespace Nevron.Nov.Diagram
 {
+	public static class NDiagramCommandBarBuilder
+	{
+		public const string MenuFileName = "File";
+	}
+
 	public class NDiagramModule : NModule
 	{
 		public static readonly NDiagramModule Instance = new NDiagramModule();
@@ -49,6 +54,11 @@ namespace Nevron.Nov.Diagram
 	public class NDrawingView : NWidget, Office.INDocumentView
 	{
 		public static readonly NSchema NDrawingViewSchema = NSchema.Create(typeof(NDrawingView), NNodeSchema);
+
+		public static readonly NCommand NewCommand = NCommand.Create(typeof(NDrawingView), "New", "New", null);
+		public static readonly NCommand OpenCommand = NCommand.Create(typeof(NDrawingView), "Open", "Open...", null);
+		public static readonly NCommand SaveCommand = NCommand.Create(typeof(NDrawingView), "Save", "Save", null);
+		public static readonly NCommand ViewPresentationCommand = NCommand.Create(typeof(NDrawingView), "ViewPresentation", "Presentation", null);
 
 		public NDrawingView()
 		{
@@ -88,7 +98,10 @@ namespace Nevron.Nov.Diagram
 			format = format ?? (NDrawingFormat)NDrawingFormatRegistry.Instance.GetFromFileName(fileName, true, out int level);
 			Document = format.Load(fileName);
 			if (ensureVisible) EnsureVisible();
+			DocumentChanged?.Invoke(Document);
 		}
+
+		public event Action<NDrawingDocument> DocumentChanged;
 
 		public void RejectNewDocumentPromise(Exception reason) { NewDocumentPromise.Reject(reason); }
 
@@ -170,6 +183,41 @@ namespace Nevron.Nov.Diagram
 			NNavigationBarPane pane = new NNavigationBarPane(libraryView, title);
 			NavigationBar.Panes.Add(pane);
 			return pane;
+		}
+	}
+}
+
+namespace Nevron.Nov.Diagram.DrawingCommands
+{
+	public abstract class NDrawingCommandAction : NCommandAction
+	{
+		public static readonly NSchema NDrawingCommandActionSchema = NSchema.Create(typeof(NDrawingCommandAction), NCommandActionSchema);
+
+		/// <summary>The drawing view that a command runs on: the target itself or the first drawing view inside it.</summary>
+		protected NDrawingView GetDrawingView(NNode target)
+		{
+			NDrawingView view = target as NDrawingView;
+			if (view != null || !(target is NVisual)) return view;
+			foreach (NVisual child in ((NVisual)target).VisualChildren)
+			{
+				if ((view = GetDrawingView(child)) != null) return view;
+			}
+			return null;
+		}
+	}
+}
+
+namespace Nevron.Nov.Diagram.UI
+{
+	public class NDiagramFileMenuBuilder : NMenuDropDownBuilder
+	{
+		public NDiagramFileMenuBuilder() : base(NDiagramCommandBarBuilder.MenuFileName, "File") { }
+
+		protected override void AddItems(NMenuItemCollection items)
+		{
+			items.Add(CreateMenuItem(null, NDrawingView.NewCommand));
+			items.Add(CreateMenuItem(NResources.Image_File_Open_png, NDrawingView.OpenCommand));
+			items.Add(CreateMenuItem(null, NDrawingView.SaveCommand));
 		}
 	}
 }

@@ -84,6 +84,17 @@ namespace Nevron.Nov.Dom
 		public IList<NVisual> VisualChildren { get { return m_Children.AsReadOnly(); } }
 
 		public UI.NWindow OwnerWindow { get; set; }
+
+		/// <summary>The document of the root visual.</summary>
+		public NDocument OwnerDocument
+		{
+			get
+			{
+				NVisual root = this;
+				while (root.Parent is NVisual) root = (NVisual)root.Parent;
+				return root.Parent as NDocument;
+			}
+		}
 		public UI.NWindow DisplayWindow { get { return OwnerWindow; } }
 
 		public void AddVisualChild(NVisual child)
@@ -91,6 +102,8 @@ namespace Nevron.Nov.Dom
 			child.Parent = this;
 			m_Children.Add(child);
 		}
+
+		protected void ClearVisualChildren() { m_Children.Clear(); }
 
 		protected virtual void OnBoundsChanged() { }
 
@@ -134,6 +147,24 @@ namespace Nevron.Nov.Dom
 					return HitTestTopMostByPoint(child, new NPoint(point.X - child.Bounds.X, point.Y - child.Bounds.Y));
 			}
 			return root;
+		}
+	}
+
+	/// <summary>A document: the root of a tree of nodes.</summary>
+	public class NDocument : NNode
+	{
+		/// <summary>Brings the document up to date; the stand-in has no styles or layout to update.</summary>
+		public void Evaluate() { }
+	}
+
+	public class NGenericDocument<T> : NDocument where T : NNode
+	{
+		T m_Content;
+
+		public T Content
+		{
+			get { return m_Content; }
+			set { m_Content = value; value.Parent = this; }
 		}
 	}
 

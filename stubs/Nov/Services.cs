@@ -10,12 +10,25 @@ namespace Nevron.Nov
 		public readonly string Name;
 		public readonly byte[] Data;
 
-		public NEmbeddedResource(string name, string text) { Name = name; Data = Encoding.UTF8.GetBytes(text); }
+		public NEmbeddedResource(string name, string text) : this(name, Encoding.UTF8.GetBytes(text)) { }
+		public NEmbeddedResource(string name, byte[] data) { Name = name; Data = data; }
 	}
 
 	public class NResources
 	{
 		public static readonly NResources Instance = new NResources();
+
+		// A blank image stands for the framework's icons.
+		static readonly byte[] s_BlankPng = System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+
+		public static readonly NEmbeddedResource RIMG_Edit_Delete_png = new NEmbeddedResource("Edit_Delete.png", s_BlankPng);
+		public static readonly Graphics.NImage Image_File_Open_png = new Graphics.NImage(s_BlankPng);
+
+		public System.IO.Stream GetResourceStream(string name)
+		{
+			if (name != RIMG_Edit_Delete_png.Name) throw new System.ArgumentException("No resource " + name + ".");
+			return new System.IO.MemoryStream(RIMG_Edit_Delete_png.Data);
+		}
 
 		public static readonly NEmbeddedResource RSTR_CloudStorage_GoogleDriveClientSecretDesktop_json = new NEmbeddedResource("GoogleDriveClientSecretDesktop.json", "{}");
 		public static readonly NEmbeddedResource RSTR_CloudStorage_DropBoxClientSecret_json = new NEmbeddedResource("DropBoxClientSecret.json", "{}");
@@ -75,7 +88,6 @@ namespace Nevron.Nov.Barcode
 }
 
 // Namespaces that the programs import and use nothing from.
-namespace Nevron.Nov.Presentation { internal static class NamespaceAnchor { } }
 namespace Nevron.Nov.Presentation.Office { internal static class NamespaceAnchor { } }
 namespace Nevron.Nov.Widgets { internal static class NamespaceAnchor { } }
 namespace Nevron.Nov.Editors { internal static class NamespaceAnchor { } }
@@ -102,3 +114,12 @@ namespace Nevron.Nov
 	{
 	}
 }
+namespace Nevron.Nov.Cryptography { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Diagram.Layout { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Diagram.Print { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Diagram.Serialization { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Diagram.Shapes { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Effects { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Layout { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Serialization { internal static class NamespaceAnchor { } }
+namespace Nevron.Nov.Input { internal static class NamespaceAnchor { } }

@@ -38,6 +38,8 @@ namespace Nevron.Nov.UI
 			SendExceptionReport?.Invoke(userEmail, report);
 		}
 
+		public NQuitRequest QuitRequest { get; internal set; }
+
 		/// <summary>The signed-in user's email; sign-in is not part of the stand-in, so there is none.</summary>
 		public string lUnb() { return string.Empty; }
 
@@ -69,6 +71,8 @@ namespace Nevron.Nov.UI
 		public bool IsFocused { get; private set; }
 
 		public void Focus() { IsFocused = true; }
+
+		protected internal virtual void OnKeyDown(NKeyEventArgs args) { }
 	}
 
 	public class NWindow : NNode
@@ -168,7 +172,11 @@ namespace Nevron.Nov.UI
 			AddVisualChild(widget);
 		}
 
-		public void Clear() { m_Items.Clear(); }
+		public void Clear()
+		{
+			m_Items.Clear();
+			ClearVisualChildren();
+		}
 	}
 
 	/// <summary>Message boxes, shown as Windows Forms message boxes.</summary>

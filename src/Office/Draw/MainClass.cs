@@ -46,6 +46,7 @@ namespace Nevron.Nov.Office.Draw
 			NUISettings.EnableMultiThreadedPainting = false;
 			NUISettings.EnablePaintCache = false;
 
+			new NMacDrawApplicationWidget();
 			((NMacDrawApplicationWidget)NApplication.Instance).MacStore = MacStore;
 
 			if (!MacStore)

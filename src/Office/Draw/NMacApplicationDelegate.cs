@@ -179,6 +179,17 @@ namespace Nevron.Nov.Office.Draw
 			drawApp.DocumentView.RefreshNavigationBarPanes();
 		}
 
+		/// <summary>
+		/// The window that the application's hide commands come from: the key window.
+		/// </summary>
+		internal static NSWindow фХс
+		{
+			get
+			{
+				return NSApplication.SharedApplication.KeyWindow;
+			}
+		}
+
 		#region Fields
 
 		/// <summary>

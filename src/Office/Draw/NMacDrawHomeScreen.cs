@@ -35,7 +35,7 @@ namespace Nevron.Nov.Office.Draw
 
 		public override NCommand GetCommand()
 		{
-			return NDrawView.QUIT;
+			return NMacDiagramControl.QuitCommand;
 		}
 
 		public override void Execute(NNode target, object parameter)
@@ -46,9 +46,9 @@ namespace Nevron.Nov.Office.Draw
 
 	public class NMacDrawHomeScreenMenuBuilder : NCommandBarUIBuilder
 	{
-		NMacDrawHomeScreen m_HomeScreen;
+		NMacPanelSwitcher m_HomeScreen;
 
-		internal NMacDrawHomeScreenMenuBuilder(NMacDrawHomeScreen homeScreen)
+		internal NMacDrawHomeScreenMenuBuilder(NMacPanelSwitcher homeScreen)
 		{
 			m_HomeScreen = homeScreen;
 		}
@@ -58,7 +58,7 @@ namespace Nevron.Nov.Office.Draw
 			NMenuBar nMenuBar = base.CreateMenuBar();
 			try
 			{
-				new NMacNativeMenuBuilder(m_HomeScreen).Build(nMenuBar);
+				new NMacMyDrawMenuBuilder(m_HomeScreen).ЖЬс(nMenuBar);
 			}
 			catch (Exception e)
 			{
@@ -69,7 +69,7 @@ namespace Nevron.Nov.Office.Draw
 
 		protected override void AddMenuDropDownBuilders(NCommandBuilderCollection<NMenuDropDownBuilder> menuBuilders)
 		{
-			menuBuilders.Add(new NDrawMenuBuilder(true));
+			menuBuilders.Add(new NMacMyDrawFileMenuBuilder(true));
 			menuBuilders.Add(new NMacAppMenuBuilder());
 		}
 
@@ -183,11 +183,11 @@ namespace Nevron.Nov.Office.Draw
 
 		static string GetCrashReport(Exception exception)
 		{
-			string details = NTrace.GetExceptionDetails(exception, true);
+			string details = NErrorLog.GetExceptionDetails(exception, true);
 			if (NApplication.Instance == null)
 			{
 				string productGroupText = NLicenseManager.GetProductGroupFriendlyText(ENProductGroup.MyDraw);
-				details = details.Replace("NOV Application", "MyDraw " + productGroupText + " for " + ENPlatform.Mac.ToString());
+				details = details.Replace("NOV Application", "MyDraw " + productGroupText + " for " + ENIntegrationPlatform.Mac.ToString());
 			}
 			if (MainClass.MacStore)
 			{

@@ -18,7 +18,7 @@ namespace Nevron.Nov.Office.Draw
 	/// </summary>
 	public class NMainWindow : NSWindow, INDrawWindow
 	{
-        internal NMacOfficeApplicationWidget MainWidget;
+        internal NMacPanelSwitcher MainWidget;
 
 		#region Constructors
 		/// <summary>
@@ -31,10 +31,10 @@ namespace Nevron.Nov.Office.Draw
 
 			try
 			{
-				var hostWidget = new NNovWidgetHost(new NMacOfficeApplicationWidget());
+				var hostWidget = new NNovWidgetHost(new NMacPanelSwitcher());
 				this.ContentView = hostWidget;
 
-                MainWidget = (NMacOfficeApplicationWidget)hostWidget.Widget;
+                MainWidget = (NMacPanelSwitcher)hostWidget.Widget;
 
                 MainWidget.SetWindowAdapter(this);
 
@@ -53,7 +53,7 @@ namespace Nevron.Nov.Office.Draw
 					new NLabel("Failed to load NMacDrawApplicationWidget. Message [" + ex.Message + "], Stack trace [" + ex.StackTrace + "]"));
 			}  
 
-			this.Delegate = new NWindowDelegate();
+			this.Delegate = new NMainWindowDelegate(this);
 		}
 		#endregion
 

@@ -14,7 +14,7 @@ namespace Nevron.Nov.Office.Draw
 		/// </summary>
 		/// <param name="product">The product.</param>
 		/// <returns>The localized price.</returns>
-		public static string GetLocalizedPrice(SKProduct product)
+		public static string GetLocalizedPrice(this SKProduct product)
 		{
 			var formatter = new NSNumberFormatter()
 			{

@@ -1,0 +1,228 @@
+using System;
+using System.Linq;
+using Nevron.Nov.Dom;
+using Nevron.Nov.UI;
+
+namespace Nevron.Nov.Internal
+{
+	/// <summary>
+	/// The licensing control of the Mac program: the user name and password that the user types,
+	/// the edition to activate or deactivate, a button for each request and lines that show what
+	/// came back. The derived control makes the requests and reports each result through its
+	/// callback.
+	/// </summary>
+	internal abstract class бЩо : NStackPanel
+	{
+		#region Constructors
+		protected бЩо()
+		{
+			m_EditionComboBox.Items.Add(ENEditionType.Lite);
+			m_EditionComboBox.Items.Add(ENEditionType.Professional);
+			m_EditionComboBox.Items.Add(ENEditionType.Enterprise);
+			m_EditionComboBox.SelectedIndex = 0;
+
+			Add(new NLabel(NLoc.Get("User name:")));
+			Add(m_UserNameTextBox);
+			Add(new NLabel(NLoc.Get("Password:")));
+			Add(m_PasswordTextBox);
+			Add(new NLabel(NLoc.Get("Edition:")));
+			Add(m_EditionComboBox);
+			Add(CreateButton(NLoc.Get("Current License"), гЩо));
+			Add(CreateButton(NLoc.Get("Available Licenses"), дЩо));
+			Add(CreateButton(NLoc.Get("Activate"), () => еЩо(SelectedEdition, вЩо())));
+			Add(CreateButton(NLoc.Get("Deactivate"), () => иЩо(SelectedEdition, вЩо())));
+			Add(CreateButton(NLoc.Get("Check Version"), () => лЩо(SelectedEdition)));
+			Add(CreateButton(NLoc.Get("Check for Updates"), нЩо));
+			Add(m_LicenseLabel);
+			Add(m_AvailableLicensesLabel);
+			Add(m_VersionLabel);
+			Add(m_StatusLabel);
+		}
+		#endregion
+
+		#region Properties
+		/// <summary>
+		/// The user name that the user typed.
+		/// </summary>
+		protected string пЭо
+		{
+			get
+			{
+				return m_UserNameTextBox.Text;
+			}
+		}
+		/// <summary>
+		/// The password that the user typed.
+		/// </summary>
+		protected string рЭо
+		{
+			get
+			{
+				return m_PasswordTextBox.Text;
+			}
+		}
+		private ENEditionType SelectedEdition
+		{
+			get
+			{
+				return (ENEditionType)m_EditionComboBox.SelectedItem;
+			}
+		}
+		#endregion
+
+		#region Requests
+		/// <summary>
+		/// Asks for the current licence.
+		/// </summary>
+		protected abstract void гЩо();
+		/// <summary>
+		/// Asks for the licences available to the user.
+		/// </summary>
+		protected abstract void дЩо();
+		/// <summary>
+		/// Activates an edition of a version.
+		/// </summary>
+		protected abstract void еЩо(ENEditionType licenseType, string licenseInfoVersion);
+		/// <summary>
+		/// Deactivates an edition of a version.
+		/// </summary>
+		protected abstract void иЩо(ENEditionType licenseType, string licenseInfoVersion);
+		/// <summary>
+		/// Asks which version the edition may run and which is the latest.
+		/// </summary>
+		protected abstract void лЩо(ENEditionType licenseType);
+		/// <summary>
+		/// Asks for the latest version.
+		/// </summary>
+		protected abstract void нЩо();
+		#endregion
+
+		#region Results
+		/// <summary>
+		/// The running version.
+		/// </summary>
+		protected string вЩо()
+		{
+			return GetType().Assembly.GetName().Version.ToString();
+		}
+		protected void юЩо(ENActivationResult result, Exception error)
+		{
+			ShowActivationResult(NLoc.Get("Current license"), result, error);
+		}
+		/// <summary>
+		/// Lists the available licences, or shows the error.
+		/// </summary>
+		protected void ВЩо(ЛЭо[] counters, Exception error)
+		{
+			if (error != null)
+			{
+				m_StatusLabel.Text = NLoc.Get("Available licenses") + ": " + error.Message;
+				return;
+			}
+			m_AvailableLicensesLabel.Text = NLoc.Get("Available licenses") + ": " + (counters == null || counters.Length == 0 ?
+				NLoc.Get("none") :
+				string.Join(", ", counters.Select(counter => counter.Count + " " + counter.LicenseType + " " + counter.Version)));
+		}
+		protected void ЕЩо(ENActivationResult result, Exception error)
+		{
+			ShowActivationResult(NLoc.Get("Activation"), result, error);
+		}
+		protected void ИЩо(ENActivationResult result, Exception error)
+		{
+			ShowActivationResult(NLoc.Get("Deactivation"), result, error);
+		}
+		/// <summary>
+		/// Shows the versions with the download and upgrade links, or the error.
+		/// </summary>
+		protected void ЛЩо(ВЭо versionInfo, Exception error)
+		{
+			if (error != null)
+			{
+				m_StatusLabel.Text = NLoc.Get("Version") + ": " + error.Message;
+				return;
+			}
+			m_VersionLabel.Text = NLoc.Get("Version") + ": " + (versionInfo == null ?
+				NLoc.Get("unknown") :
+				versionInfo.CurrentVersion + ", " + NLoc.Get("latest") + " " + versionInfo.LatestVersion + " (" + versionInfo.ReleaseDate.ToShortDateString() + ") " + versionInfo.ЙЭо + " " + versionInfo.КЭо);
+		}
+		#endregion
+
+		#region Implementation
+		private static NButton CreateButton(string text, Action request)
+		{
+			NButton button = new NButton(text);
+			button.Click += args => request();
+			return button;
+		}
+		/// <summary>
+		/// An edition as the result makes the control licensed for it; any other result or an
+		/// error leaves it not activated.
+		/// </summary>
+		private void ShowActivationResult(string request, ENActivationResult result, Exception error)
+		{
+			bool licensed = error == null &&
+				(result == ENActivationResult.Lite || result == ENActivationResult.Professional || result == ENActivationResult.Enterprise);
+			m_LicenseLabel.Text = NLoc.Get("License") + ": " + (licensed ? result.ToString() : NLoc.Get("not activated"));
+			m_StatusLabel.Text = request + ": " + (error != null ? error.Message : result.ToString());
+		}
+		#endregion
+
+		#region Fields
+		private readonly NTextBox m_UserNameTextBox = new NTextBox();
+		private readonly NTextBox m_PasswordTextBox = new NTextBox();
+		private readonly NComboBox m_EditionComboBox = new NComboBox();
+		private readonly NLabel m_LicenseLabel = new NLabel(NLoc.Get("License") + ": " + NLoc.Get("not activated"));
+		private readonly NLabel m_AvailableLicensesLabel = new NLabel();
+		private readonly NLabel m_VersionLabel = new NLabel();
+		private readonly NLabel m_StatusLabel = new NLabel();
+		#endregion
+
+		#region Nested Types
+		/// <summary>
+		/// How many licences of an edition and version are available.
+		/// </summary>
+		public class ЛЭо
+		{
+			public ЛЭо(ENEditionType licenseType, string version, int count)
+			{
+				LicenseType = licenseType;
+				Version = version;
+				Count = count;
+			}
+
+			public readonly ENEditionType LicenseType;
+			public readonly string Version;
+			public readonly int Count;
+		}
+		/// <summary>
+		/// The version that the licence runs and the latest version, with the download and upgrade
+		/// links.
+		/// </summary>
+		public class ВЭо
+		{
+			public ВЭо(string currentVersion, string latestVersion, DateTime releaseDate)
+			{
+				CurrentVersion = currentVersion;
+				LatestVersion = latestVersion;
+				ReleaseDate = releaseDate;
+			}
+
+			public readonly string CurrentVersion;
+			public readonly string LatestVersion;
+			public readonly DateTime ReleaseDate;
+			/// <summary>
+			/// The download link.
+			/// </summary>
+			public string ЙЭо;
+			/// <summary>
+			/// The upgrade link.
+			/// </summary>
+			public string КЭо;
+		}
+		#endregion
+
+		#region Schema
+		public static readonly NSchema бЩоSchema = NSchema.Create(typeof(бЩо), NNode.NNodeSchema);
+		#endregion
+	}
+}
