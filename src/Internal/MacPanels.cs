@@ -77,7 +77,7 @@ namespace Nevron.Nov.Internal
 			}
 			public override void Execute(NNode target, object parameter)
 			{
-				((чхп)target.Parent).ShowAboutDialog();
+				((чхп)target.GetFirstAncestor(чхп.чхпSchema)).ShowAboutDialog();
 			}
 		}
 		#endregion

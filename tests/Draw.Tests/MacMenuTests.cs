@@ -1,0 +1,89 @@
+extern alias mac;
+
+using System.Linq;
+using AppKit;
+using mac::Nevron.Nov.Internal;
+using mac::Nevron.Nov.Office.Draw;
+using Nevron.Nov.Mac;
+using Nevron.Nov.UI;
+using Xunit;
+
+namespace Draw.Tests
+{
+	public class MacMenuTests
+	{
+		static string[] Titles(NSMenu menu) { return menu.Items.Select(item => item.IsSeparatorItem ? "-" : item.Title).ToArray(); }
+
+		static NSMenu Submenu(string title) { return NSApplication.SharedApplication.MainMenu.Items.Single(item => item.Title == title).Submenu; }
+
+		static NMainWindow StartWithDrawing()
+		{
+			MacStartTests.Start();
+			return MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+		}
+
+		static void Press(NMainWindow window, ENKeyCode key, ENModifierKeys modifiers)
+		{
+			((NNovWidgetHost)window.ContentView).OnKeyDown(new NKeyEventArgs(key, modifiers));
+		}
+
+		[Fact]
+		public void ShortcutsRunTheirActionsWhileTheDiagramShows()
+		{
+			NMainWindow home = MacStartTests.Start();
+			Press(home, ENKeyCode.Q, ENModifierKeys.Control);
+			Assert.Null(NApplication.Instance.QuitRequest);
+
+			NMainWindow window = MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			Press(window, ENKeyCode.H, ENModifierKeys.Control);
+			Assert.True(NSApplication.SharedApplication.IsHidden);
+			Press(window, ENKeyCode.H, ENModifierKeys.Control | ENModifierKeys.Alt);
+			Assert.True(NSApplication.SharedApplication.OtherApplicationsHidden);
+			Press(window, ENKeyCode.Comma, ENModifierKeys.Control);
+			Assert.Equal("Preferences", ((NTopLevelWindow)NWindow.FocusedWindow).Title);
+			Press(window, ENKeyCode.Q, ENModifierKeys.Control);
+			Assert.Same(NApplication.Instance, NApplication.Instance.QuitRequest.Application);
+		}
+
+		[Fact]
+		public void TheDiagramAndHomeScreenMenusAreBuiltWithTheirItems()
+		{
+			NMainWindow home = MacStartTests.Start();
+			Assert.Equal(new[] { "File", "" }, Titles(NSApplication.SharedApplication.MainMenu));
+			Assert.Equal(new[] { "Open..." }, Titles(Submenu("File")));
+			NMacDrawHomeScreenMenuBuilder homeScreenBuilder = new NMacDrawHomeScreenMenuBuilder(home.MainWidget);
+			Assert.Null(homeScreenBuilder.CreateStatusBar());
+			Assert.Empty(homeScreenBuilder.CreateToolBars());
+
+			NMainWindow window = MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			Assert.Equal(new[] { "", "File" }, Titles(NSApplication.SharedApplication.MainMenu));
+			Assert.Equal(new[] { "New", "Open...", "Save" }, Titles(Submenu("File")));
+			NSMenu appMenu = Submenu("");
+			Assert.Equal(new[] { "About MyDraw", "-", "Preferences...", "-", "Hide", "Hide Others", "-", "Quit" }, Titles(appMenu));
+
+			appMenu.PerformActionForItem(7);
+			Assert.NotNull(NApplication.Instance.QuitRequest);
+
+			window.MainWidget.ХЬс(new NMacMenuItem("Hide Now", NMacDiagramControl.HideCommand));
+			new NMacMyDrawUIBuilder(window.MainWidget).CreateMenuBar();
+			Assert.Equal("Hide Now", NSApplication.SharedApplication.MainMenu.Items.Last().Title);
+		}
+
+		[Fact]
+		public void ThePresentationSwapsInItsMenuUntilItCloses()
+		{
+			NMainWindow window = StartWithDrawing();
+			NSMenu applicationMenu = NSApplication.SharedApplication.MainMenu;
+
+			window.MainWidget.m_MenuBar.DiagramControl.Commander.Execute(Nevron.Nov.Diagram.NDrawingView.ViewPresentationCommand);
+			NTopLevelWindow presentation = (NTopLevelWindow)NWindow.FocusedWindow;
+			Assert.True(presentation.IsOpen);
+			NSMenu presentationMenu = NSApplication.SharedApplication.MainMenu.Items.Single().Submenu;
+			Assert.Equal(new[] { "Close Presentation" }, Titles(presentationMenu));
+
+			presentationMenu.PerformActionForItem(0);
+			Assert.False(presentation.IsOpen);
+			Assert.Same(applicationMenu, NSApplication.SharedApplication.MainMenu);
+		}
+	}
+}
