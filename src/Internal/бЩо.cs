@@ -27,16 +27,13 @@ namespace Nevron.Nov.Internal
 			Add(m_PasswordTextBox);
 			Add(new NLabel(NLoc.Get("Edition:")));
 			Add(m_EditionComboBox);
-			Add(CreateButton(NLoc.Get("Current License"), гЩо));
-			Add(CreateButton(NLoc.Get("Available Licenses"), дЩо));
-			Add(CreateButton(NLoc.Get("Activate"), () => еЩо(SelectedEdition, вЩо())));
-			Add(CreateButton(NLoc.Get("Deactivate"), () => иЩо(SelectedEdition, вЩо())));
-			Add(CreateButton(NLoc.Get("Check Version"), () => лЩо(SelectedEdition)));
-			Add(CreateButton(NLoc.Get("Check for Updates"), нЩо));
-			Add(m_LicenseLabel);
-			Add(m_AvailableLicensesLabel);
-			Add(m_VersionLabel);
-			Add(m_StatusLabel);
+			Add(NLicensingAnswers.CreateButton(NLoc.Get("Current License"), гЩо));
+			Add(NLicensingAnswers.CreateButton(NLoc.Get("Available Licenses"), дЩо));
+			Add(NLicensingAnswers.CreateButton(NLoc.Get("Activate"), () => еЩо(SelectedEdition, вЩо())));
+			Add(NLicensingAnswers.CreateButton(NLoc.Get("Deactivate"), () => иЩо(SelectedEdition, вЩо())));
+			Add(NLicensingAnswers.CreateButton(NLoc.Get("Check Version"), () => лЩо(SelectedEdition)));
+			Add(NLicensingAnswers.CreateButton(NLoc.Get("Check for Updates"), нЩо));
+			m_Answers.AddTo(this);
 		}
 		#endregion
 
@@ -107,63 +104,31 @@ namespace Nevron.Nov.Internal
 		}
 		protected void юЩо(ENActivationResult result, Exception error)
 		{
-			ShowActivationResult(NLoc.Get("Current license"), result, error);
+			m_Answers.ShowActivationResult(NLoc.Get("Current license"), result, error);
 		}
 		/// <summary>
 		/// Lists the available licences, or shows the error.
 		/// </summary>
 		protected void ВЩо(ЛЭо[] counters, Exception error)
 		{
-			if (error != null)
-			{
-				m_StatusLabel.Text = NLoc.Get("Available licenses") + ": " + error.Message;
-				return;
-			}
-			m_AvailableLicensesLabel.Text = NLoc.Get("Available licenses") + ": " + (counters == null || counters.Length == 0 ?
-				NLoc.Get("none") :
-				string.Join(", ", counters.Select(counter => counter.Count + " " + counter.LicenseType + " " + counter.Version)));
+			m_Answers.ShowAvailableLicenses(counters == null ? null :
+				counters.Select(counter => counter.Count + " " + counter.LicenseType + " " + counter.Version).ToArray(), error);
 		}
 		protected void ЕЩо(ENActivationResult result, Exception error)
 		{
-			ShowActivationResult(NLoc.Get("Activation"), result, error);
+			m_Answers.ShowActivationResult(NLoc.Get("Activation"), result, error);
 		}
 		protected void ИЩо(ENActivationResult result, Exception error)
 		{
-			ShowActivationResult(NLoc.Get("Deactivation"), result, error);
+			m_Answers.ShowActivationResult(NLoc.Get("Deactivation"), result, error);
 		}
 		/// <summary>
 		/// Shows the versions with the download and upgrade links, or the error.
 		/// </summary>
 		protected void ЛЩо(ВЭо versionInfo, Exception error)
 		{
-			if (error != null)
-			{
-				m_StatusLabel.Text = NLoc.Get("Version") + ": " + error.Message;
-				return;
-			}
-			m_VersionLabel.Text = NLoc.Get("Version") + ": " + (versionInfo == null ?
-				NLoc.Get("unknown") :
-				versionInfo.CurrentVersion + ", " + NLoc.Get("latest") + " " + versionInfo.LatestVersion + " (" + versionInfo.ReleaseDate.ToShortDateString() + ") " + versionInfo.ЙЭо + " " + versionInfo.КЭо);
-		}
-		#endregion
-
-		#region Implementation
-		private static NButton CreateButton(string text, Action request)
-		{
-			NButton button = new NButton(text);
-			button.Click += args => request();
-			return button;
-		}
-		/// <summary>
-		/// An edition as the result makes the control licensed for it; any other result or an
-		/// error leaves it not activated.
-		/// </summary>
-		private void ShowActivationResult(string request, ENActivationResult result, Exception error)
-		{
-			bool licensed = error == null &&
-				(result == ENActivationResult.Lite || result == ENActivationResult.Professional || result == ENActivationResult.Enterprise);
-			m_LicenseLabel.Text = NLoc.Get("License") + ": " + (licensed ? result.ToString() : NLoc.Get("not activated"));
-			m_StatusLabel.Text = request + ": " + (error != null ? error.Message : result.ToString());
+			m_Answers.ShowVersion(NLoc.Get("Version"), versionInfo == null ? null :
+				versionInfo.CurrentVersion + ", " + NLoc.Get("latest") + " " + versionInfo.LatestVersion + " (" + versionInfo.ReleaseDate.ToShortDateString() + ") " + versionInfo.ЙЭо + " " + versionInfo.КЭо, error);
 		}
 		#endregion
 
@@ -171,10 +136,7 @@ namespace Nevron.Nov.Internal
 		private readonly NTextBox m_UserNameTextBox = new NTextBox();
 		private readonly NTextBox m_PasswordTextBox = new NTextBox();
 		private readonly NComboBox m_EditionComboBox = new NComboBox();
-		private readonly NLabel m_LicenseLabel = new NLabel(NLoc.Get("License") + ": " + NLoc.Get("not activated"));
-		private readonly NLabel m_AvailableLicensesLabel = new NLabel();
-		private readonly NLabel m_VersionLabel = new NLabel();
-		private readonly NLabel m_StatusLabel = new NLabel();
+		private readonly NLicensingAnswers m_Answers = new NLicensingAnswers();
 		#endregion
 
 		#region Nested Types

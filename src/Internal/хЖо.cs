@@ -29,15 +29,12 @@ namespace Nevron.Nov.Internal
 			stack.Add(m_PasswordTextBox);
 			stack.Add(new NLabel(NLoc.Get("Edition:")));
 			stack.Add(m_EditionComboBox);
-			stack.Add(CreateButton(NLoc.Get("Current License"), чЖо));
-			stack.Add(CreateButton(NLoc.Get("Available Licenses"), шЖо));
-			stack.Add(CreateButton(NLoc.Get("Activate"), () => щЖо(SelectedEdition)));
-			stack.Add(CreateButton(NLoc.Get("Deactivate"), () => ыЖо(SelectedEdition)));
-			stack.Add(CreateButton(NLoc.Get("Check for Updates"), эЖо));
-			stack.Add(m_LicenseLabel);
-			stack.Add(m_AvailableLicensesLabel);
-			stack.Add(m_VersionLabel);
-			stack.Add(m_StatusLabel);
+			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Current License"), чЖо));
+			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Available Licenses"), шЖо));
+			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Activate"), () => щЖо(SelectedEdition)));
+			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Deactivate"), () => ыЖо(SelectedEdition)));
+			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Check for Updates"), эЖо));
+			m_Answers.AddTo(stack);
 			Content = stack;
 		}
 		#endregion
@@ -108,68 +105,36 @@ namespace Nevron.Nov.Internal
 		/// </summary>
 		protected void ОЖо(ENActivationResult eResult, Exception error)
 		{
-			ShowActivationResult(NLoc.Get("Current license"), eResult, error);
+			m_Answers.ShowActivationResult(NLoc.Get("Current license"), eResult, error);
 		}
 		/// <summary>
 		/// Lists the available licences, or shows the error.
 		/// </summary>
 		protected void ФЖо(ENEditionType[] editionTypes, Exception error)
 		{
-			if (error != null)
-			{
-				m_StatusLabel.Text = NLoc.Get("Available licenses") + ": " + error.Message;
-				return;
-			}
-			m_AvailableLicensesLabel.Text = NLoc.Get("Available licenses") + ": " +
-				(editionTypes == null || editionTypes.Length == 0 ? NLoc.Get("none") : string.Join(", ", editionTypes));
+			m_Answers.ShowAvailableLicenses(editionTypes == null ? null : Array.ConvertAll(editionTypes, editionType => editionType.ToString()), error);
 		}
 		/// <summary>
 		/// Shows the result of an activation, or the error.
 		/// </summary>
 		protected void УЖо(ENActivationResult eResult, Exception error)
 		{
-			ShowActivationResult(NLoc.Get("Activation"), eResult, error);
+			m_Answers.ShowActivationResult(NLoc.Get("Activation"), eResult, error);
 		}
 		/// <summary>
 		/// Shows the result of a deactivation, or the error.
 		/// </summary>
 		protected void ЩЖо(ENActivationResult eResult, Exception error)
 		{
-			ShowActivationResult(NLoc.Get("Deactivation"), eResult, error);
+			m_Answers.ShowActivationResult(NLoc.Get("Deactivation"), eResult, error);
 		}
 		/// <summary>
 		/// Shows the latest version, or the error.
 		/// </summary>
 		protected void ЫЖо(ЖЗо publicationVersion, Exception error)
 		{
-			if (error != null)
-			{
-				m_StatusLabel.Text = NLoc.Get("Latest version") + ": " + error.Message;
-				return;
-			}
-			m_VersionLabel.Text = NLoc.Get("Latest version") + ": " + (publicationVersion == null ?
-				NLoc.Get("unknown") :
-				publicationVersion.Name + " (" + publicationVersion.ReleaseDate.ToShortDateString() + ") " + publicationVersion.DownloadLink);
-		}
-		#endregion
-
-		#region Implementation
-		private static NButton CreateButton(string text, Action request)
-		{
-			NButton button = new NButton(text);
-			button.Click += args => request();
-			return button;
-		}
-		/// <summary>
-		/// An edition as the result makes the window licensed for it; any other result or an error
-		/// leaves it not activated.
-		/// </summary>
-		private void ShowActivationResult(string request, ENActivationResult eResult, Exception error)
-		{
-			bool licensed = error == null &&
-				(eResult == ENActivationResult.Lite || eResult == ENActivationResult.Professional || eResult == ENActivationResult.Enterprise);
-			m_LicenseLabel.Text = NLoc.Get("License") + ": " + (licensed ? eResult.ToString() : NLoc.Get("not activated"));
-			m_StatusLabel.Text = request + ": " + (error != null ? error.Message : eResult.ToString());
+			m_Answers.ShowVersion(NLoc.Get("Latest version"), publicationVersion == null ? null :
+				publicationVersion.Name + " (" + publicationVersion.ReleaseDate.ToShortDateString() + ") " + publicationVersion.DownloadLink, error);
 		}
 		#endregion
 
@@ -177,10 +142,7 @@ namespace Nevron.Nov.Internal
 		private readonly NTextBox m_UserNameTextBox = new NTextBox();
 		private readonly NTextBox m_PasswordTextBox = new NTextBox();
 		private readonly NComboBox m_EditionComboBox;
-		private readonly NLabel m_LicenseLabel = new NLabel(NLoc.Get("License") + ": " + NLoc.Get("not activated"));
-		private readonly NLabel m_AvailableLicensesLabel = new NLabel();
-		private readonly NLabel m_VersionLabel = new NLabel();
-		private readonly NLabel m_StatusLabel = new NLabel();
+		private readonly NLicensingAnswers m_Answers = new NLicensingAnswers();
 		#endregion
 
 		#region Nested Types
