@@ -16,24 +16,14 @@ namespace Nevron.Nov.Internal
 		#region Constructors
 		protected бЩо()
 		{
-			m_EditionComboBox.Items.Add(ENEditionType.Lite);
-			m_EditionComboBox.Items.Add(ENEditionType.Professional);
-			m_EditionComboBox.Items.Add(ENEditionType.Enterprise);
-			m_EditionComboBox.SelectedIndex = 0;
-
-			Add(new NLabel(NLoc.Get("User name:")));
-			Add(m_UserNameTextBox);
-			Add(new NLabel(NLoc.Get("Password:")));
-			Add(m_PasswordTextBox);
-			Add(new NLabel(NLoc.Get("Edition:")));
-			Add(m_EditionComboBox);
-			Add(NLicensingAnswers.CreateButton(NLoc.Get("Current License"), гЩо));
-			Add(NLicensingAnswers.CreateButton(NLoc.Get("Available Licenses"), дЩо));
-			Add(NLicensingAnswers.CreateButton(NLoc.Get("Activate"), () => еЩо(SelectedEdition, вЩо())));
-			Add(NLicensingAnswers.CreateButton(NLoc.Get("Deactivate"), () => иЩо(SelectedEdition, вЩо())));
-			Add(NLicensingAnswers.CreateButton(NLoc.Get("Check Version"), () => лЩо(SelectedEdition)));
-			Add(NLicensingAnswers.CreateButton(NLoc.Get("Check for Updates"), нЩо));
-			m_Answers.AddTo(this);
+			m_Fields.AddInputsTo(this);
+			Add(NLicensingFields.CreateButton(NLoc.Get("Current License"), гЩо));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Available Licenses"), дЩо));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Activate"), () => еЩо(m_Fields.Edition, вЩо())));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Deactivate"), () => иЩо(m_Fields.Edition, вЩо())));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Check Version"), () => лЩо(m_Fields.Edition)));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Check for Updates"), нЩо));
+			m_Fields.AddAnswersTo(this);
 		}
 		#endregion
 
@@ -45,7 +35,7 @@ namespace Nevron.Nov.Internal
 		{
 			get
 			{
-				return m_UserNameTextBox.Text;
+				return m_Fields.UserName;
 			}
 		}
 		/// <summary>
@@ -55,14 +45,7 @@ namespace Nevron.Nov.Internal
 		{
 			get
 			{
-				return m_PasswordTextBox.Text;
-			}
-		}
-		private ENEditionType SelectedEdition
-		{
-			get
-			{
-				return (ENEditionType)m_EditionComboBox.SelectedItem;
+				return m_Fields.Password;
 			}
 		}
 		#endregion
@@ -104,39 +87,36 @@ namespace Nevron.Nov.Internal
 		}
 		protected void юЩо(ENActivationResult result, Exception error)
 		{
-			m_Answers.ShowActivationResult(NLoc.Get("Current license"), result, error);
+			m_Fields.ShowActivationResult(NLoc.Get("Current license"), result, error);
 		}
 		/// <summary>
 		/// Lists the available licences, or shows the error.
 		/// </summary>
 		protected void ВЩо(ЛЭо[] counters, Exception error)
 		{
-			m_Answers.ShowAvailableLicenses(counters == null ? null :
+			m_Fields.ShowAvailableLicenses(counters == null ? null :
 				counters.Select(counter => counter.Count + " " + counter.LicenseType + " " + counter.Version).ToArray(), error);
 		}
 		protected void ЕЩо(ENActivationResult result, Exception error)
 		{
-			m_Answers.ShowActivationResult(NLoc.Get("Activation"), result, error);
+			m_Fields.ShowActivationResult(NLoc.Get("Activation"), result, error);
 		}
 		protected void ИЩо(ENActivationResult result, Exception error)
 		{
-			m_Answers.ShowActivationResult(NLoc.Get("Deactivation"), result, error);
+			m_Fields.ShowActivationResult(NLoc.Get("Deactivation"), result, error);
 		}
 		/// <summary>
 		/// Shows the versions with the download and upgrade links, or the error.
 		/// </summary>
 		protected void ЛЩо(ВЭо versionInfo, Exception error)
 		{
-			m_Answers.ShowVersion(NLoc.Get("Version"), versionInfo == null ? null :
+			m_Fields.ShowVersion(NLoc.Get("Version"), versionInfo == null ? null :
 				versionInfo.CurrentVersion + ", " + NLoc.Get("latest") + " " + versionInfo.LatestVersion + " (" + versionInfo.ReleaseDate.ToShortDateString() + ") " + versionInfo.ЙЭо + " " + versionInfo.КЭо, error);
 		}
 		#endregion
 
 		#region Fields
-		private readonly NTextBox m_UserNameTextBox = new NTextBox();
-		private readonly NTextBox m_PasswordTextBox = new NTextBox();
-		private readonly NComboBox m_EditionComboBox = new NComboBox();
-		private readonly NLicensingAnswers m_Answers = new NLicensingAnswers();
+		private readonly NLicensingFields m_Fields = new NLicensingFields();
 		#endregion
 
 		#region Nested Types

@@ -16,25 +16,14 @@ namespace Nevron.Nov.Internal
 		{
 			Title = NLoc.Get("License Manager");
 
-			m_EditionComboBox = new NComboBox();
-			m_EditionComboBox.Items.Add(ENEditionType.Lite);
-			m_EditionComboBox.Items.Add(ENEditionType.Professional);
-			m_EditionComboBox.Items.Add(ENEditionType.Enterprise);
-			m_EditionComboBox.SelectedIndex = 0;
-
 			NStackPanel stack = new NStackPanel();
-			stack.Add(new NLabel(NLoc.Get("User name:")));
-			stack.Add(m_UserNameTextBox);
-			stack.Add(new NLabel(NLoc.Get("Password:")));
-			stack.Add(m_PasswordTextBox);
-			stack.Add(new NLabel(NLoc.Get("Edition:")));
-			stack.Add(m_EditionComboBox);
-			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Current License"), чЖо));
-			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Available Licenses"), шЖо));
-			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Activate"), () => щЖо(SelectedEdition)));
-			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Deactivate"), () => ыЖо(SelectedEdition)));
-			stack.Add(NLicensingAnswers.CreateButton(NLoc.Get("Check for Updates"), эЖо));
-			m_Answers.AddTo(stack);
+			m_Fields.AddInputsTo(stack);
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Current License"), чЖо));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Available Licenses"), шЖо));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Activate"), () => щЖо(m_Fields.Edition)));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Deactivate"), () => ыЖо(m_Fields.Edition)));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Check for Updates"), эЖо));
+			m_Fields.AddAnswersTo(stack);
 			Content = stack;
 		}
 		#endregion
@@ -47,7 +36,7 @@ namespace Nevron.Nov.Internal
 		{
 			get
 			{
-				return m_UserNameTextBox.Text;
+				return m_Fields.UserName;
 			}
 		}
 		/// <summary>
@@ -57,14 +46,7 @@ namespace Nevron.Nov.Internal
 		{
 			get
 			{
-				return m_PasswordTextBox.Text;
-			}
-		}
-		private ENEditionType SelectedEdition
-		{
-			get
-			{
-				return (ENEditionType)m_EditionComboBox.SelectedItem;
+				return m_Fields.Password;
 			}
 		}
 		#endregion
@@ -105,44 +87,41 @@ namespace Nevron.Nov.Internal
 		/// </summary>
 		protected void ОЖо(ENActivationResult eResult, Exception error)
 		{
-			m_Answers.ShowActivationResult(NLoc.Get("Current license"), eResult, error);
+			m_Fields.ShowActivationResult(NLoc.Get("Current license"), eResult, error);
 		}
 		/// <summary>
 		/// Lists the available licences, or shows the error.
 		/// </summary>
 		protected void ФЖо(ENEditionType[] editionTypes, Exception error)
 		{
-			m_Answers.ShowAvailableLicenses(editionTypes == null ? null : Array.ConvertAll(editionTypes, editionType => editionType.ToString()), error);
+			m_Fields.ShowAvailableLicenses(editionTypes == null ? null : Array.ConvertAll(editionTypes, editionType => editionType.ToString()), error);
 		}
 		/// <summary>
 		/// Shows the result of an activation, or the error.
 		/// </summary>
 		protected void УЖо(ENActivationResult eResult, Exception error)
 		{
-			m_Answers.ShowActivationResult(NLoc.Get("Activation"), eResult, error);
+			m_Fields.ShowActivationResult(NLoc.Get("Activation"), eResult, error);
 		}
 		/// <summary>
 		/// Shows the result of a deactivation, or the error.
 		/// </summary>
 		protected void ЩЖо(ENActivationResult eResult, Exception error)
 		{
-			m_Answers.ShowActivationResult(NLoc.Get("Deactivation"), eResult, error);
+			m_Fields.ShowActivationResult(NLoc.Get("Deactivation"), eResult, error);
 		}
 		/// <summary>
 		/// Shows the latest version, or the error.
 		/// </summary>
 		protected void ЫЖо(ЖЗо publicationVersion, Exception error)
 		{
-			m_Answers.ShowVersion(NLoc.Get("Latest version"), publicationVersion == null ? null :
+			m_Fields.ShowVersion(NLoc.Get("Latest version"), publicationVersion == null ? null :
 				publicationVersion.Name + " (" + publicationVersion.ReleaseDate.ToShortDateString() + ") " + publicationVersion.DownloadLink, error);
 		}
 		#endregion
 
 		#region Fields
-		private readonly NTextBox m_UserNameTextBox = new NTextBox();
-		private readonly NTextBox m_PasswordTextBox = new NTextBox();
-		private readonly NComboBox m_EditionComboBox;
-		private readonly NLicensingAnswers m_Answers = new NLicensingAnswers();
+		private readonly NLicensingFields m_Fields = new NLicensingFields();
 		#endregion
 
 		#region Nested Types

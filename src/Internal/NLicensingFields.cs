@@ -4,16 +4,63 @@ using Nevron.Nov.UI;
 namespace Nevron.Nov.Internal
 {
 	/// <summary>
-	/// The lines of the licence window and of the licensing control that show what the licensing
-	/// service answered, or the error.
+	/// The fields of the licence window and of the licensing control: the user name, password and
+	/// edition that the user gives, and the lines that show what the licensing service answered,
+	/// or the error.
 	/// </summary>
-	internal class NLicensingAnswers
+	internal class NLicensingFields
 	{
+		#region Constructors
+		public NLicensingFields()
+		{
+			m_EditionComboBox.Items.Add(ENEditionType.Lite);
+			m_EditionComboBox.Items.Add(ENEditionType.Professional);
+			m_EditionComboBox.Items.Add(ENEditionType.Enterprise);
+			m_EditionComboBox.SelectedIndex = 0;
+		}
+		#endregion
+
+		#region Properties
+		public string UserName
+		{
+			get
+			{
+				return m_UserNameTextBox.Text;
+			}
+		}
+		public string Password
+		{
+			get
+			{
+				return m_PasswordTextBox.Text;
+			}
+		}
+		public ENEditionType Edition
+		{
+			get
+			{
+				return (ENEditionType)m_EditionComboBox.SelectedItem;
+			}
+		}
+		#endregion
+
 		#region Methods
 		/// <summary>
-		/// Adds the lines to a panel.
+		/// Adds the user name, password and edition to a panel.
 		/// </summary>
-		public void AddTo(NStackPanel panel)
+		public void AddInputsTo(NStackPanel panel)
+		{
+			panel.Add(new NLabel(NLoc.Get("User name:")));
+			panel.Add(m_UserNameTextBox);
+			panel.Add(new NLabel(NLoc.Get("Password:")));
+			panel.Add(m_PasswordTextBox);
+			panel.Add(new NLabel(NLoc.Get("Edition:")));
+			panel.Add(m_EditionComboBox);
+		}
+		/// <summary>
+		/// Adds the lines that show the answers to a panel.
+		/// </summary>
+		public void AddAnswersTo(NStackPanel panel)
 		{
 			panel.Add(m_LicenseLabel);
 			panel.Add(m_AvailableLicensesLabel);
@@ -72,6 +119,9 @@ namespace Nevron.Nov.Internal
 		#endregion
 
 		#region Fields
+		private readonly NTextBox m_UserNameTextBox = new NTextBox();
+		private readonly NTextBox m_PasswordTextBox = new NTextBox();
+		private readonly NComboBox m_EditionComboBox = new NComboBox();
 		private readonly NLabel m_LicenseLabel = new NLabel(NLoc.Get("License") + ": " + NLoc.Get("not activated"));
 		private readonly NLabel m_AvailableLicensesLabel = new NLabel();
 		private readonly NLabel m_VersionLabel = new NLabel();
