@@ -334,7 +334,7 @@ namespace Nevron.Nov.Internal
 
         private void mLicensingSrvice_GetLatestVersionCompleted(object sender, Nevron.Draw.Licensing.GetLatestVersionCompletedEventArgs e)
         {
-            Nevron.Draw.Licensing.NVersion nVersion = e.Result;
+            Nevron.Draw.Licensing.NVersion nVersion = e.Error == null ? e.Result : null;
             mLicensingSrvice_GetVersionsCompleted(
                 sender, new Nevron.Draw.Licensing.GetVersionsCompletedEventArgs(
                     new object[] { nVersion, nVersion },
