@@ -67,8 +67,6 @@ namespace Nevron.Nov.UI
 
 		public NCommander(NNode target) { m_Target = target; }
 
-		public IList<NCommandAction> Actions { get { return m_Actions.AsReadOnly(); } }
-
 		public void Add(NCommandAction action) { m_Actions.Add(action); }
 		public void AddChild(NCommandAction action) { m_Actions.Add(action); }
 		public void Remove(NCommandAction action) { m_Actions.Remove(action); }

@@ -10,11 +10,10 @@ namespace Nevron.Nov.Dom
 	public class NSchema
 	{
 		public readonly Type Type;
-		public readonly NSchema BaseSchema;
+		NSchema(Type type) { Type = type; }
 
-		NSchema(Type type, NSchema baseSchema) { Type = type; BaseSchema = baseSchema; }
-
-		public static NSchema Create(Type type, NSchema baseSchema) { return new NSchema(type, baseSchema); }
+		/// <summary>The schema of a type; the stand-in matches nodes by type, so the base schema is not kept.</summary>
+		public static NSchema Create(Type type, NSchema baseSchema) { return new NSchema(type); }
 
 		public NProperty AddSlot(string name, NDomType type, object defaultValue) { return new NProperty(name, defaultValue); }
 	}

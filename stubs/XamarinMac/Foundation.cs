@@ -98,13 +98,6 @@ namespace Foundation
 
 			m_PersistentDomains[domainName] = domain;
 		}
-
-		/// <summary>The domain last set under that name, or null.</summary>
-		public NSDictionary PersistentDomainForName(string domainName)
-		{
-			NSDictionary domain;
-			return m_PersistentDomains.TryGetValue(domainName, out domain) ? domain : null;
-		}
 	}
 
 	/// <summary>The running program's bundle: its identifier is the entry assembly's name, its path the assembly's folder.</summary>
@@ -239,11 +232,6 @@ namespace Foundation
 		public NSDecimalNumber(string value)
 			: base(decimal.Parse(value, NumberStyles.Number, CultureInfo.InvariantCulture))
 		{
-		}
-
-		public decimal DecimalValue
-		{
-			get { return Value; }
 		}
 	}
 
