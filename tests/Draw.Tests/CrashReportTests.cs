@@ -38,16 +38,6 @@ namespace Draw.Tests
 			Ui.Click(dialog, Send);
 		}
 
-		/// <summary>The text that follows the first appearance of the crash in the service stand-in's records.</summary>
-		string RecordOfCrash()
-		{
-			string records = Ui.Records();
-			int index = records.IndexOf(m_Crash.Message, StringComparison.Ordinal);
-			Assert.True(index >= 0, "The service stand-in recorded no such report.");
-			Assert.Equal(-1, records.IndexOf(m_Crash.Message, index + 1, StringComparison.Ordinal));
-			return records.Substring(index, Math.Min(300, records.Length - index));
-		}
-
 		[Fact]
 		public void UnhandledErrorOpensTheCrashDialog()
 		{
@@ -99,7 +89,7 @@ namespace Draw.Tests
 				}
 
 				script.Check();
-				Assert.Contains("Reported by: tester@example.com", RecordOfCrash());
+				Assert.Contains("Reported by: tester@example.com", Ui.RecordOf(m_Crash.Message));
 				string log = File.ReadAllText(NErrorLog.FilePath);
 				Assert.Contains(m_Crash.Message, log);
 				Assert.DoesNotContain("Reported by", log);
@@ -201,7 +191,7 @@ namespace Draw.Tests
 				new DrawApplication(false, new string[0]).Start();
 
 				script.Check();
-				Assert.StartsWith(m_Crash.Message + Environment.NewLine + Environment.NewLine + "==================================================" + Environment.NewLine + "Reported by: host@example.com", RecordOfCrash());
+				Assert.StartsWith(m_Crash.Message + Environment.NewLine + Environment.NewLine + "==================================================" + Environment.NewLine + "Reported by: host@example.com", Ui.RecordOf(m_Crash.Message));
 				Assert.Contains("=== server report ===" + Environment.NewLine + report.Substring(0, 20), Ui.Records());
 			});
 		}

@@ -66,16 +66,6 @@ namespace Draw.Tests
 			};
 		}
 
-		/// <summary>The text that follows the one appearance of the crash in the service stand-in's records.</summary>
-		static string RecordOf(Exception crash)
-		{
-			string records = Ui.Records();
-			int index = records.IndexOf(crash.Message, StringComparison.Ordinal);
-			Assert.True(index >= 0, "The service stand-in recorded no such report.");
-			Assert.Equal(-1, records.IndexOf(crash.Message, index + 1, StringComparison.Ordinal));
-			return records.Substring(index, Math.Min(300, records.Length - index));
-		}
-
 		[Fact]
 		public void TheAlertShowsTheCrashAndSavesTheReportToTheChosenFile()
 		{
@@ -97,8 +87,8 @@ namespace Draw.Tests
 			Assert.Single(Show(m_Crash, SendWith("tester@example.com")));
 			Assert.Single(Show(anonymous, SendWith("")));
 
-			Assert.Contains(Environment.NewLine + new string('=', 50) + Environment.NewLine + "Reported by: tester@example.com", RecordOf(m_Crash));
-			Assert.DoesNotContain("Reported by", RecordOf(anonymous));
+			Assert.Contains(Environment.NewLine + new string('=', 50) + Environment.NewLine + "Reported by: tester@example.com", Ui.RecordOf(m_Crash.Message));
+			Assert.DoesNotContain("Reported by", Ui.RecordOf(anonymous.Message));
 		}
 
 		[Fact]

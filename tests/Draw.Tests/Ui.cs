@@ -95,6 +95,16 @@ namespace Draw.Tests
 
 		public static string Records() { return File.Exists(RecordFile) ? File.ReadAllText(RecordFile) : ""; }
 
+		/// <summary>The text from the one appearance of a report's message in the service stand-in's records.</summary>
+		public static string RecordOf(string message)
+		{
+			string records = Records();
+			int index = records.IndexOf(message, StringComparison.Ordinal);
+			Assert.True(index >= 0, "The service stand-in recorded no such report.");
+			Assert.Equal(-1, records.IndexOf(message, index + 1, StringComparison.Ordinal));
+			return records.Substring(index, Math.Min(300, records.Length - index));
+		}
+
 		public sealed class Script
 		{
 			readonly Func<bool>[] m_Steps;
