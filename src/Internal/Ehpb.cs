@@ -1,9 +1,9 @@
 /*
  * Start-up and error handling for the main form, built on rnpb with product group 2 and the
  * license flag. Unhandled exceptions passed to CxK go to the program's error dialog. On start-up,
- * bxK ends the thread when NApplication.hISb is set. Otherwise it installs two services, subscribes to
- * crash report requests and starts loading the family tree library before the base start-up
- * continues.
+ * bxK ends the thread when NApplication.hISb is set. Otherwise it installs two services and starts
+ * loading the family tree library before the base start-up continues. Crash report requests go to
+ * the host's DrawApplication.SendCrashReport alone, which Wdpb.Start wires.
  */
 namespace Nevron.Nov.Internal
 {
@@ -37,9 +37,6 @@ namespace Nevron.Nov.Internal
             {
                 rnOb.tQOb = new bjpb();
                 AvOG.MvOG = new rlpb();
-                // Reports requested through NApplication.Instance go to the crash report sender with no
-                // completion callback, so nothing runs after a send.
-                Nevron.Nov.UI.NApplication.Instance.SendExceptionReport += this.OnCrashReportRequested;
                 Nevron.Nov.IO.NFile file = Nevron.Nov.UI.NApplication
                     .WGSb
                     .GetFile(
@@ -50,11 +47,6 @@ namespace Nevron.Nov.Internal
                 Nevron.Nov.Diagram.Formats.NDrawingFormat.Gedcom.LoadFamilyTreeLibraryFromFileAsync(file);
                 base.bxK(arg);
             }
-        }
-
-        private void OnCrashReportRequested(string email, string report)
-        {
-            OMpb.bnpb(email, report, null);
         }
     }
 }

@@ -113,6 +113,7 @@ namespace Nevron.Nov.Internal
 				OpenFile(nOpb);
 			}
 			Office.Draw.Program.SplashForm.Close();
+			((Office.Draw.NDrawMainWidget)(NOfficeMainWidget)tdpb).OnFormLoad();
 
 			if (!NOfficeApplication.Instance.ActivationManager.CheckActivation())
 			{

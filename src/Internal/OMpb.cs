@@ -2,7 +2,7 @@
  * Crash dialog that shows an exception's message with an error icon, an email box and three
  * buttons. pMpb stores the exception, sizes the window to its content and shows it modally. Save
  * writes the detailed report to a chosen file. Send checks the email and passes the report to
- * bnpb, which other code also calls directly. bnpb skips reports already in the error log, sends
+ * bnpb. bnpb skips reports already in the error log, sends
  * new ones through the licensing service, logs them and then runs an optional callback. When
  * sending fails, it tells the user to save to a file instead.
  */
@@ -151,7 +151,7 @@ namespace Nevron.Nov.Internal
         private void OnSendClick(object sender, System.EventArgs e)
         {
             string text = this.emailTextBox.Text;
-            // An empty email is allowed; a non-empty one must pass vYvd, otherwise DialogResult
+            // An empty email is allowed; a non-empty one must pass IsValidEmail, otherwise DialogResult
             // None keeps the dialog open.
             if (!string.IsNullOrEmpty(text) && !Nevron.Nov.NStringHelpers.IsValidEmail(text))
             {
@@ -186,7 +186,7 @@ namespace Nevron.Nov.Internal
         public static void bnpb(string Cnpb, string dnpb, Nevron.Nov.Function Enpb)
         {
             var licensingService = new Nevron.Draw.Licensing.NLicensing();
-            System.Action<string> sendUnlessLogged =
+            Nevron.Nov.NErrorLog.hSUd().Then(
                 (string errorLog) =>
                 {
 				    // A report counts as sent when the error log text already contains it.
@@ -231,17 +231,8 @@ namespace Nevron.Nov.Internal
 				    {
 				        OMpb.ShowSendFailedMessage();
 				    }
-                };
-            // With no error log yet (KeyNotFoundException) the report cannot have been sent.
-            Nevron.Nov.NErrorLog.ReadErrorLog().Then(
-                sendUnlessLogged,
-                (ex) =>
-                {
-                    if (ex is System.Collections.Generic.KeyNotFoundException)
-                        sendUnlessLogged(null);
-                    else
-                        OMpb.ShowSendFailedMessage();
-                }
+                },
+                (ex) => OMpb.ShowSendFailedMessage()
             );
         }
         

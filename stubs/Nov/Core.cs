@@ -99,6 +99,18 @@ namespace Nevron.Nov
 			});
 		}
 
+		/// <summary>Fulfils with the log's text, or with null while there is no log yet.</summary>
+		public static NPromise<string> hSUd()
+		{
+			NPromise<string> result = new NPromise<string>();
+			ReadErrorLog().Then(result.Fulfill, ex =>
+			{
+				if (ex is KeyNotFoundException) result.Fulfill(null);
+				else result.Reject(ex);
+			});
+			return result;
+		}
+
 		public static void LogError(string error)
 		{
 			File.AppendAllText(FilePath, error + Environment.NewLine);
@@ -129,8 +141,8 @@ namespace Nevron.Nov
 
 	public enum ENIntegrationPlatform
 	{
-		WinForms,
-		Mac
+		Mac,
+		WinForms
 	}
 
 	/// <summary>Editions; members shared with the licensing service's licence types carry the same names.</summary>

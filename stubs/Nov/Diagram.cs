@@ -65,6 +65,7 @@ namespace Nevron.Nov.Diagram
 			ActivePage = new NPage();
 			AddVisualChild(ActivePage);
 			NewDocumentPromise = new NPromise<NDrawingDocument>();
+			NewDocumentPromise.Then(document => Document = document);
 		}
 
 		public NDrawingDocument Document { get; private set; }
@@ -108,6 +109,25 @@ namespace Nevron.Nov.Diagram
 		public void EnsureVisible() { IsShown = true; }
 
 		public void RefreshNavigationBarPanes() { NavigationBarPanesRefreshed = true; }
+	}
+
+	/// <summary>The select-template dialog, whose one template is the blank drawing: choosing it makes a new drawing that fulfils the view's new-document promise, and shows the view.</summary>
+	public class NSelectTemplateDialog : NTopLevelWindow
+	{
+		public NSelectTemplateDialog(NDrawingView drawingView)
+		{
+			Title = NLoc.Get("Select Template");
+			NButton blankDrawing = new NButton(NLoc.Get("Blank Drawing"));
+			blankDrawing.Click += args =>
+			{
+				Close();
+				drawingView.NewDocumentPromise.Fulfill(new NDrawingDocument { Title = NLoc.Get("Drawing") });
+				drawingView.EnsureVisible();
+			};
+			NStackPanel templates = new NStackPanel();
+			templates.Add(blankDrawing);
+			Content = templates;
+		}
 	}
 
 	public class NLibrary

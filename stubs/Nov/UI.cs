@@ -1,11 +1,21 @@
 // Stand-in for the diagram framework's user interface types (Nevron.Nov.UI): the application
 // object, widgets that keep what is set on them, windows, message boxes and the activation manager.
-// Nothing is rendered; a top level window opened while a Windows Forms message loop runs is shown
-// as an empty form with its title.
+// Nothing is rendered; a top level window opened while a form of the program shows is shown as a
+// form with its title, whose widget host outlines its content as the main window's does.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Nevron.Nov.Dom;
 using Nevron.Nov.IO;
+
+namespace Nevron.Nov
+{
+	public static class NApplicationExtensions
+	{
+		/// <summary>The signed-in user's email, with or without an application; sign-in is not part of the stand-in, so there is none.</summary>
+		public static string lUnb(this UI.NApplication application) { return string.Empty; }
+	}
+}
 
 namespace Nevron.Nov.UI
 {
@@ -39,9 +49,6 @@ namespace Nevron.Nov.UI
 		}
 
 		public NQuitRequest QuitRequest { get; internal set; }
-
-		/// <summary>The signed-in user's email; sign-in is not part of the stand-in, so there is none.</summary>
-		public string lUnb() { return string.Empty; }
 
 		public static T CreateTopLevelWindow<T>(NWindow ownerWindow) where T : NTopLevelWindow, new()
 		{
@@ -98,9 +105,10 @@ namespace Nevron.Nov.UI
 		{
 			IsOpen = true;
 			FocusedWindow = this;
-			if (System.Windows.Forms.Application.MessageLoop)
+			if (System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(form => form.Visible))
 			{
 				m_Form = new System.Windows.Forms.Form { Text = Title };
+				if (Content != null) m_Form.Controls.Add(new Windows.Forms.NNovWidgetHost<NWidget>(Content) { Dock = System.Windows.Forms.DockStyle.Fill });
 				m_Form.FormClosed += (sender, e) => Close();
 				m_Form.Show();
 			}
@@ -177,6 +185,14 @@ namespace Nevron.Nov.UI
 			m_Items.Clear();
 			ClearVisualChildren();
 		}
+
+		/// <summary>Lays the items out from the top, one row each.</summary>
+		protected override void OnBoundsChanged()
+		{
+			for (int i = 0; i < m_Items.Count; i++) m_Items[i].Bounds = new Graphics.NRectangle(0, i * RowHeight, Bounds.Width, RowHeight);
+		}
+
+		const double RowHeight = 22;
 	}
 
 	/// <summary>Message boxes, shown as Windows Forms message boxes.</summary>

@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Nevron.Nov;
 using Nevron.Nov.Internal;
 using Nevron.Nov.Office;
 using Nevron.Nov.Office.Draw;
+using Nevron.Nov.UI;
 using Xunit;
 using LicensingSettings = Nevron.Draw.Licensing.Properties.Settings;
 
@@ -133,18 +135,21 @@ namespace Draw.Tests
 		}
 
 		[Fact]
-		public void SaveToFileWritesTheReportAndACancelledSaveKeepsTheDialogOpen()
+		public void WithoutTheApplicationSaveToFileWritesTheWindowsReportAndACancelledSaveKeepsTheDialogOpen()
 		{
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".err");
 			Func<bool> onSaveDialog(Action<Form> action) => () =>
 			{
-				Form saveDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Save Crash Report to File");
+				Form saveDialog = Ui.Window("Save Crash Report to File");
 				if (saveDialog != null) action(saveDialog);
 				return saveDialog != null;
 			};
+			PropertyInfo instance = typeof(NApplication).GetProperty(nameof(NApplication.Instance));
+			string title = null;
 			Ui.Run(() =>
 			{
-				new NDrawApplication();
+				object application = instance.GetValue(null);
+				instance.SetValue(null, null);
 				Ui.Script script = Ui.Steps(
 					OnDialog(dialog => Ui.Click(dialog, "Save to File...")),
 					onSaveDialog(saveDialog => Ui.Click(saveDialog, "Cancel")),
@@ -155,14 +160,23 @@ namespace Draw.Tests
 						Ui.Click(saveDialog, "Save");
 					}));
 
-				using (OMpb dialog = new OMpb())
+				try
 				{
-					Assert.Equal(DialogResult.OK, dialog.pMpb(m_Crash));
+					using (OMpb dialog = new OMpb())
+					{
+						title = dialog.Text;
+						Assert.Equal(DialogResult.OK, dialog.pMpb(m_Crash));
+					}
+				}
+				finally
+				{
+					instance.SetValue(null, application);
 				}
 
 				script.Check();
-				Assert.Equal(NErrorLog.GetExceptionDetails(m_Crash, true), File.ReadAllText(path));
 			});
+			Assert.Equal("MyDraw Crashed Unexpectedly", title);
+			Assert.Equal(NErrorLog.GetExceptionDetails(m_Crash, true).Replace("NOV Application", "MyDraw Draw for WinForms"), File.ReadAllText(path));
 		}
 
 		[Fact]
@@ -178,19 +192,28 @@ namespace Draw.Tests
 					NOfficeApplication.Instance.RequestExceptionReport("host@example.com", report);
 					return true;
 				};
+				// A second sender would show its answer as soon as the first answer is dismissed.
+				string secondAnswer = null;
+				Func<bool> noOtherAnswer = () =>
+				{
+					Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+					secondAnswer = secondAnswer ?? box?.Text;
+					box?.Close();
+					return true;
+				};
 				Ui.Script script = Ui.Steps(
 					request,
 					Ui.Dismiss("Crash Report Sent"),
-					// Ehpb's start-up subscribes the older sender (OMpb.bnpb) to the same request: it finds the report logged.
-					Ui.Dismiss("Crash Report Already Sent"),
+					noOtherAnswer,
 					request,
 					Ui.Dismiss("Crash Report Already Sent"),
-					Ui.Dismiss("Crash Report Already Sent"),
+					noOtherAnswer,
 					() => { Ui.Open<DrawDocumentHost>().Close(); return true; });
 
 				new DrawApplication(false, new string[0]).Start();
 
 				script.Check();
+				Assert.Null(secondAnswer);
 				Assert.StartsWith(m_Crash.Message + Environment.NewLine + Environment.NewLine + "==================================================" + Environment.NewLine + "Reported by: host@example.com", Ui.RecordOf(m_Crash.Message));
 				Assert.Contains("=== server report ===" + Environment.NewLine + report.Substring(0, 20), Ui.Records());
 			});

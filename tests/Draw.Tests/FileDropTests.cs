@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Nevron.Nov.Diagram;
 using Nevron.Nov.Internal;
 using Nevron.Nov.Office.Draw;
-using Nevron.Nov.UI;
-using Nevron.Nov.Windows.Forms;
 using Xunit;
 
 namespace Draw.Tests
@@ -46,7 +44,7 @@ namespace Draw.Tests
 				{
 					DrawDocumentHost form = Ui.Open<DrawDocumentHost>();
 					if (form == null) return false;
-					action(form, (NDrawMainWidget)((NNovWidgetHost<NWidget>)form.Controls[0]).Widget);
+					action(form, (NDrawMainWidget)Ui.Widget(form));
 					form.Close();
 					return true;
 				});
@@ -73,12 +71,12 @@ namespace Draw.Tests
 		const int PageLeft = 240;
 
 		[Fact]
-		public void OpenAtStartLoadsADrawingOrALibraryOrStartsWithATemplate()
+		public void OpenAtStartLoadsADrawingOrALibrary()
 		{
 			WithMainForm(new[] { Drawing("Plan") }, (form, widget) =>
 			{
 				Assert.Equal("Plan", widget.DocumentView.Document.Title);
-				Assert.False(widget.m_bStartWithSelectTemplateDialog);
+				Assert.Null(Ui.Window("Select Template"));
 			});
 
 			WithMainForm(new[] { Library("Basic Shapes") }, (form, widget) =>
@@ -92,8 +90,6 @@ namespace Draw.Tests
 				Assert.True(widget.DocumentView.IsShown);
 				Assert.Null(widget.DocumentView.Document);
 			});
-
-			WithMainForm(new string[0], (form, widget) => Assert.True(widget.m_bStartWithSelectTemplateDialog));
 		}
 
 		[Fact]

@@ -1,7 +1,8 @@
+using System.Linq;
+using System.Windows.Forms;
 using Nevron.Nov.Internal;
 using Nevron.Nov.Office.Draw;
 using Nevron.Nov.UI;
-using Nevron.Nov.Windows.Forms;
 using Xunit;
 
 namespace Draw.Tests
@@ -18,7 +19,7 @@ namespace Draw.Tests
 				{
 					DrawDocumentHost form = Ui.Open<DrawDocumentHost>();
 					if (form == null) return false;
-					mainWidget = ((NNovWidgetHost<NWidget>)form.Controls[0]).Widget;
+					mainWidget = Ui.Widget(form);
 					form.Close();
 					return true;
 				});
@@ -29,6 +30,57 @@ namespace Draw.Tests
 				NDrawMainWidget widget = Assert.IsType<NDrawMainWidget>(mainWidget);
 				Assert.Contains(widget.DocumentView, widget.VisualChildren);
 				Assert.Contains(widget.m_LibraryBrowser, widget.VisualChildren);
+			});
+		}
+
+		[Fact]
+		public void WithoutAFileTheBlankTemplateMakesTheNewDrawing()
+		{
+			Ui.Run(() =>
+			{
+				NDrawDrawingView view = null;
+				Ui.Script script = Ui.Steps(() =>
+				{
+					DrawDocumentHost form = Ui.Open<DrawDocumentHost>();
+					Form dialog = Ui.Window("Select Template");
+					if (form == null || dialog == null) return false;
+					view = ((NDrawMainWidget)Ui.Widget(form)).DocumentView;
+					Assert.False(view.IsShown);
+					((NStackPanel)Ui.Widget(dialog)).Items.OfType<NButton>().Single(b => b.Text == "Blank Drawing").PerformClick();
+					Assert.Null(Ui.Window("Select Template"));
+					form.Close();
+					return true;
+				});
+
+				new DrawApplication(false, new string[0]).Start();
+
+				script.Check();
+				Assert.Equal("Drawing", view.Document.Title);
+				Assert.True(view.IsShown);
+			});
+		}
+
+		[Fact]
+		public void StartUnlicensedShowsTheLicenceWindowOnScreen()
+		{
+			Ui.Run(() =>
+			{
+				NWidget content = null;
+				NTopLevelWindow window = null;
+				Ui.Script script = Ui.Steps(() =>
+				{
+					Form shown = Ui.Window("License Manager");
+					if (shown == null) return false;
+					content = Ui.Widget(shown);
+					window = (NTopLevelWindow)NWindow.FocusedWindow;
+					Ui.Open<DrawDocumentHost>().Close();
+					return true;
+				});
+
+				new DrawApplication(false, new string[0]).Start();
+
+				script.Check();
+				Assert.Same(Assert.IsType<NLicenseManagerWindow>(window).Content, content);
 			});
 		}
 	}

@@ -68,6 +68,12 @@ namespace Draw.Tests
 
 		public static T Open<T>() where T : Form { return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible); }
 
+		/// <summary>The form on screen with this title, or null.</summary>
+		public static Form Window(string title) { return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title); }
+
+		/// <summary>The widget that a form's widget host shows.</summary>
+		public static Nevron.Nov.UI.NWidget Widget(Form form) { return ((Nevron.Nov.Windows.Forms.NNovWidgetHost<Nevron.Nov.UI.NWidget>)form.Controls[0]).Widget; }
+
 		/// <summary>A step that waits for the message box with this caption and closes it.</summary>
 		public static Func<bool> Dismiss(string caption)
 		{

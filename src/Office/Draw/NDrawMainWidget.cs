@@ -19,6 +19,20 @@ namespace Nevron.Nov.Office.Draw
 		}
 		#endregion
 
+		#region Internal Methods
+		/// <summary>
+		/// The main form loaded: when the program starts without a file, the select-template dialog
+		/// opens.
+		/// </summary>
+		internal void OnFormLoad()
+		{
+			if (m_bStartWithSelectTemplateDialog)
+			{
+				new NSelectTemplateDialog(DocumentView).Open();
+			}
+		}
+		#endregion
+
 		#region Overrides
 		protected override void OnBoundsChanged()
 		{
