@@ -37,6 +37,7 @@ namespace Nevron.Nov.Internal
 
         public override void WillClose(NSNotification notification)
         {
+            m_MainWindow.MainWidget.OnWindowWillClose();
             ((NMacApplicationDelegate)NSApplication.SharedApplication.Delegate).OnWindowWillClose(m_MainWindow);
         }
     }

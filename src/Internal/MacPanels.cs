@@ -163,14 +163,20 @@ namespace Nevron.Nov.Internal
 			ыхп.VisibleIndex = еаг.DrawingView.Document == null ? 0 : 1;
 		}
 		/// <summary>
-		/// The window may close: it leaves the application's windows, and its state is kept for
-		/// the next window.
+		/// The window may close.
 		/// </summary>
 		public bool цСв()
 		{
+			return true;
+		}
+		/// <summary>
+		/// The window closes, by its close button or not: it leaves the application's windows, and
+		/// its state is kept for the next window.
+		/// </summary>
+		public void OnWindowWillClose()
+		{
 			s_LastWindowState = m_WindowAdapter.WindowState;
 			((NMacDrawApplicationWidget)NApplication.Instance).RemoveWindow(m_WindowAdapter);
-			return true;
 		}
 		#endregion
 

@@ -1,7 +1,8 @@
 // Stand-in for the diagram framework's user interface types (Nevron.Nov.UI): the application
 // object, widgets that keep what is set on them, windows, message boxes and the activation manager.
 // Nothing is rendered; a top level window opened while a form of the program shows is shown as a
-// form with its title, whose widget host outlines its content as the main window's does.
+// form with its title, whose widget host outlines its content as the main window's does; opened while
+// a window of the Mac program is open, it is an AppKit window with its title that hosts its content.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,7 +68,14 @@ namespace Nevron.Nov.UI
 		public Office.INDocumentView DocumentView { get; set; }
 		public bool LicenseStateUpdated { get; private set; }
 
-		public bool CheckActivation() { return NLicenseManager.Instance.IsLicensed; }
+		/// <summary>True once a check found no licence: the activation then shows over the document view's host.</summary>
+		public bool IsActivationShown { get; private set; }
+
+		public bool CheckActivation()
+		{
+			IsActivationShown = !NLicenseManager.Instance.IsLicensed;
+			return !IsActivationShown;
+		}
 
 		public void ArUd(bool state) { LicenseStateUpdated = state; }
 	}
@@ -92,6 +100,7 @@ namespace Nevron.Nov.UI
 	public class NTopLevelWindow : NWindow
 	{
 		System.Windows.Forms.Form m_Form;
+		AppKit.NSWindow m_NSWindow;
 
 		public NWindow Owner { get; set; }
 		public string Title { get; set; }
@@ -112,6 +121,11 @@ namespace Nevron.Nov.UI
 				m_Form.FormClosed += (sender, e) => Close();
 				m_Form.Show();
 			}
+			else if (AppKit.NSApplication.SharedApplication.Windows.Length > 0)
+			{
+				m_NSWindow = new AppKit.NSWindow { Title = Title };
+				if (Content != null) m_NSWindow.ContentView = new Mac.NNovWidgetHost(Content);
+			}
 		}
 
 		public void Close()
@@ -120,6 +134,7 @@ namespace Nevron.Nov.UI
 			IsOpen = false;
 			if (FocusedWindow == this) FocusedWindow = null;
 			if (m_Form != null && !m_Form.IsDisposed) m_Form.Close();
+			m_NSWindow?.Close();
 			Closed?.Invoke(new NEventArgs { EventPhase = ENEventPhase.AtTarget });
 		}
 	}

@@ -21,6 +21,13 @@ namespace Draw.Tests
 			MacSettings.Default["Nevron_Draw_Licensing_NLicensing"] = Ui.ServiceAddress + "NLicensing.asmx";
 		}
 
+		/// <summary>Starts the Mac program unlicensed and returns the licensing control that it opens.</summary>
+		static NLicensingControl Start()
+		{
+			MacStartTests.Start();
+			return (NLicensingControl)((NTopLevelWindow)NWindow.FocusedWindow).Content;
+		}
+
 		static string[] Labels(NStackPanel panel)
 		{
 			return panel.Items.OfType<NLabel>().Select(l => l.Text).ToArray();
@@ -32,8 +39,8 @@ namespace Draw.Tests
 		}
 
 		/// <summary>
-		/// Presses each button on a licensing control of its own, from the user interface's message
-		/// loop, and waits until a label shows the answer. Returns each control's labels then.
+		/// Presses each button on the licensing control of a program of its own, from the user
+		/// interface's message loop, and waits until a label shows the answer. Returns each control's labels then.
 		/// </summary>
 		static string[][] Press(params string[] buttons)
 		{
@@ -47,7 +54,7 @@ namespace Draw.Tests
 					{
 						() =>
 						{
-							control = new NLicensingControl();
+							control = Start();
 							Button(control, button).PerformClick();
 							return true;
 						},
@@ -176,7 +183,7 @@ namespace Draw.Tests
 			SKPaymentQueue.DefaultQueue = queue;
 			try
 			{
-				NStackPanel panel = (NStackPanel)new NLicensingControl().Items.Last();
+				NStackPanel panel = (NStackPanel)Start().Items.Last();
 				NButton buy = Button(panel, "Buy "), restore = Button(panel, "Restore ");
 				queue.Enabled = () => buy.Enabled || restore.Enabled;
 				test(buy, restore);
@@ -221,7 +228,7 @@ namespace Draw.Tests
 		[Fact]
 		public void WithoutTheProductTheControlSaysThePriceFailed()
 		{
-			NStackPanel panel = (NStackPanel)new NLicensingControl().Items.Last();
+			NStackPanel panel = (NStackPanel)Start().Items.Last();
 			Assert.Equal(new[] { "Failed to get price information. Check your network connection." }, Labels(panel));
 			Assert.Single(panel.Items);
 		}

@@ -60,6 +60,44 @@ namespace Draw.Tests
 		}
 
 		[Fact]
+		public void UnlicensedTheProgramOpensTheLicensingControlButNotFromTheStore()
+		{
+			Start();
+			NTopLevelWindow activation = Assert.IsType<NTopLevelWindow>(NWindow.FocusedWindow);
+			Assert.IsType<NLicensingControl>(activation.Content);
+			NSWindow shown = NSApplication.SharedApplication.Windows.Last(w => w.Title == "License Manager");
+			Assert.Same(activation.Content, ((NNovWidgetHost)shown.ContentView).Widget);
+
+			NWindow.FocusedWindow = null;
+			try
+			{
+				MainClass.MacStore = true;
+				Start();
+			}
+			finally
+			{
+				MainClass.MacStore = false;
+			}
+			Assert.Null(NWindow.FocusedWindow);
+		}
+
+		[Fact]
+		public void AWindowClosedByTheProgramLeavesTheCountAndKeepsItsState()
+		{
+			NMainWindow first = Start();
+			NMainWindow second = Launch(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			first.SetFrame(new CoreGraphics.CGRect(10, 20, 300, 400), true);
+			first.IsZoomed = false;
+
+			((INDrawWindow)first).CloseWindow();
+
+			Assert.Equal(1, second.MainWidget.WindowAmount);
+			NMainWindow third = Launch(Write(".ndx", "NOV Drawing\ntitle=Third\n"));
+			Assert.Equal(new[] { 10.0, 20, 300, 400 }, new[] { third.Frame.X, third.Frame.Y, third.Frame.Width, third.Frame.Height });
+			Assert.False(third.IsZoomed);
+		}
+
+		[Fact]
 		public void AFileSentAtLaunchOpensAndAFailureIsTracedNotThrown()
 		{
 			Start();
@@ -121,15 +159,7 @@ namespace Draw.Tests
 				MainClass.MacStore = false;
 			}
 
-			first.SetFrame(new CoreGraphics.CGRect(10, 20, 300, 400), true);
-			first.IsZoomed = false;
-			first.PerformClose(first);
-			Assert.Equal(1, second.MainWidget.WindowAmount);
-			NMainWindow third = Launch(Write(".ndx", "NOV Drawing\ntitle=Third\n"));
-			Assert.Equal(new[] { 10.0, 20, 300, 400 }, new[] { third.Frame.X, third.Frame.Y, third.Frame.Width, third.Frame.Height });
-			Assert.False(third.IsZoomed);
-
-			((INDrawWindow)third).OpenHelp();
+			((INDrawWindow)second).OpenHelp();
 			Assert.Contains("https://docs.diagram-editor.example/help", NApplication.OpenedUrls);
 		}
 	}

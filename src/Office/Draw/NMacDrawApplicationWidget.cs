@@ -26,6 +26,10 @@ namespace Nevron.Nov.Office.Draw
 		#endregion
 
 		#region Methods
+		/// <summary>
+		/// Finds the widget that hosts the activation manager's document view; while the activation
+		/// shows, the licensing control opens in a window over it.
+		/// </summary>
 		public void SetDimmedHostWidget()
 		{
 			NVisual host = (NVisual)ActivationManager.DocumentView;
@@ -34,6 +38,14 @@ namespace Nevron.Nov.Office.Draw
 				host = (NVisual)host.Parent;
 			}
 			DimmedHostWidget = (NWidget)host;
+
+			if (ActivationManager.IsActivationShown)
+			{
+				NTopLevelWindow activationWindow = CreateTopLevelWindow<NTopLevelWindow>(DimmedHostWidget.DisplayWindow);
+				activationWindow.Title = NLoc.Get("License Manager");
+				activationWindow.Content = new Internal.NLicensingControl();
+				activationWindow.Open();
+			}
 		}
 		/// <summary>
 		/// A window opened: it takes the application's theme, and every window learns how many
