@@ -2,8 +2,7 @@
  * Start-up and error handling for the main form, built on rnpb with product group 2 and the
  * license flag. Unhandled exceptions passed to CxK go to the program's error dialog. On start-up,
  * bxK ends the thread when NApplication.hISb is set. Otherwise it installs two services and starts
- * loading the family tree library before the base start-up continues. Crash report requests go to
- * the host's DrawApplication.SendCrashReport alone, which Wdpb.Start wires.
+ * loading the family tree library before the base start-up continues.
  */
 namespace Nevron.Nov.Internal
 {

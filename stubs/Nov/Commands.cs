@@ -1,6 +1,6 @@
 // Stand-in for the diagram framework's commands and command bars (Nevron.Nov.UI): commands with
 // shortcuts, command actions and the commander that runs them, key presses, and the builders of
-// menus, tool bars and the status bar. Menus are plain objects that keep their items.
+// menus (tool bars and the status bar are not built). Menus are plain objects that keep their items.
 using System;
 using System.Collections.Generic;
 using Nevron.Nov.Dom;
@@ -20,8 +20,7 @@ namespace Nevron.Nov.UI
 	{
 		None = 0,
 		Control = 1,
-		Alt = 2,
-		Shift = 4
+		Alt = 2
 	}
 
 	public class NShortcut
@@ -34,13 +33,12 @@ namespace Nevron.Nov.UI
 
 	public class NCommand
 	{
-		NCommand(string name, string text, NShortcut shortcut) { Name = name; Text = text; Shortcut = shortcut; }
+		NCommand(string text, NShortcut shortcut) { Text = text; Shortcut = shortcut; }
 
-		public string Name { get; private set; }
 		public string Text { get; private set; }
 		public NShortcut Shortcut { get; private set; }
 
-		public static NCommand Create(Type ownerType, string name, string text, NShortcut shortcut) { return new NCommand(name, text, shortcut); }
+		public static NCommand Create(Type ownerType, string name, string text, NShortcut shortcut) { return new NCommand(text, shortcut); }
 	}
 
 	public class NKeyEventArgs : NEventArgs
@@ -99,9 +97,8 @@ namespace Nevron.Nov.UI
 
 	public class NMenuItem : NMenuItemBase
 	{
-		public NMenuItem(NImage image, NCommand command) { Image = image; Command = command; }
+		public NMenuItem(NImage image, NCommand command) { Command = command; }
 
-		public NImage Image { get; private set; }
 		public NCommand Command { get; private set; }
 	}
 
@@ -129,14 +126,6 @@ namespace Nevron.Nov.UI
 	public class NMenuBar
 	{
 		public readonly List<NMenuDropDown> Items = new List<NMenuDropDown>();
-	}
-
-	public class NToolBar
-	{
-	}
-
-	public class NStatusBar
-	{
 	}
 
 	public abstract class NCommandBuilder
@@ -172,18 +161,14 @@ namespace Nevron.Nov.UI
 	public class NToolBarBuilder : NCommandBuilder
 	{
 		public NToolBarBuilder(string name, string text) : base(name, text) { }
-
-		public NToolBar Build() { return new NToolBar(); }
 	}
 
 	public class NStatusBarBuilder : NCommandBuilder
 	{
 		public NStatusBarBuilder() : base("StatusBar", "Status Bar") { }
-
-		public NStatusBar Build() { return new NStatusBar(); }
 	}
 
-	/// <summary>Builds the command bars of a widget: its menu bar, tool bars and status bar.</summary>
+	/// <summary>Builds the command bars of a widget; the stand-in builds its menu bar alone.</summary>
 	public class NCommandBarUIBuilder
 	{
 		public virtual NMenuBar CreateMenuBar()
@@ -195,25 +180,9 @@ namespace Nevron.Nov.UI
 			return menuBar;
 		}
 
-		public List<NToolBar> CreateToolBars()
-		{
-			NCommandBuilderCollection<NToolBarBuilder> builders = new NCommandBuilderCollection<NToolBarBuilder>();
-			AddToolBarBuilders(builders);
-			return builders.ConvertAll(builder => builder.Build());
-		}
-
-		public NStatusBar CreateStatusBar()
-		{
-			NStatusBarBuilder builder = CreateStatusBarBuilder();
-			return builder == null ? null : builder.Build();
-		}
-
 		protected virtual void AddMenuDropDownBuilders(NCommandBuilderCollection<NMenuDropDownBuilder> menuDropDownBuilders) { }
 
-		protected virtual void AddToolBarBuilders(NCommandBuilderCollection<NToolBarBuilder> toolBarBuilders)
-		{
-			toolBarBuilders.Add(new NToolBarBuilder("Standard", "Standard"));
-		}
+		protected virtual void AddToolBarBuilders(NCommandBuilderCollection<NToolBarBuilder> toolBarBuilders) { }
 
 		protected virtual NStatusBarBuilder CreateStatusBarBuilder() { return new NStatusBarBuilder(); }
 	}
@@ -239,9 +208,8 @@ namespace Nevron.Nov.UI
 			set
 			{
 				if (value == m_VisibleIndex) return;
-				int oldValue = m_VisibleIndex;
 				m_VisibleIndex = value;
-				VisibleIndexChanged?.Invoke(new NValueChangeEventArgs(oldValue, value));
+				VisibleIndexChanged?.Invoke(new NValueChangeEventArgs(value));
 			}
 		}
 
@@ -256,8 +224,7 @@ namespace Nevron.Nov.UI
 
 	public enum ENUITheme
 	{
-		Light,
-		Dark
+		Light
 	}
 
 	/// <summary>Asks the application to quit.</summary>

@@ -135,8 +135,7 @@ namespace Nevron.Nov
 	{
 		Office,
 		Draw,
-		MyDraw,
-		Consumer
+		MyDraw
 	}
 
 	public enum ENIntegrationPlatform
@@ -171,12 +170,11 @@ namespace Nevron.Nov
 		None
 	}
 
-	/// <summary>Holds the edition; grants no licence: there is no key and nothing passes the checks.</summary>
+	/// <summary>Grants no licence: there is no key and nothing passes the checks.</summary>
 	public class NLicenseManager
 	{
 		public static readonly NLicenseManager Instance = new NLicenseManager();
 
-		public ENEditionType EditionType { get; private set; }
 		public string ProductKey { get; set; }
 
 		public bool IsLicensed { get { return false; } }
@@ -192,7 +190,8 @@ namespace Nevron.Nov
 			}
 		}
 
-		public void SetEditionType(ENEditionType editionType) { EditionType = editionType; }
+		/// <summary>Nothing in the stand-in reads the edition.</summary>
+		public void SetEditionType(ENEditionType editionType) { }
 
 		public static string GetProductGroupFriendlyText(ENProductGroup productGroup)
 		{
@@ -211,18 +210,12 @@ namespace Nevron.Nov
 	{
 	}
 
+	/// <summary>Installs the modules; the stand-in's modules need no set-up.</summary>
 	public static class NNovApplicationInstaller
 	{
-		public static ENProductGroup ProductGroup { get; private set; }
-		public static readonly List<NModule> Modules = new List<NModule>();
+		public static void Install(ENProductGroup productGroup, params NModule[] modules) { }
 
-		public static void Install(ENProductGroup productGroup, params NModule[] modules)
-		{
-			ProductGroup = productGroup;
-			Modules.AddRange(modules);
-		}
-
-		public static void CfvI(ENProductGroup productGroup, NModule[] modules) { Install(productGroup, modules); }
+		public static void CfvI(ENProductGroup productGroup, NModule[] modules) { }
 	}
 
 	/// <summary>Launch settings by name.</summary>

@@ -282,21 +282,12 @@ namespace Nevron.Nov.Diagram.Formats
 		internal NNovDrawingFormat() : base("Drawing", "NOV Drawing", "ndx") { }
 	}
 
-	/// <summary>Family trees: its shapes come from the family tree library.</summary>
+	/// <summary>Family trees: the stand-in has no family tree shapes, so it loads no library for them.</summary>
 	public class NGedcomFormat : NDrawingFormat
 	{
 		internal NGedcomFormat() : base("GEDCOM", "0 HEAD", "ged") { }
 
-		public NLibrary FamilyTreeLibrary { get; private set; }
-
-		public NPromise<bool> LoadFamilyTreeLibraryFromFileAsync(NFile file)
-		{
-			return NPromise<bool>.Create(promise =>
-			{
-				FamilyTreeLibrary = NLibraryFormatRegistry.Library.Load(file.Path);
-				promise.Fulfill(true);
-			});
-		}
+		public void LoadFamilyTreeLibraryFromFileAsync(NFile file) { }
 	}
 
 	public abstract class NLibraryFormat : NPlainFormat
@@ -350,10 +341,9 @@ namespace Nevron.Nov.Diagram.Formats
 
 	public class NLibraryFormatRegistry : NFormatRegistry
 	{
-		internal static readonly NNovLibraryFormat Library = new NNovLibraryFormat();
 		public static readonly NLibraryFormatRegistry Instance = new NLibraryFormatRegistry();
 
-		NLibraryFormatRegistry() : base(Library) { }
+		NLibraryFormatRegistry() : base(new NNovLibraryFormat()) { }
 	}
 }
 

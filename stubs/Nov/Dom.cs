@@ -175,16 +175,14 @@ namespace Nevron.Nov.Dom
 
 	public enum ENEventPhase
 	{
-		AtTarget,
-		Bubble
+		AtTarget
 	}
 
 	public class NValueChangeEventArgs : NEventArgs
 	{
-		public readonly object OldValue;
 		public readonly object NewValue;
 
-		public NValueChangeEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
+		public NValueChangeEventArgs(object newValue) { NewValue = newValue; }
 	}
 
 	/// <summary>A document format: a name, its file extensions and the first line that its files begin with.</summary>

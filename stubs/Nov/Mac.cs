@@ -66,7 +66,6 @@ namespace Nevron.Nov.Presentation
 {
 	public class NPresentationWindow : NTopLevelWindow
 	{
-		public NDrawingView DrawingView { get; set; }
 	}
 
 	/// <summary>Shows the drawing view's drawing in a presentation window.</summary>
@@ -78,9 +77,7 @@ namespace Nevron.Nov.Presentation
 
 		public override void Execute(NNode target, object parameter)
 		{
-			NPresentationWindow window = CreatePresentationWindow(NWindow.GetFocusedWindowIfNull(null));
-			window.DrawingView = GetDrawingView(target);
-			window.Open();
+			CreatePresentationWindow(NWindow.GetFocusedWindowIfNull(null)).Open();
 		}
 
 		protected virtual NPresentationWindow CreatePresentationWindow(NWindow ownerWindow)

@@ -27,7 +27,7 @@ namespace Nevron.Nov.Office
 
 		public static new NOfficeApplication Instance { get; private set; }
 
-		public string ProductName { get; set; } = "MyDraw";
+		public string ProductName { get; set; }
 		public string CmdLineFileName { get; set; }
 		public string HelpFilePath { get; set; }
 		public NIniMap LaunchSettings { get; set; }

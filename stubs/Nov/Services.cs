@@ -1,6 +1,6 @@
 // Stand-in for the diagram framework's modules, resources and outside services that the programs
-// install at start: cloud storage (sign-in services, not rebuilt: they hold their settings and do
-// nothing else), the script compiler and the text and barcode modules.
+// install at start: cloud storage (sign-in services, not rebuilt: they do nothing), the script
+// compiler and the text and barcode modules.
 using System.Text;
 
 namespace Nevron.Nov
@@ -39,9 +39,6 @@ namespace Nevron.Nov.Networking.CloudStorage
 {
 	public abstract class NCloudStorageService
 	{
-		public readonly byte[] ClientSecret;
-
-		protected NCloudStorageService(byte[] clientSecret) { ClientSecret = clientSecret; }
 	}
 }
 
@@ -49,9 +46,7 @@ namespace Nevron.Nov.Networking.CloudStorage.GoogleDrive
 {
 	public class NGoogleDriveService : CloudStorage.NCloudStorageService
 	{
-		public readonly string ProductName;
-
-		public NGoogleDriveService(string productName, byte[] clientSecret) : base(clientSecret) { ProductName = productName; }
+		public NGoogleDriveService(string productName, byte[] clientSecret) { }
 	}
 }
 
@@ -59,7 +54,7 @@ namespace Nevron.Nov.CloudStorage.DropBox
 {
 	public class NDropBoxService : Networking.CloudStorage.NCloudStorageService
 	{
-		public NDropBoxService(byte[] clientSecret) : base(clientSecret) { }
+		public NDropBoxService(byte[] clientSecret) { }
 	}
 }
 

@@ -1,8 +1,8 @@
 // Stand-in for the diagram framework's user interface types (Nevron.Nov.UI): the application
 // object, widgets that keep what is set on them, windows, message boxes and the activation manager.
 // Nothing is rendered; a top level window opened while a form of the program shows is shown as a
-// form with its title, whose widget host outlines its content as the main window's does; opened while
-// a window of the Mac program is open, it is an AppKit window with its title that hosts its content.
+// form with its title, whose widget host outlines its content as the main window's does; while a
+// window of the Mac program is open, it is an AppKit window that hosts its content.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,7 +66,6 @@ namespace Nevron.Nov.UI
 	public class NActivationManager
 	{
 		public Office.INDocumentView DocumentView { get; set; }
-		public bool LicenseStateUpdated { get; private set; }
 
 		/// <summary>True once a check found no licence: the activation then shows over the document view's host.</summary>
 		public bool IsActivationShown { get; private set; }
@@ -77,15 +76,16 @@ namespace Nevron.Nov.UI
 			return !IsActivationShown;
 		}
 
-		public void ArUd(bool state) { LicenseStateUpdated = state; }
+		/// <summary>Updates the licence state; the stand-in's never changes.</summary>
+		public void ArUd(bool state) { }
 	}
 
 	public class NWidget : NVisual
 	{
 		public bool Enabled { get; set; } = true;
-		public bool IsFocused { get; private set; }
 
-		public void Focus() { IsFocused = true; }
+		/// <summary>There is no keyboard here to take the focus.</summary>
+		public void Focus() { }
 
 		protected internal virtual void OnKeyDown(NKeyEventArgs args) { }
 	}

@@ -27,7 +27,6 @@ namespace AppKit
 
 	public enum NSCellStateValue
 	{
-		Mixed = -1,
 		Off = 0,
 		On = 1
 	}
@@ -35,7 +34,6 @@ namespace AppKit
 	public enum NSAlertStyle
 	{
 		Warning = 0,
-		Informational = 1,
 		Critical = 2
 	}
 
@@ -106,9 +104,6 @@ namespace AppKit
 		public void Run()
 		{
 			string[] files = Environment.GetCommandLineArgs().Skip(1).ToArray();
-
-			if (Delegate == null)
-				return;
 
 			foreach (string file in files)
 			{
@@ -295,26 +290,11 @@ namespace AppKit
 
 	public class NSImage : NSObject
 	{
-		private NSImage(byte[] data)
-		{
-			Data = data;
-		}
-
-		/// <summary>Keeps the stream's bytes (from its current position); they are not decoded.</summary>
+		/// <summary>An image from the stream; nothing here draws it, so its bytes are not kept.</summary>
 		public static NSImage FromStream(Stream stream)
 		{
-			if (stream == null)
-				throw new ArgumentNullException(nameof(stream));
-
-			using (MemoryStream memory = new MemoryStream())
-			{
-				stream.CopyTo(memory);
-				return new NSImage(memory.ToArray());
-			}
+			return new NSImage();
 		}
-
-		/// <summary>The bytes the image was read from.</summary>
-		public byte[] Data { get; }
 	}
 
 	public class NSMenuItem : NSObject
@@ -364,10 +344,7 @@ namespace AppKit
 
 		public NSMenu(string title)
 		{
-			Title = title;
 		}
-
-		public string Title { get; set; } = string.Empty;
 
 		public nint Count
 		{
@@ -381,29 +358,18 @@ namespace AppKit
 
 		public void AddItem(NSMenuItem newItem)
 		{
-			if (newItem == null)
-				throw new ArgumentNullException(nameof(newItem));
-
 			m_Items.Add(newItem);
 		}
 
 		/// <summary>Inserts the item at the index (0 to Count).</summary>
 		public void InsertItem(NSMenuItem newItem, nint index)
 		{
-			if (newItem == null)
-				throw new ArgumentNullException(nameof(newItem));
-
 			m_Items.Insert(checked((int)index), newItem);
 		}
 
 		public void RemoveItem(NSMenuItem item)
 		{
 			m_Items.Remove(item);
-		}
-
-		public NSMenuItem ItemAt(nint index)
-		{
-			return m_Items[checked((int)index)];
 		}
 
 		/// <summary>The first item with that tag, or null.</summary>
@@ -415,7 +381,7 @@ namespace AppKit
 		/// <summary>Chooses the item at the index: raises its Activated event with the item as sender.</summary>
 		public void PerformActionForItem(nint index)
 		{
-			ItemAt(index).RaiseActivated();
+			m_Items[checked((int)index)].RaiseActivated();
 		}
 	}
 
@@ -476,9 +442,9 @@ namespace AppKit
 			get { return new NSSavePanel(); }
 		}
 
-		public string Title { get; set; } = string.Empty;
+		public string Title { get; set; }
 
-		public string NameFieldStringValue { get; set; } = string.Empty;
+		public string NameFieldStringValue { get; set; }
 
 		public string[] AllowedFileTypes { get; set; }
 

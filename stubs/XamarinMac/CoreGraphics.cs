@@ -19,11 +19,6 @@ namespace CoreGraphics
 		public double Width { get; }
 
 		public double Height { get; }
-
-		public override string ToString()
-		{
-			return "{" + X + ", " + Y + ", " + Width + ", " + Height + "}";
-		}
 	}
 
 	public struct CGSize
@@ -37,10 +32,5 @@ namespace CoreGraphics
 		public double Width { get; }
 
 		public double Height { get; }
-
-		public override string ToString()
-		{
-			return "{" + Width + ", " + Height + "}";
-		}
 	}
 }

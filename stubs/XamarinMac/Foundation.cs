@@ -2,7 +2,6 @@
 // notifications, strings, sets, user defaults, the main bundle, errors, URLs, locales, numbers and
 // the number formatter. There is no Objective-C runtime behind it and only one thread.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -12,10 +11,6 @@ namespace Foundation
 {
 	public class NSObject
 	{
-		public NSObject()
-		{
-		}
-
 		/// <summary>Runs the action at once: there is one thread here and no run loop to hand it to.</summary>
 		public void InvokeOnMainThread(Action action)
 		{
@@ -40,7 +35,7 @@ namespace Foundation
 
 		public NSString(string text)
 		{
-			m_Text = text ?? throw new ArgumentNullException(nameof(text));
+			m_Text = text;
 		}
 
 		public override string ToString()
@@ -60,9 +55,6 @@ namespace Foundation
 
 		public static NSSet MakeNSObjectSet<T>(T[] items) where T : NSObject
 		{
-			if (items == null)
-				throw new ArgumentNullException(nameof(items));
-
 			return new NSSet(items.ToArray<NSObject>());
 		}
 
@@ -74,15 +66,11 @@ namespace Foundation
 
 	public class NSDictionary : NSObject
 	{
-		public NSDictionary()
-		{
-		}
 	}
 
+	/// <summary>The user's defaults: nothing here reads them, so none are kept.</summary>
 	public class NSUserDefaults : NSObject
 	{
-		private readonly Dictionary<string, NSDictionary> m_PersistentDomains = new Dictionary<string, NSDictionary>();
-
 		private NSUserDefaults()
 		{
 		}
@@ -91,12 +79,6 @@ namespace Foundation
 
 		public void SetPersistentDomain(NSDictionary domain, string domainName)
 		{
-			if (domain == null)
-				throw new ArgumentNullException(nameof(domain));
-			if (domainName == null)
-				throw new ArgumentNullException(nameof(domainName));
-
-			m_PersistentDomains[domainName] = domain;
 		}
 	}
 
@@ -118,11 +100,7 @@ namespace Foundation
 		private static NSBundle CreateMainBundle()
 		{
 			Assembly entry = Assembly.GetEntryAssembly();
-			if (entry != null)
-				return new NSBundle(entry.GetName().Name, Path.GetDirectoryName(entry.Location));
-
-			AppDomain domain = AppDomain.CurrentDomain;
-			return new NSBundle(Path.GetFileNameWithoutExtension(domain.FriendlyName), domain.BaseDirectory);
+			return new NSBundle(entry.GetName().Name, Path.GetDirectoryName(entry.Location));
 		}
 	}
 
@@ -137,31 +115,16 @@ namespace Foundation
 
 	public class NSException : NSObject
 	{
-		public NSException(string name, string reason)
+		public NSException(string reason)
 		{
-			Name = name;
 			Reason = reason;
 		}
-
-		public string Name { get; }
 
 		public string Reason { get; }
 	}
 
 	public class NSError : NSObject
 	{
-		public NSError(NSString domain, nint code, string localizedDescription)
-		{
-			Domain = domain?.ToString();
-			Code = code;
-			LocalizedDescription = localizedDescription;
-		}
-
-		public string Domain { get; }
-
-		public nint Code { get; }
-
-		public string LocalizedDescription { get; }
 	}
 
 	public class NSUrl : NSObject
@@ -173,9 +136,6 @@ namespace Foundation
 
 		public static NSUrl FromFilename(string path)
 		{
-			if (path == null)
-				throw new ArgumentNullException(nameof(path));
-
 			return new NSUrl(System.IO.Path.GetFullPath(path));
 		}
 
@@ -186,28 +146,16 @@ namespace Foundation
 	{
 		public NSLocale(string identifier)
 		{
-			LocaleIdentifier = identifier ?? throw new ArgumentNullException(nameof(identifier));
+			LocaleIdentifier = identifier;
 		}
 
-		/// <summary>The identifier in Apple's form, e.g. "en_US" or "de_DE@currency=EUR".</summary>
+		/// <summary>The identifier in Apple's form, e.g. "en_US".</summary>
 		public string LocaleIdentifier { get; }
 
-		/// <summary>The .NET culture for the identifier ("en_US" gives "en-US"), or the invariant culture when .NET does not know it.</summary>
+		/// <summary>The .NET culture for the identifier ("en_US" gives "en-US").</summary>
 		internal CultureInfo GetCulture()
 		{
-			string name = LocaleIdentifier;
-			int at = name.IndexOf('@');
-			if (at >= 0)
-				name = name.Substring(0, at);
-
-			try
-			{
-				return CultureInfo.GetCultureInfo(name.Replace('_', '-'));
-			}
-			catch (CultureNotFoundException)
-			{
-				return CultureInfo.InvariantCulture;
-			}
+			return CultureInfo.GetCultureInfo(LocaleIdentifier.Replace('_', '-'));
 		}
 	}
 
@@ -227,23 +175,15 @@ namespace Foundation
 			: base(value)
 		{
 		}
-
-		/// <summary>Reads the number with '.' as the decimal separator, e.g. "4.99".</summary>
-		public NSDecimalNumber(string value)
-			: base(decimal.Parse(value, NumberStyles.Number, CultureInfo.InvariantCulture))
-		{
-		}
 	}
 
 	public enum NSNumberFormatterBehavior
 	{
-		Default = 0,
 		Version_10_4 = 1040
 	}
 
 	public enum NSNumberFormatterStyle
 	{
-		None = 0,
 		Currency = 2
 	}
 
@@ -259,9 +199,6 @@ namespace Foundation
 		/// <summary>Formats the number in the locale's culture: as currency ("C") for the Currency style, plainly otherwise.</summary>
 		public string StringFromNumber(NSNumber number)
 		{
-			if (number == null)
-				return null;
-
 			CultureInfo culture = Locale != null ? Locale.GetCulture() : CultureInfo.CurrentCulture;
 			if (NumberStyle == NSNumberFormatterStyle.Currency)
 				return number.Value.ToString("C", culture);

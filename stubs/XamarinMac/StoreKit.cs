@@ -71,9 +71,6 @@ namespace StoreKit
 
 		public SKProductsRequest(NSSet productIdentifiers)
 		{
-			if (productIdentifiers == null)
-				throw new ArgumentNullException(nameof(productIdentifiers));
-
 			m_ProductIdentifiers = productIdentifiers.ToArray<NSString>().Select(identifier => identifier.ToString()).ToArray();
 		}
 
@@ -87,13 +84,10 @@ namespace StoreKit
 		{
 			SKProduct[] products = Catalogue.Where(product => m_ProductIdentifiers.Contains(product.ProductIdentifier)).ToArray();
 
-			if (Delegate == null)
-				return;
-
 			if (products.Length != 0)
 				Delegate.ReceivedResponse(this, new SKProductsResponse(products));
 			else
-				Delegate.RequestFailed(this, new NSError(new NSString("SKErrorDomain"), 0, "The store has none of the products asked for."));
+				Delegate.RequestFailed(this, new NSError());
 		}
 	}
 
@@ -106,9 +100,6 @@ namespace StoreKit
 
 		public static SKPayment PaymentWithProduct(SKProduct product)
 		{
-			if (product == null)
-				throw new ArgumentNullException(nameof(product));
-
 			return new SKPayment(product.ProductIdentifier);
 		}
 
@@ -156,7 +147,7 @@ namespace StoreKit
 		public static SKPaymentQueue DefaultQueue
 		{
 			get { return s_DefaultQueue; }
-			set { s_DefaultQueue = value ?? throw new ArgumentNullException(nameof(value)); }
+			set { s_DefaultQueue = value; }
 		}
 
 		public SKPaymentTransactionObserver[] TransactionObservers
@@ -172,27 +163,18 @@ namespace StoreKit
 
 		public void AddTransactionObserver(SKPaymentTransactionObserver observer)
 		{
-			if (observer == null)
-				throw new ArgumentNullException(nameof(observer));
-
 			if (!m_Observers.Contains(observer))
 				m_Observers.Add(observer);
 		}
 
 		public void FinishTransaction(SKPaymentTransaction transaction)
 		{
-			if (transaction == null)
-				throw new ArgumentNullException(nameof(transaction));
-
 			m_FinishedTransactions.Add(transaction);
 		}
 
 		/// <summary>Reports to every observer one transaction for the payment, in state Failed.</summary>
 		public virtual void AddPayment(SKPayment payment)
 		{
-			if (payment == null)
-				throw new ArgumentNullException(nameof(payment));
-
 			SKPaymentTransaction failed = new SKPaymentTransaction(SKPaymentTransactionState.Failed, payment);
 			foreach (SKPaymentTransactionObserver observer in TransactionObservers)
 			{

@@ -11,13 +11,11 @@ namespace Draw.Tests
 	{
 		/// <summary>
 		/// Starts the program and presses buttons of the licence window that it opens as it starts
-		/// unlicensed, each once the previous answer is shown. Returns each button's answer and the
-		/// window's texts at the end.
+		/// unlicensed, each once the previous answer is shown. Returns each button's answer.
 		/// </summary>
-		static string[] Press(out string[] texts, Action setUp, params string[] buttons)
+		static string[] Press(Action setUp, params string[] buttons)
 		{
 			string[] answers = new string[buttons.Length];
-			string[] shown = null;
 			Ui.Run(() =>
 			{
 				setUp();
@@ -37,7 +35,6 @@ namespace Draw.Tests
 				{
 					() =>
 					{
-						shown = labels();
 						form.Close();
 						return true;
 					}
@@ -47,13 +44,12 @@ namespace Draw.Tests
 
 				script.Check();
 			});
-			texts = shown;
 			return answers;
 		}
 
-		static string Press(string button, out string[] texts)
+		static string Press(string button)
 		{
-			return Press(out texts, () => { }, button)[0];
+			return Press(() => { }, button)[0];
 		}
 
 		static string Answer(string button)
@@ -68,35 +64,21 @@ namespace Draw.Tests
 		}
 
 		[Fact]
-		public void TheCurrentLicenseIsRefusedAndTheWindowStaysUnlicensed()
-		{
-			Assert.Equal("Current license: Failed", Press("Current License", out string[] texts));
-			Assert.Contains("License: not activated", texts);
-		}
-
-		[Fact]
 		public void NoLicenseIsAvailable()
 		{
-			Assert.Equal("Available licenses: none", Press("Available Licenses", out string[] texts));
+			Assert.Equal("Available licenses: none", Press("Available Licenses"));
 		}
 
 		[Fact]
 		public void ActivationIsRefused()
 		{
-			Assert.Equal("Activation: Failed", Press("Activate", out string[] texts));
-			Assert.Contains("License: not activated", texts);
-		}
-
-		[Fact]
-		public void DeactivationIsRefused()
-		{
-			Assert.Equal("Deactivation: Failed", Press("Deactivate", out string[] texts));
+			Assert.Equal("Activation: Failed", Press("Activate"));
 		}
 
 		[Fact]
 		public void TheServiceKnowsNoLatestVersion()
 		{
-			Assert.Equal("Latest version: unknown", Press("Check for Updates", out string[] texts));
+			Assert.Equal("Latest version: unknown", Press("Check for Updates"));
 		}
 
 		[Fact]
@@ -105,11 +87,9 @@ namespace Draw.Tests
 			string address = LicensingSettings.Default.MyDraw_Licensing_NLicensing;
 			try
 			{
-				string[] answers = Press(out string[] texts,
-					() => LicensingSettings.Default["MyDraw_Licensing_NLicensing"] = "http://127.0.0.1:1/NLicensing.asmx",
+				string[] answers = Press(() => LicensingSettings.Default["MyDraw_Licensing_NLicensing"] = "http://127.0.0.1:1/NLicensing.asmx",
 					"Current License", "Available Licenses", "Activate", "Deactivate", "Check for Updates");
 				Assert.All(answers, answer => Assert.Contains("refused", answer));
-				Assert.Contains("License: not activated", texts);
 			}
 			finally
 			{

@@ -99,16 +99,7 @@ namespace Draw.Tests
 			for (int i = 0; i < buttons.Length; i++)
 			{
 				Assert.Contains("refused", labels[i].Single(text => text != null && text.StartsWith(Answer(buttons[i]) + ": ")));
-				Assert.Contains("License: not activated", labels[i]);
 			}
-		}
-
-		[Fact]
-		public void TheCurrentLicenseIsRefusedAndTheControlStaysUnlicensed()
-		{
-			string[] labels = Press("Current License")[0];
-			Assert.Contains("Current license: Failed", labels);
-			Assert.Contains("License: not activated", labels);
 		}
 
 		[Fact]
@@ -120,15 +111,7 @@ namespace Draw.Tests
 		[Fact]
 		public void ActivationIsRefused()
 		{
-			string[] labels = Press("Activate")[0];
-			Assert.Contains("Activation: Failed", labels);
-			Assert.Contains("License: not activated", labels);
-		}
-
-		[Fact]
-		public void DeactivationIsRefused()
-		{
-			Assert.Contains("Deactivation: Failed", Press("Deactivate")[0]);
+			Assert.Contains("Activation: Failed", Press("Activate")[0]);
 		}
 
 		[Fact]

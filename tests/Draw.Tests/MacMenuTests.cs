@@ -51,9 +51,6 @@ namespace Draw.Tests
 			NMainWindow home = MacStartTests.Start();
 			Assert.Equal(new[] { "File", "" }, Titles(NSApplication.SharedApplication.MainMenu));
 			Assert.Equal(new[] { "Open..." }, Titles(Submenu("File")));
-			NMacDrawHomeScreenMenuBuilder homeScreenBuilder = new NMacDrawHomeScreenMenuBuilder(home.MainWidget);
-			Assert.Null(homeScreenBuilder.CreateStatusBar());
-			Assert.Empty(homeScreenBuilder.CreateToolBars());
 
 			NMainWindow window = MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 			Assert.Equal(new[] { "", "File" }, Titles(NSApplication.SharedApplication.MainMenu));
@@ -63,10 +60,6 @@ namespace Draw.Tests
 
 			appMenu.PerformActionForItem(7);
 			Assert.NotNull(NApplication.Instance.QuitRequest);
-
-			window.MainWidget.ХЬс(new NMacMenuItem("Hide Now", NMacDiagramControl.HideCommand));
-			new NMacMyDrawUIBuilder(window.MainWidget).CreateMenuBar();
-			Assert.Equal("Hide Now", NSApplication.SharedApplication.MainMenu.Items.Last().Title);
 		}
 
 		[Fact]

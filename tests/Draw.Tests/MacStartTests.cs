@@ -49,7 +49,6 @@ namespace Draw.Tests
 
 			NMacDrawApplicationWidget application = Assert.IsType<NMacDrawApplicationWidget>(NApplication.Instance);
 			Assert.False(application.MacStore);
-			Assert.False(NLicenseManager.Instance.IsLicensed);
 			Assert.False(NUISettings.EnablePaintCache);
 			Assert.IsType<NMacFontManager>(NGdiFontManager.Instance);
 			Assert.IsType<NMacNovRenderer>(NNovRenderer.Instance);

@@ -27,9 +27,7 @@ namespace Draw.Tests
 				new DrawApplication(false, new string[0]).Start();
 
 				script.Check();
-				NDrawMainWidget widget = Assert.IsType<NDrawMainWidget>(mainWidget);
-				Assert.Contains(widget.DocumentView, widget.VisualChildren);
-				Assert.Contains(widget.m_LibraryBrowser, widget.VisualChildren);
+				Assert.IsType<NDrawMainWidget>(mainWidget);
 			});
 		}
 

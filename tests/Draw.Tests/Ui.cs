@@ -6,6 +6,8 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Nevron.Nov.UI;
+using Nevron.Nov.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -72,7 +74,7 @@ namespace Draw.Tests
 		public static Form Window(string title) { return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title); }
 
 		/// <summary>The widget that a form's widget host shows.</summary>
-		public static Nevron.Nov.UI.NWidget Widget(Form form) { return ((Nevron.Nov.Windows.Forms.NNovWidgetHost<Nevron.Nov.UI.NWidget>)form.Controls[0]).Widget; }
+		public static NWidget Widget(Form form) { return ((NNovWidgetHost<NWidget>)form.Controls[0]).Widget; }
 
 		/// <summary>A step that waits for the message box with this caption and closes it.</summary>
 		public static Func<bool> Dismiss(string caption)
