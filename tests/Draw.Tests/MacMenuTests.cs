@@ -2,7 +2,6 @@ extern alias mac;
 
 using System.Linq;
 using AppKit;
-using mac::Nevron.Nov.Internal;
 using mac::Nevron.Nov.Office.Draw;
 using Nevron.Nov.Mac;
 using Nevron.Nov.UI;
@@ -48,11 +47,11 @@ namespace Draw.Tests
 		[Fact]
 		public void TheDiagramAndHomeScreenMenusAreBuiltWithTheirItems()
 		{
-			NMainWindow home = MacStartTests.Start();
+			MacStartTests.Start();
 			Assert.Equal(new[] { "File", "" }, Titles(NSApplication.SharedApplication.MainMenu));
 			Assert.Equal(new[] { "Open..." }, Titles(Submenu("File")));
 
-			NMainWindow window = MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 			Assert.Equal(new[] { "", "File" }, Titles(NSApplication.SharedApplication.MainMenu));
 			Assert.Equal(new[] { "New", "Open...", "Save" }, Titles(Submenu("File")));
 			NSMenu appMenu = Submenu("");
