@@ -18,7 +18,7 @@ namespace Draw.Tests
 		static NMainWindow StartWithDrawing()
 		{
 			MacStartTests.Start();
-			return MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			return MacStartTests.SendFile(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 		}
 
 		static void Press(NMainWindow window, ENKeyCode key, ENModifierKeys modifiers)
@@ -33,7 +33,7 @@ namespace Draw.Tests
 			Press(home, ENKeyCode.Q, ENModifierKeys.Control);
 			Assert.Null(NApplication.Instance.QuitRequest);
 
-			NMainWindow window = MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			NMainWindow window = MacStartTests.SendFile(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 			Press(window, ENKeyCode.H, ENModifierKeys.Control);
 			Assert.True(NSApplication.SharedApplication.IsHidden);
 			Press(window, ENKeyCode.H, ENModifierKeys.Control | ENModifierKeys.Alt);
@@ -51,7 +51,7 @@ namespace Draw.Tests
 			Assert.Equal(new[] { "File", "" }, Titles(NSApplication.SharedApplication.MainMenu));
 			Assert.Equal(new[] { "Open..." }, Titles(Submenu("File")));
 
-			MacStartTests.Launch(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			MacStartTests.SendFile(MacStartTests.Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 			Assert.Equal(new[] { "", "File" }, Titles(NSApplication.SharedApplication.MainMenu));
 			Assert.Equal(new[] { "New", "Open...", "Save" }, Titles(Submenu("File")));
 			NSMenu appMenu = Submenu("");

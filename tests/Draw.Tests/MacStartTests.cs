@@ -27,11 +27,10 @@ namespace Draw.Tests
 			return (NMainWindow)NSApplication.SharedApplication.KeyWindow;
 		}
 
-		/// <summary>Hands a file to the running program as the system does at launch, and returns the new window.</summary>
-		internal static NMainWindow Launch(string file)
+		/// <summary>Hands a file to the running program as the system does, and returns the new window.</summary>
+		internal static NMainWindow SendFile(string file)
 		{
 			Delegate.OpenFile(NSApplication.SharedApplication, file);
-			Delegate.DidFinishLaunching(new NSNotification(NSApplication.SharedApplication));
 			return (NMainWindow)NSApplication.SharedApplication.KeyWindow;
 		}
 
@@ -84,34 +83,35 @@ namespace Draw.Tests
 		public void AWindowClosedByTheProgramLeavesTheCountAndKeepsItsState()
 		{
 			NMainWindow first = Start();
-			NMainWindow second = Launch(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			NMainWindow second = SendFile(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 			first.SetFrame(new CoreGraphics.CGRect(10, 20, 300, 400), true);
 			first.IsZoomed = false;
 
 			((INDrawWindow)first).CloseWindow();
 
 			Assert.Equal(1, second.MainWidget.WindowAmount);
-			NMainWindow third = Launch(Write(".ndx", "NOV Drawing\ntitle=Third\n"));
+			NMainWindow third = SendFile(Write(".ndx", "NOV Drawing\ntitle=Third\n"));
 			Assert.Equal(new[] { 10.0, 20, 300, 400 }, new[] { third.Frame.X, third.Frame.Y, third.Frame.Width, third.Frame.Height });
 			Assert.False(third.IsZoomed);
 		}
 
 		[Fact]
-		public void AFileSentAtLaunchOpensAndAFailureIsTracedNotThrown()
+		public void AFileSentToTheRunningProgramOpensInANewWindowAndAFailureIsTracedNotThrown()
 		{
-			Start();
+			NMainWindow home = Start();
 
-			NMainWindow drawingWindow = Launch(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			NMainWindow drawingWindow = SendFile(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			Assert.NotSame(home, drawingWindow);
 			Assert.Equal("Plan", ((NDrawingView)drawingWindow.MainWidget.DocumentView).Document.Title);
 			Assert.Equal("Plan", drawingWindow.Title);
 
-			NMainWindow libraryWindow = Launch(Write(".nlb", "NOV Library\ntitle=Basic Shapes\n"));
+			NMainWindow libraryWindow = SendFile(Write(".nlb", "NOV Library\ntitle=Basic Shapes\n"));
 			NNavigationBarPane pane = Assert.Single(libraryWindow.MainWidget.NavigationPanel.NavigationBar.Panes);
 			Assert.Same(pane, libraryWindow.MainWidget.NavigationPanel.NavigationBar.SelectedPane);
 			Assert.Equal("Basic Shapes", ((NLibraryView)pane.Content).Library.Title);
 			Assert.True(((NDrawingView)libraryWindow.MainWidget.DocumentView).NavigationBarPanesRefreshed);
 
-			NMainWindow failedWindow = Launch(Write(".ndx", "not a drawing"));
+			NMainWindow failedWindow = SendFile(Write(".ndx", "not a drawing"));
 			Assert.Null(((NDrawingView)failedWindow.MainWidget.DocumentView).Document);
 		}
 
@@ -142,7 +142,7 @@ namespace Draw.Tests
 		public void TheMainWidgetReachesItsWindowThroughTheWindowAdapter()
 		{
 			NMainWindow first = Start();
-			NMainWindow second = Launch(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
+			NMainWindow second = SendFile(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 			Assert.Equal(new[] { 2, 2 }, new[] { first.MainWidget.WindowAmount, second.MainWidget.WindowAmount });
 
 			first.MainWidget.m_MenuBar.DiagramControl.Commander.Execute(кцп.юцп);

@@ -47,10 +47,16 @@ namespace Nevron.Nov.Office.Draw
 			{
 				NTrace.WriteException("Check", ex);
 			}
+
+			m_Launched = true;
 		}
 		public override bool OpenFile(NSApplication sender, string filename)
 		{
 			m_OpenFilePath = filename;
+
+			//once launched, a file the system sends opens in a new window
+			if (m_Launched)
+				DidFinishLaunching(null);
 
 			return true;
 		}
@@ -198,6 +204,8 @@ namespace Nevron.Nov.Office.Draw
 		private readonly NSMenu m_DockMenu;
 
 		private string m_OpenFilePath;
+
+		private bool m_Launched;
 
 		#endregion
 	}
