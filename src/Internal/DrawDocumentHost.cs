@@ -270,7 +270,10 @@ namespace Nevron.Nov.Internal
 				string[] fileNames = (string[])e.Data.GetData(DataFormats.FileDrop);
 
 				if (fileNames == null || fileNames.Length == 0)
-					return null;
+				{
+					resultTask.Fulfill(null);
+					return resultTask;
+				}
 
 				int filesChecked = 0;
 				bool formatFound = false;

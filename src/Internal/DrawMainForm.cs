@@ -237,7 +237,10 @@ namespace Nevron.Nov.Internal
 				// Get the file names of the dragged files.
 				string[] fileNames = (string[])e.Data.GetData(DataFormats.FileDrop);
 				if (fileNames == null || fileNames.Length == 0)
-					return null;
+				{
+					promise.Fulfill(null);
+					return promise;
+				}
 
 				int filesChecked = 0;
 				bool formatFound = false;

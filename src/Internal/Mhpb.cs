@@ -301,12 +301,13 @@ namespace Nevron.Nov.Internal
 			if (e.Data.GetDataPresent(System.Windows.Forms.DataFormats.FileDrop))
 			{
 				string[] fileNames = (string[])e.Data.GetData(System.Windows.Forms.DataFormats.FileDrop);
-				// An empty or missing file list returns null instead of a promise.
+                Nevron.Nov.NPromise<DroppedFile> promise = new Nevron.Nov.NPromise<DroppedFile>();
+				// An empty or missing file list gets a null promise too.
 				if (fileNames == null || fileNames.Length == 0)
 				{
-					return null;
+					promise.Fulfill((DroppedFile)null);
+					return promise;
 				}
-                Nevron.Nov.NPromise<DroppedFile> promise = new Nevron.Nov.NPromise<DroppedFile>();
 				int filesChecked = 0;
 				bool formatFound = false;
 				for (int i = 0, count = fileNames.Length; i < count; i++)

@@ -94,7 +94,10 @@ namespace Nevron.Nov.Internal
             emailLabel.Text = "Your email:";
             // The label is made exactly as wide as its text in the form's font, so the text box
             // follows right after it.
-            emailLabel.Width = (int)this.CreateGraphics().MeasureString(emailLabel.Text, this.Font).Width;
+            using (System.Drawing.Graphics graphics = this.CreateGraphics())
+            {
+                emailLabel.Width = (int)graphics.MeasureString(emailLabel.Text, this.Font).Width;
+            }
             emailLabel.TextAlign = ContentAlignment.MiddleRight;
             this.emailPanel.Controls.Add(emailLabel);
 
@@ -176,11 +179,19 @@ namespace Nevron.Nov.Internal
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 string text = OMpb.GetCrashReport(this.exception);
-                File.WriteAllText(saveFileDialog.FileName, text);
+                try
+                {
+                    File.WriteAllText(saveFileDialog.FileName, text);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    MessageBox.Show(ex.Message, saveFileDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
                 base.DialogResult = DialogResult.OK;
                 return;
             }
-            // A cancelled save leaves the dialog open.
+            // A cancelled or failed save leaves the dialog open.
         }
 
         public static void bnpb(string Cnpb, string dnpb, Nevron.Nov.Function Enpb)

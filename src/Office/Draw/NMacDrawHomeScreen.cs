@@ -128,7 +128,19 @@ namespace Nevron.Nov.Office.Draw
 					nSSavePanel.AllowedFileTypes = new string[1] { "err" };
 					if (nSSavePanel.RunModal() == 1)
 					{
-						File.WriteAllText(nSSavePanel.Url.Path, crashReport);
+						try
+						{
+							File.WriteAllText(nSSavePanel.Url.Path, crashReport);
+						}
+						catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+						{
+							new NSAlert
+							{
+								AlertStyle = NSAlertStyle.Critical,
+								MessageText = ex.Message
+							}.RunModal();
+							ShowForException(exception);
+						}
 					}
 					break;
 				}
