@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Nevron.Nov.Internal;
@@ -9,77 +10,67 @@ namespace Draw.Tests
 {
 	public class StartTests
 	{
-		[Fact]
-		public void StartShowsTheMainFormHostingTheMainWidget()
+		/// <summary>Starts the program without a file and runs the step, until it is done, once forms show.</summary>
+		static void StartWithoutAFile(Func<bool> step)
 		{
 			Ui.Run(() =>
 			{
-				NWidget mainWidget = null;
-				Ui.Script script = Ui.Steps(() =>
-				{
-					DrawDocumentHost form = Ui.Open<DrawDocumentHost>();
-					if (form == null) return false;
-					mainWidget = Ui.Widget(form);
-					form.Close();
-					return true;
-				});
-
+				Ui.Script script = Ui.Steps(step);
 				new DrawApplication(false, new string[0]).Start();
-
 				script.Check();
-				Assert.IsType<NDrawMainWidget>(mainWidget);
 			});
+		}
+
+		[Fact]
+		public void StartShowsTheMainFormHostingTheMainWidget()
+		{
+			NWidget mainWidget = null;
+			StartWithoutAFile(() =>
+			{
+				DrawDocumentHost form = Ui.Open<DrawDocumentHost>();
+				if (form == null) return false;
+				mainWidget = Ui.Widget(form);
+				form.Close();
+				return true;
+			});
+			Assert.IsType<NDrawMainWidget>(mainWidget);
 		}
 
 		[Fact]
 		public void WithoutAFileTheBlankTemplateMakesTheNewDrawing()
 		{
-			Ui.Run(() =>
+			NDrawDrawingView view = null;
+			StartWithoutAFile(() =>
 			{
-				NDrawDrawingView view = null;
-				Ui.Script script = Ui.Steps(() =>
-				{
-					DrawDocumentHost form = Ui.Open<DrawDocumentHost>();
-					Form dialog = Ui.Window("Select Template");
-					if (form == null || dialog == null) return false;
-					view = ((NDrawMainWidget)Ui.Widget(form)).DocumentView;
-					Assert.False(view.IsShown);
-					((NStackPanel)Ui.Widget(dialog)).Items.OfType<NButton>().Single(b => b.Text == "Blank Drawing").PerformClick();
-					Assert.Null(Ui.Window("Select Template"));
-					form.Close();
-					return true;
-				});
-
-				new DrawApplication(false, new string[0]).Start();
-
-				script.Check();
-				Assert.Equal("Drawing", view.Document.Title);
-				Assert.True(view.IsShown);
+				DrawDocumentHost form = Ui.Open<DrawDocumentHost>();
+				Form dialog = Ui.Window("Select Template");
+				if (form == null || dialog == null) return false;
+				view = ((NDrawMainWidget)Ui.Widget(form)).DocumentView;
+				Assert.False(view.IsShown);
+				((NStackPanel)Ui.Widget(dialog)).Items.OfType<NButton>().Single(b => b.Text == "Blank Drawing").PerformClick();
+				Assert.Null(Ui.Window("Select Template"));
+				form.Close();
+				return true;
 			});
+			Assert.Equal("Drawing", view.Document.Title);
+			Assert.True(view.IsShown);
 		}
 
 		[Fact]
 		public void StartUnlicensedShowsTheLicenceWindowOnScreen()
 		{
-			Ui.Run(() =>
+			NWidget content = null;
+			NTopLevelWindow window = null;
+			StartWithoutAFile(() =>
 			{
-				NWidget content = null;
-				NTopLevelWindow window = null;
-				Ui.Script script = Ui.Steps(() =>
-				{
-					Form shown = Ui.Window("License Manager");
-					if (shown == null) return false;
-					content = Ui.Widget(shown);
-					window = (NTopLevelWindow)NWindow.FocusedWindow;
-					Ui.Open<DrawDocumentHost>().Close();
-					return true;
-				});
-
-				new DrawApplication(false, new string[0]).Start();
-
-				script.Check();
-				Assert.Same(Assert.IsType<NLicenseManagerWindow>(window).Content, content);
+				Form shown = Ui.Window("License Manager");
+				if (shown == null) return false;
+				content = Ui.Widget(shown);
+				window = (NTopLevelWindow)NWindow.FocusedWindow;
+				Ui.Open<DrawDocumentHost>().Close();
+				return true;
 			});
+			Assert.Same(Assert.IsType<NLicenseManagerWindow>(window).Content, content);
 		}
 	}
 }
