@@ -95,7 +95,7 @@ namespace Nevron.Nov.Internal
 				new NGoogleDriveService(productName, NResources.RSTR_CloudStorage_GoogleDriveClientSecretDesktop_json.Data),
 				new NDropBoxService(NResources.RSTR_CloudStorage_DropBoxClientSecret_json.Data)
 			};
-			NNovApplicationInstaller.CfvI(ENProductGroup.Draw, NDiagramModule.InstanceAndDependencies);
+			NNovApplicationInstaller.Install(ENProductGroup.Draw, NDiagramModule.InstanceAndDependencies);
 			NApplication.CompilerService = new NRoslynCompilerService();
 		}
 		protected override NIniMap CreateDefaultLaunchSettings()

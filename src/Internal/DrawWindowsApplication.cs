@@ -104,7 +104,7 @@ namespace Nevron.Nov.Internal
 		protected override void InstallNOV()
 		{
 			//install all NOV modules we need
-			NNovApplicationInstaller.fCfj(ENProductGroup.Consumer, NBarcodeModule.Instance, NTextModule.Instance, NDiagramModule.Instance);
+			NNovApplicationInstaller.Install(ENProductGroup.Consumer, NBarcodeModule.Instance, NTextModule.Instance, NDiagramModule.Instance);
 
 			//Initialize the compiler service so that scripts can be compiled and executed
 			NApplication.CompilerService = new NRoslynCompilerService();

@@ -26,7 +26,7 @@ namespace Nevron.Nov.Internal
         {
             if (updateLicenseState)
             {
-                Nevron.Nov.UI.NApplication.Instance.jvnb.ArUd(Nevron.Nov.UI.NApplication.hISb);
+                Nevron.Nov.UI.NApplication.Instance.ActivationManager.ArUd(Nevron.Nov.UI.NApplication.hISb);
             }
             if (Nevron.Nov.UI.NApplication.hISb)
             {
@@ -36,8 +36,7 @@ namespace Nevron.Nov.Internal
             {
                 rnOb.tQOb = new bjpb();
                 AvOG.MvOG = new rlpb();
-                Nevron.Nov.IO.NFile file = Nevron.Nov.UI.NApplication
-                    .WGSb
+                Nevron.Nov.IO.NFile file = Nevron.Nov.IO.NFileSystem.Current
                     .GetFile(
                         Nevron.Nov.IO.NPath.Current.Combine(
                             "ShapeLibraries",

@@ -214,8 +214,6 @@ namespace Nevron.Nov
 	public static class NNovApplicationInstaller
 	{
 		public static void Install(ENProductGroup productGroup, params NModule[] modules) { }
-
-		public static void CfvI(ENProductGroup productGroup, NModule[] modules) { }
 	}
 
 	/// <summary>Launch settings by name.</summary>

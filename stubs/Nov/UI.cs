@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Nevron.Nov.Dom;
-using Nevron.Nov.IO;
 
 namespace Nevron.Nov
 {
@@ -30,8 +29,6 @@ namespace Nevron.Nov.UI
 		public static Networking.CloudStorage.NCloudStorageService[] CloudStorageServices;
 		public static Compiler.NRoslynCompilerService CompilerService;
 
-		public static NFileSystem WGSb { get { return NFileSystem.Current; } }
-
 		public NApplication()
 		{
 			Instance = this;
@@ -39,7 +36,6 @@ namespace Nevron.Nov.UI
 		}
 
 		public NActivationManager ActivationManager { get; private set; }
-		public NActivationManager jvnb { get { return ActivationManager; } }
 
 		/// <summary>Raised when a crash report is requested: the user's email and the report.</summary>
 		public event Action<string, string> SendExceptionReport;
