@@ -20,7 +20,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// MyDraw specific NApplicationHostBase.
 	/// </summary>
-	internal class DrawApplication : Wdpb<NDrawApplication, DrawDocumentHost>
+	internal class DrawApplication : NApplicationHostBase<NDrawApplication, DrawDocumentHost>
 	{	
 		#region Fields
 		/// <summary>

@@ -19,7 +19,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// Summary description for MyDrawForm.
 	/// </summary>
-	internal class DrawDocumentHost : Kdpb<NDrawDrawingView>
+	internal class DrawDocumentHost : NMainFormBase<NDrawDrawingView>
 	{
 		enum FileKind
 		{
@@ -62,7 +62,7 @@ namespace Nevron.Nov.Internal
 		{
 			string text2 = (NOfficeApplication.Instance.CmdLineFileName);
 
-			((NDrawMainWidget)this.tdpb).m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(text2);
+			((NDrawMainWidget)this.MainWidget).m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(text2);
 
 			base.OnLoad(e);
 		}
@@ -97,7 +97,7 @@ namespace Nevron.Nov.Internal
 
 		private void LoadLibrary(string filePath)
 		{
-			NDrawMainWidget drawMainWidget = (NDrawMainWidget)this.tdpb;
+			NDrawMainWidget drawMainWidget = (NDrawMainWidget)this.MainWidget;
 			NLibraryView libraryView = new NLibraryView();
 			libraryView.LoadFromFileAsync(filePath).Then(success =>
 			{
@@ -133,10 +133,10 @@ namespace Nevron.Nov.Internal
 					if (editorKind == FileKind.Image)
 					{
 						NPoint localPoint = ScreenToLogical(e.X, e.Y);
-						if (!tdpb.TryScreenToLocal(localPoint, out NPoint pagePoint))
+						if (!MainWidget.TryScreenToLocal(localPoint, out NPoint pagePoint))
 							return;
 
-						var hitVisual = NVisualTreeHelpers.HitTestTopMostByPoint(tdpb, pagePoint);
+						var hitVisual = NVisualTreeHelpers.HitTestTopMostByPoint(MainWidget, pagePoint);
 						if (hitVisual == null)
 							return;
 
@@ -178,7 +178,7 @@ namespace Nevron.Nov.Internal
                     {
                         if (docFile.Format is NDrawingFormat drawingFormat)
                         {
-                            this.tdpb.DocumentView.LoadFromFileAsync(docFile.FilePath, drawingFormat, null, false, true);
+                            this.MainWidget.DocumentView.LoadFromFileAsync(docFile.FilePath, drawingFormat, null, false, true);
                         }
                         else if (docFile.Format is NLibraryFormat)
                         {
@@ -193,7 +193,7 @@ namespace Nevron.Nov.Internal
 
 						NPoint localPoint = ScreenToLogical(e.X, e.Y);
 
-						var drawingView = this.tdpb.DocumentView;
+						var drawingView = this.MainWidget.DocumentView;
 
 						if (!drawingView.ActivePage.TryScreenToLocal(localPoint, out NPoint pagePoint))
 							return;
@@ -230,7 +230,7 @@ namespace Nevron.Nov.Internal
 							}
 						}
 
-						this.tdpb.DocumentView.EnsureVisible();
+						this.MainWidget.DocumentView.EnsureVisible();
 					}
 				});
 		}

@@ -20,7 +20,7 @@ namespace Nevron.Nov.Internal
 	///////////////////////////////////////////////////////////////////////////
 	// Class: DrawMainForm
 	///////////////////////////////////////////////////////////////////////////
-	internal class DrawMainForm : Kdpb<NDrawDrawingView>
+	internal class DrawMainForm : NMainFormBase<NDrawDrawingView>
 	{
 		#region Constructors
 
@@ -58,7 +58,7 @@ namespace Nevron.Nov.Internal
 		protected override void OnLoad(System.EventArgs e)
 		{
 			string fileName = NOfficeApplication.Instance.CmdLineFileName;
-			((NDrawMainWidget)tdpb).m_bStartWithSelectTemplateDialog = String.IsNullOrEmpty(fileName);
+			((NDrawMainWidget)MainWidget).m_bStartWithSelectTemplateDialog = String.IsNullOrEmpty(fileName);
 
 			base.OnLoad(e);
 		}
@@ -96,7 +96,7 @@ namespace Nevron.Nov.Internal
 
 		private void OpenLibrary(string filePath)
 		{
-			NDrawMainWidget appWidget = (NDrawMainWidget)tdpb;
+			NDrawMainWidget appWidget = (NDrawMainWidget)MainWidget;
 			NLibraryView libView = new NLibraryView();
 
 			libView.LoadFromFileAsync(filePath, (NLibraryFormat)null, (NLibraryLoadSettings)null, false, false).Then((success) => {
@@ -133,10 +133,10 @@ namespace Nevron.Nov.Internal
 					{
 						NPoint point = ToDipPoint(e.X, e.Y);
 						NPoint localPoint;
-						if (!tdpb.TryScreenToLocal(point, out localPoint))
+						if (!MainWidget.TryScreenToLocal(point, out localPoint))
 							return;
 
-						NVisual hitTestVisual = NVisualTreeHelpers.HitTestTopMostByPoint(tdpb, localPoint);
+						NVisual hitTestVisual = NVisualTreeHelpers.HitTestTopMostByPoint(MainWidget, localPoint);
 						if (hitTestVisual == null)
 							return;
 
@@ -157,7 +157,7 @@ namespace Nevron.Nov.Internal
 				{
 					if (docFile.Format is NDrawingFormat)
 					{
-						tdpb.DocumentView.LoadFromFileAsync(docFile.FilePath, (NDrawingFormat)docFile.Format, null, false, true);
+						MainWidget.DocumentView.LoadFromFileAsync(docFile.FilePath, (NDrawingFormat)docFile.Format, null, false, true);
 					}
 					else if (docFile.Format is NLibraryFormat)
 					{
@@ -171,7 +171,7 @@ namespace Nevron.Nov.Internal
 						return;
 
 					NPoint point = ToDipPoint(e.X, e.Y);
-					NDrawingView drawingView = (NDrawingView)tdpb.DocumentView;
+					NDrawingView drawingView = (NDrawingView)MainWidget.DocumentView;
 					NPoint pagePoint;
 					if (!drawingView.ActivePage.TryScreenToLocal(point, out pagePoint))
 						return;
@@ -203,7 +203,7 @@ namespace Nevron.Nov.Internal
 						}
 					}
 
-					((NDrawDrawingView)tdpb.DocumentView).EnsureVisible();
+					((NDrawDrawingView)MainWidget.DocumentView).EnsureVisible();
 				}
 				return;
 			});

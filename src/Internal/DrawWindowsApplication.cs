@@ -18,7 +18,7 @@ namespace Nevron.Nov.Internal
 	// Class: DrawWindowsApplication
 	// My Draw for Windows application class
 	///////////////////////////////////////////////////////////////////////////
-	internal class DrawWindowsApplication : MErb<NDrawApplication, DrawMainForm>
+	internal class DrawWindowsApplication : NApplicationHostBase<NDrawApplication, DrawMainForm>
 	{
 		#region Constants
 
@@ -38,7 +38,7 @@ namespace Nevron.Nov.Internal
 
 		#endregion
 
-		#region MErb<NDrawApplication, DrawMainForm> overrides
+		#region NApplicationHostBase<NDrawApplication, DrawMainForm> overrides
 
 		public override NPromise<NUndefined> OnBeforeInitUIAsync()
 		{
@@ -88,12 +88,12 @@ namespace Nevron.Nov.Internal
 			});
 		}
 
-		protected override string YWl()
+		protected override string GetProductKey()
 		{
 			return ddUE.EdUE("mJ019PMQxHX6rFA=");
 		}
 
-		protected override string dxl()
+		protected override string GetHelpFilePath()
 		{
 			return System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "MyDraw.chm");
 		}

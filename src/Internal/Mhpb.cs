@@ -18,7 +18,7 @@ using Nevron.Nov.Windows.Forms;
 
 namespace Nevron.Nov.Internal
 {
-	internal class Mhpb : Kdpb<Nevron.Nov.Office.Draw.NDrawDrawingView>
+	internal class Mhpb : NMainFormBase<Nevron.Nov.Office.Draw.NDrawDrawingView>
 	{
 		/// <summary>
 		/// Maps a file extension to drawing, library or image; filled once by the static
@@ -58,9 +58,9 @@ namespace Nevron.Nov.Internal
 			return nNovWidgetHost;
 		}
 
-		protected override Nevron.Nov.UI.NTopLevelWindow KWK()
+		protected override Nevron.Nov.UI.NTopLevelWindow CreateLicenseWindow()
 		{
-			Nevron.Nov.UI.NWindow focusedWindowIfNull = Nevron.Nov.UI.NWindow.GetFocusedWindowIfNull(this.tdpb.DisplayWindow);
+			Nevron.Nov.UI.NWindow focusedWindowIfNull = Nevron.Nov.UI.NWindow.GetFocusedWindowIfNull(this.MainWidget.DisplayWindow);
 			return Nevron.Nov.UI.NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(focusedWindowIfNull);
 		}
 
@@ -79,10 +79,10 @@ namespace Nevron.Nov.Internal
 
 		protected override void OnLoad(System.EventArgs e)
 		{
-			Nevron.Nov.Office.Draw.NDrawMainWidget drawingView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb;
+			Nevron.Nov.Office.Draw.NDrawMainWidget drawingView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.MainWidget;
 			// Set before base.OnLoad so the view already has the flag while the base load runs; it
 			// is true only when the form was created without a file name.
-			drawingView.m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(this.nOpb);
+			drawingView.m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(this.m_FileName);
 			base.OnLoad(e);
 			// The splash form is closed only after the base load has finished.
 			Office.Draw.Program.SplashForm.Close();
@@ -124,7 +124,7 @@ namespace Nevron.Nov.Internal
 			// The load is started but not awaited, so the section is added and expanded at once
 			// while its shapes may still be loading.
 			libraryView.LoadFromFileAsync(fileName, null, null, false, false);
-			Nevron.Nov.Office.Draw.NDrawMainWidget mainView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb;
+			Nevron.Nov.Office.Draw.NDrawMainWidget mainView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.MainWidget;
 			Nevron.Nov.Diagram.NLibraryFileSection nLibraryFileSection = mainView.m_LibraryBrowser.AddLibrarySection(libraryView);
 			mainView.m_LibraryBrowser.ExpandedLibrarySection = nLibraryFileSection;
 			((Nevron.Nov.Office.NOfficeMainWidget<Nevron.Nov.Office.Draw.NDrawDrawingView>)mainView).DocumentView.EnsureVisible();
@@ -158,13 +158,13 @@ namespace Nevron.Nov.Internal
 							e.X,
 							e.Y);
 						NPoint nPoint;
-						if (!((Nevron.Nov.Dom.NVisual)this.tdpb).TryScreenToLocal(
+						if (!((Nevron.Nov.Dom.NVisual)this.MainWidget).TryScreenToLocal(
                             devicePoint, 
                             out nPoint))
 						{
 							return;
 						}
-						Nevron.Nov.Dom.NVisual visual = Nevron.Nov.Dom.NVisualTreeHelpers.HitTestTopMostByPoint(this.tdpb, nPoint);
+						Nevron.Nov.Dom.NVisual visual = Nevron.Nov.Dom.NVisualTreeHelpers.HitTestTopMostByPoint(this.MainWidget, nPoint);
 						if (visual == null)
 						{
 							return;
@@ -198,7 +198,7 @@ namespace Nevron.Nov.Internal
 				    {
 					    if (docFile.Format is NDrawingFormat)
 					    {
-						    ((NDrawingView)this.tdpb.DocumentView).LoadFromFileAsync(docFile.FileName, null, null, false, true);
+						    ((NDrawingView)this.MainWidget.DocumentView).LoadFromFileAsync(docFile.FileName, null, null, false, true);
 					    }
 					    else if (docFile.Format is NLibraryFormat)
 					    {
@@ -217,7 +217,7 @@ namespace Nevron.Nov.Internal
 							e.X,
 							e.Y);
 					    NPoint pagePoint;
-					    NDrawingView drawingView = (NDrawingView)this.tdpb.DocumentView;
+					    NDrawingView drawingView = (NDrawingView)this.MainWidget.DocumentView;
 					    // The drop point is converted into the active page's coordinates; if that
 					    // fails, nothing is inserted.
 					    if (!drawingView.ActivePage.TryScreenToLocal(
@@ -263,7 +263,7 @@ namespace Nevron.Nov.Internal
 						    {
 						    }
 					    }
-					    this.tdpb.DocumentView.EnsureVisible();
+					    this.MainWidget.DocumentView.EnsureVisible();
 				    }
 			    });
 		}

@@ -32,7 +32,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// This is the main form of the application
 	/// </summary>
-	internal class NDrawMainForm : Kdpb<Nevron.Nov.Office.Draw.NDrawDrawingView>
+	internal class NDrawMainForm : NMainFormBase<Nevron.Nov.Office.Draw.NDrawDrawingView>
 	{
 		#region Constructors
 
@@ -61,7 +61,7 @@ namespace Nevron.Nov.Internal
         /// The host is created here and its widget is handed back to the base class as the root
         /// view.
         /// </summary>
-        protected override Nevron.Nov.Windows.Forms.NNovChildWindowHost ЪШу(out Nevron.Nov.Office.NOfficeMainWidget<Nevron.Nov.Office.Draw.NDrawDrawingView> root)
+        protected override Nevron.Nov.Windows.Forms.NNovChildWindowHost CreateHostControl(out Nevron.Nov.Office.NOfficeMainWidget<Nevron.Nov.Office.Draw.NDrawDrawingView> root)
         {
             NNovWidgetHost<Nevron.Nov.Office.Draw.NDrawMainWidget> host = new NNovWidgetHost<Nevron.Nov.Office.Draw.NDrawMainWidget>();
 			root = host.Widget;
@@ -71,10 +71,10 @@ namespace Nevron.Nov.Internal
         /// The licence window opens as a top level window. Its owner comes from
         /// NWindow.GetFocusedWindowIfNull applied to the view's owner window.
         /// </summary>
-        protected override NTopLevelWindow KWK()
+        protected override NTopLevelWindow CreateLicenseWindow()
         {
             return NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(
-                NWindow.GetFocusedWindowIfNull(this.tdpb.OwnerWindow));
+                NWindow.GetFocusedWindowIfNull(this.MainWidget.OwnerWindow));
         }
 
         protected override string GetIconResourceName()
@@ -95,7 +95,7 @@ namespace Nevron.Nov.Internal
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
-            ((Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb).m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(nOpb);
+            ((Nevron.Nov.Office.Draw.NDrawMainWidget)this.MainWidget).m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(m_FileName);
 
 			base.OnLoad(e);
 
@@ -133,10 +133,10 @@ namespace Nevron.Nov.Internal
         {
             NPoint pt;
             // When the point cannot be mapped into the view, the effect is left as it is.
-            if (!this.tdpb.TryScreenToLocal(new NPoint(e.X, e.Y), out pt))
+            if (!this.MainWidget.TryScreenToLocal(new NPoint(e.X, e.Y), out pt))
                 return;
 
-            NVisual drawingView = NVisualTreeHelpers.HitTestTopMostByPoint(this.tdpb, pt);
+            NVisual drawingView = NVisualTreeHelpers.HitTestTopMostByPoint(this.MainWidget, pt);
 
             if (drawingView == null)
                 return;
@@ -182,13 +182,13 @@ namespace Nevron.Nov.Internal
                 // A drawing replaces the content of the active view and a library opens in a new
                 // pane. Both load asynchronously.
                 if (docFormat is NDrawingFormat)
-                    this.tdpb.DocumentView.LoadFromFileAsync(fileName, true);
+                    this.MainWidget.DocumentView.LoadFromFileAsync(fileName, true);
                 else if (docFormat is NLibraryFormat)
                 {
                     NLibraryView libView = new NLibraryView();
                     libView.LoadFromFileAsync(fileName);
 
-                    Nevron.Nov.Office.Draw.NDrawMainWidget eView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.tdpb;
+                    Nevron.Nov.Office.Draw.NDrawMainWidget eView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.MainWidget;
                     NNavigationBarPane paneLibraries = eView.NavigationPanel.AddLibraryPane(libView, null, null);
                     // The new pane is selected so the dropped library is the one shown.
                     eView.NavigationPanel.NavigationBar.SelectedPane = paneLibraries;
@@ -207,7 +207,7 @@ namespace Nevron.Nov.Internal
                     NImage image = NImage.FromFileBytes(fileName);
                     NPoint pLocation = new NPoint(e.X, e.Y);
                     NPoint pLocalLocation;
-                    NDrawingView activeView = this.tdpb.DocumentView;
+                    NDrawingView activeView = this.MainWidget.DocumentView;
                     if (activeView.TryScreenToLocal(pLocation, out pLocalLocation))
                     {
                         // The drop point is converted from view coordinates into the active page's

@@ -14,16 +14,16 @@ namespace Nevron.Nov.Internal
 	/// resource that GetIconResourceName names, and opens its file and checks the activation when it
 	/// loads.
 	/// </summary>
-	internal abstract class Kdpb<TView> : Form where TView : NDrawingView, new()
+	internal abstract class NMainFormBase<TView> : Form where TView : NDrawingView, new()
 	{
 		#region Constructors
-		protected Kdpb()
+		protected NMainFormBase()
 			: this(NOfficeApplication.Instance.CmdLineFileName)
 		{
 		}
-		protected Kdpb(string fileName)
+		protected NMainFormBase(string fileName)
 		{
-			nOpb = fileName;
+			m_FileName = fileName;
 
 			Text = NOfficeApplication.Instance.ProductName;
 			Size = new Size(1024, 768);
@@ -37,7 +37,7 @@ namespace Nevron.Nov.Internal
 				}
 			}
 
-			NNovChildWindowHost host = ЪШу(out m_MainWidget);
+			NNovChildWindowHost host = CreateHostControl(out m_MainWidget);
 			host.Dock = DockStyle.Fill;
 			Controls.Add(host);
 		}
@@ -47,7 +47,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The main widget.
 		/// </summary>
-		protected NOfficeMainWidget<TView> tdpb
+		protected NOfficeMainWidget<TView> MainWidget
 		{
 			get
 			{
@@ -81,7 +81,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// Creates the control that hosts the main widget, and the main widget.
 		/// </summary>
-		protected virtual NNovChildWindowHost ЪШу(out NOfficeMainWidget<TView> root)
+		protected virtual NNovChildWindowHost CreateHostControl(out NOfficeMainWidget<TView> root)
 		{
 			NNovWidgetHost<NWidget> host = CreateWidgetHost();
 			root = (NOfficeMainWidget<TView>)host.Widget;
@@ -95,29 +95,29 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// Creates the licence window.
 		/// </summary>
-		protected virtual NTopLevelWindow KWK()
+		protected virtual NTopLevelWindow CreateLicenseWindow()
 		{
-			return NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(NWindow.GetFocusedWindowIfNull(tdpb.DisplayWindow));
+			return NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(NWindow.GetFocusedWindowIfNull(MainWidget.DisplayWindow));
 		}
 		protected virtual void OpenFile(string filePath)
 		{
-			tdpb.DocumentView.LoadFromFileAsync(filePath, null, null, false, true);
+			MainWidget.DocumentView.LoadFromFileAsync(filePath, null, null, false, true);
 		}
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
 
 			NOfficeApplication.Instance.HelpFilePath = GetHelpFilePath();
-			if (!string.IsNullOrEmpty(nOpb))
+			if (!string.IsNullOrEmpty(m_FileName))
 			{
-				OpenFile(nOpb);
+				OpenFile(m_FileName);
 			}
 			Office.Draw.Program.SplashForm.Close();
-			((Office.Draw.NDrawMainWidget)(NOfficeMainWidget)tdpb).OnFormLoad();
+			((Office.Draw.NDrawMainWidget)(NOfficeMainWidget)MainWidget).OnFormLoad();
 
 			if (!NOfficeApplication.Instance.ActivationManager.CheckActivation())
 			{
-				KWK().Open();
+				CreateLicenseWindow().Open();
 			}
 		}
 		#endregion
@@ -126,7 +126,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The file that the form opens when it loads.
 		/// </summary>
-		protected readonly string nOpb;
+		protected readonly string m_FileName;
 		private readonly NOfficeMainWidget<TView> m_MainWidget;
 		#endregion
 	}

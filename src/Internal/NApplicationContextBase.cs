@@ -4,20 +4,21 @@ using System.Windows.Forms;
 namespace Nevron.Nov.Internal
 {
 	/// <summary>
-	/// Application context of the Windows program's message loop: unhandled exceptions go to CxK,
-	/// and bxK, which runs once start-up has ended, makes the main form the context's main form.
+	/// Application context of the Windows program's message loop: unhandled exceptions go to
+	/// HandleException, and OnStartUp, which runs once start-up has ended, makes the main form the
+	/// context's main form.
 	/// </summary>
-	internal abstract class rnpb : ApplicationContext
+	internal abstract class NApplicationContextBase : ApplicationContext
 	{
 		#region Constructors
-		protected rnpb(Form mainForm, ENProductGroup productGroup, bool updateLicenseState)
+		protected NApplicationContextBase(Form mainForm, ENProductGroup productGroup, bool updateLicenseState)
 		{
 			m_MainForm = mainForm;
 
 			Application.ThreadException += OnThreadException;
 			AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
 
-			bxK(NUndefined.Instance);
+			OnStartUp(NUndefined.Instance);
 		}
 		#endregion
 
@@ -31,8 +32,8 @@ namespace Nevron.Nov.Internal
 		#endregion
 
 		#region Overridable
-		protected abstract void CxK(Exception exception);
-		protected virtual void bxK(NUndefined arg)
+		protected abstract void HandleException(Exception exception);
+		protected virtual void OnStartUp(NUndefined arg)
 		{
 			MainForm = m_MainForm;
 		}
@@ -41,11 +42,11 @@ namespace Nevron.Nov.Internal
 		#region Implementation
 		private void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
 		{
-			CxK(e.Exception);
+			HandleException(e.Exception);
 		}
 		private void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
 		{
-			CxK((Exception)e.ExceptionObject);
+			HandleException((Exception)e.ExceptionObject);
 		}
 		#endregion
 

@@ -10,12 +10,12 @@ namespace Nevron.Nov.Internal
 	/// Application host of the Windows program. Start installs the framework, creates the office
 	/// application with its launch settings, then creates the main form and runs its message loop.
 	/// </summary>
-	internal abstract class Wdpb<TApp, TForm>
+	internal abstract class NApplicationHostBase<TApp, TForm>
 		where TApp : NOfficeApplication, new()
 		where TForm : Form, new()
 	{
 		#region Constructors
-		protected Wdpb(bool hasSplashScreen, string[] commandLineArgs)
+		protected NApplicationHostBase(bool hasSplashScreen, string[] commandLineArgs)
 		{
 			m_HasSplashScreen = hasSplashScreen;
 			m_CommandLineArgs = commandLineArgs;
@@ -45,7 +45,7 @@ namespace Nevron.Nov.Internal
 				application.SendExceptionReport += SendCrashReport;
 			}
 
-			OnBeforeInitUIAsync().Then(ud => Application.Run(new Ehpb(new TForm())));
+			OnBeforeInitUIAsync().Then(ud => Application.Run(new DrawApplicationContext(new TForm())));
 		}
 		#endregion
 

@@ -1,28 +1,29 @@
 /*
- * Start-up and error handling for the main form, built on rnpb with product group 2 and the
- * license flag. Unhandled exceptions passed to CxK go to the program's error dialog. On start-up,
- * bxK ends the thread when NApplication.hISb is set. Otherwise it installs two services and starts
- * loading the family tree library before the base start-up continues.
+ * Start-up and error handling for the main form, built on NApplicationContextBase with product
+ * group 2 and the license flag. Unhandled exceptions passed to HandleException go to the program's
+ * error dialog. On start-up, OnStartUp ends the thread when NApplication.hISb is set. Otherwise it
+ * installs two services and starts loading the family tree library before the base start-up
+ * continues.
  */
 namespace Nevron.Nov.Internal
 {
-    internal class Ehpb : rnpb
+    internal class DrawApplicationContext : NApplicationContextBase
     {
         private static readonly bool updateLicenseState;
 
-        public Ehpb(System.Windows.Forms.Form mainForm)
+        public DrawApplicationContext(System.Windows.Forms.Form mainForm)
             : base(
                 mainForm,
                 (Nevron.Nov.ENProductGroup)2,
                 updateLicenseState
             ) { }
 
-        protected override void CxK(System.Exception exception)
+        protected override void HandleException(System.Exception exception)
         {
             Nevron.Nov.Office.Draw.Program.ShowErrorDialog(exception);
         }
 
-        protected override void bxK(Nevron.Nov.NUndefined arg)
+        protected override void OnStartUp(Nevron.Nov.NUndefined arg)
         {
             if (updateLicenseState)
             {
@@ -43,7 +44,7 @@ namespace Nevron.Nov.Internal
                             "Family Tree",
                             "Family Tree Shapes.nlb"));
                 Nevron.Nov.Diagram.Formats.NDrawingFormat.Gedcom.LoadFamilyTreeLibraryFromFileAsync(file);
-                base.bxK(arg);
+                base.OnStartUp(arg);
             }
         }
     }
