@@ -24,17 +24,17 @@ namespace Draw.Tests
 			NErrorLog.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".log");
 		}
 
-		static Func<bool> OnDialog(Action<OMpb> action)
+		static Func<bool> OnDialog(Action<NErrorDialogForm> action)
 		{
 			return () =>
 			{
-				OMpb dialog = Ui.Open<OMpb>();
+				NErrorDialogForm dialog = Ui.Open<NErrorDialogForm>();
 				if (dialog != null) action(dialog);
 				return dialog != null;
 			};
 		}
 
-		static void SendWithEmail(OMpb dialog, string email)
+		static void SendWithEmail(NErrorDialogForm dialog, string email)
 		{
 			Ui.All(dialog).OfType<TextBox>().Single().Text = email;
 			Ui.Click(dialog, Send);
@@ -84,10 +84,10 @@ namespace Draw.Tests
 					OnDialog(dialog => SendWithEmail(dialog, "")),
 					Ui.Dismiss("Crash Report Already Sent"));
 
-				using (OMpb first = new OMpb(), second = new OMpb())
+				using (NErrorDialogForm first = new NErrorDialogForm(), second = new NErrorDialogForm())
 				{
-					Assert.Equal(DialogResult.OK, first.pMpb(m_Crash));
-					Assert.Equal(DialogResult.OK, second.pMpb(m_Crash));
+					Assert.Equal(DialogResult.OK, first.ShowForException(m_Crash));
+					Assert.Equal(DialogResult.OK, second.ShowForException(m_Crash));
 				}
 
 				script.Check();
@@ -118,9 +118,9 @@ namespace Draw.Tests
 						Ui.Dismiss("Failed to send crash report"),
 						OnDialog(d => Ui.Click(d, "Close")));
 
-					using (OMpb dialog = new OMpb())
+					using (NErrorDialogForm dialog = new NErrorDialogForm())
 					{
-						Assert.Equal(DialogResult.Cancel, dialog.pMpb(m_Crash));
+						Assert.Equal(DialogResult.Cancel, dialog.ShowForException(m_Crash));
 					}
 
 					script.Check();
@@ -162,10 +162,10 @@ namespace Draw.Tests
 
 				try
 				{
-					using (OMpb dialog = new OMpb())
+					using (NErrorDialogForm dialog = new NErrorDialogForm())
 					{
 						title = dialog.Text;
-						Assert.Equal(DialogResult.OK, dialog.pMpb(m_Crash));
+						Assert.Equal(DialogResult.OK, dialog.ShowForException(m_Crash));
 					}
 				}
 				finally

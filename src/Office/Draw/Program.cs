@@ -22,16 +22,16 @@ namespace Nevron.Nov.Office.Draw
 		/// <summary>
 		/// The file that keeps the main window's state.
 		/// </summary>
-		internal static readonly string MMpb = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MyDraw", "MainWindow.ini");
+		internal static readonly string MainWindowStatePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MyDraw", "MainWindow.ini");
 
 		/// <summary>
 		/// Shows the crash dialog for an unhandled exception.
 		/// </summary>
 		internal static void ShowErrorDialog(Exception exception)
 		{
-			using (OMpb dialog = new OMpb())
+			using (NErrorDialogForm dialog = new NErrorDialogForm())
 			{
-				dialog.pMpb(exception);
+				dialog.ShowForException(exception);
 			}
 		}
 

@@ -18,29 +18,29 @@ using Nevron.Nov.Windows.Forms;
 
 namespace Nevron.Nov.Internal
 {
-	internal class Mhpb : NMainFormBase<Nevron.Nov.Office.Draw.NDrawDrawingView>
+	internal class DiagramMainForm : NMainFormBase<Nevron.Nov.Office.Draw.NDrawDrawingView>
 	{
 		/// <summary>
 		/// Maps a file extension to drawing, library or image; filled once by the static
 		/// constructor and read only while dragging over the window.
 		/// </summary>
-		private static readonly Nevron.Nov.DataStructures.NMap<string, Mhpb.FileKind> fileKinds;
+		private static readonly Nevron.Nov.DataStructures.NMap<string, DiagramMainForm.FileKind> fileKinds;
 		private System.ComponentModel.IContainer components;
 
-		public Mhpb(string fileName)
+		public DiagramMainForm(string fileName)
 			: base(fileName)
 		{
-			// Without the file at Program.MMpb the window starts maximized; otherwise it keeps the
-			// state the base form gives it.
-			if (!System.IO.File.Exists(Nevron.Nov.Office.Draw.Program.MMpb))
+			// Without the file at Program.MainWindowStatePath the window starts maximized; otherwise it
+			// keeps the state the base form gives it.
+			if (!System.IO.File.Exists(Nevron.Nov.Office.Draw.Program.MainWindowStatePath))
 			{
 				this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			}
 		}
 
-		static Mhpb()
+		static DiagramMainForm()
 		{
-			Mhpb.fileKinds = Mhpb.CreateFileKinds();
+			DiagramMainForm.fileKinds = DiagramMainForm.CreateFileKinds();
 		}
 
 		protected override Nevron.Nov.Office.NOfficeMainWidget CreateMainWidget()
@@ -145,12 +145,12 @@ namespace Nevron.Nov.Internal
 			{
 				string str = array[i];
 				string extension = NPath.Current.GetExtension(str);
-				Mhpb.FileKind fileKind;
-				if (Mhpb.fileKinds.TryGet(
+				DiagramMainForm.FileKind fileKind;
+				if (DiagramMainForm.fileKinds.TryGet(
                     extension, 
                     out fileKind))
 				{
-					if (fileKind == Mhpb.FileKind.Image)
+					if (fileKind == DiagramMainForm.FileKind.Image)
 					{
 						// Drag coordinates are screen pixels; they are scaled to 96 DPI units
 						// before being mapped into the view.
@@ -191,7 +191,7 @@ namespace Nevron.Nov.Internal
 		{
 			// A recognised document wins over images: the image files are inserted only when no
 			// dropped file has a detectable format.
-			Mhpb.GetDroppedDocumentAsync(e).Then(
+			DiagramMainForm.GetDroppedDocumentAsync(e).Then(
 			    (docFile) =>
 			    {
 				    if (docFile != null && docFile.FileName != null)
@@ -207,7 +207,7 @@ namespace Nevron.Nov.Internal
 				    }
 				    else
 				    {
-					    string[] fileNames = Mhpb.GetDroppedImageFiles(e);
+					    string[] fileNames = DiagramMainForm.GetDroppedImageFiles(e);
 					    if (fileNames == null || 
                             fileNames.Length == 0)
 					    {
@@ -380,25 +380,25 @@ namespace Nevron.Nov.Internal
 		/// Drawing, library and image types are added in that order, each under every extension it
 		/// lists.
 		/// </summary>
-		private static Nevron.Nov.DataStructures.NMap<string, Mhpb.FileKind> CreateFileKinds()
+		private static Nevron.Nov.DataStructures.NMap<string, DiagramMainForm.FileKind> CreateFileKinds()
 		{
 			var map = new Nevron.Nov.DataStructures.NMap<string, FileKind>();
-			Mhpb.AddFileKinds(
+			DiagramMainForm.AddFileKinds(
 				map,
 				Nevron.Nov.Diagram.Formats.NDrawingFormatRegistry.Instance.GetAllFileTypes(true),
-				Mhpb.FileKind.Drawing);
-			Mhpb.AddFileKinds(
+				DiagramMainForm.FileKind.Drawing);
+			DiagramMainForm.AddFileKinds(
 				map,
 				Nevron.Nov.Diagram.Formats.NLibraryFormatRegistry.Instance.GetAllFileTypes(true),
-				Mhpb.FileKind.Library);
-			Mhpb.AddFileKinds(
+				DiagramMainForm.FileKind.Library);
+			DiagramMainForm.AddFileKinds(
 				map,
 				Nevron.Nov.Graphics.NImageFormat.GetFileTypes(true, true),
-				Mhpb.FileKind.Image);
+				DiagramMainForm.FileKind.Image);
 			return map;
 		}
 
-		private static void AddFileKinds(Nevron.Nov.DataStructures.NMap<string, Mhpb.FileKind> map, Nevron.Nov.UI.NFileDialogFileType[] fileTypes, Mhpb.FileKind kind)
+		private static void AddFileKinds(Nevron.Nov.DataStructures.NMap<string, DiagramMainForm.FileKind> map, Nevron.Nov.UI.NFileDialogFileType[] fileTypes, DiagramMainForm.FileKind kind)
 		{
 			for (int i = 0; i < (int)fileTypes.Length; i++)
 			{

@@ -16,28 +16,28 @@ namespace Nevron.Nov.Internal
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class bAEh {
+    internal class DiagramPropertiesResources {
         /// <summary>
-        /// Cached between calls; assigned only by fAEh.
+        /// Cached between calls; assigned only by ResourceManager.
         /// </summary>
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal bAEh() {
+        internal DiagramPropertiesResources() {
         }
         
         /// <summary>
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager fAEh {
+        internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 // The manager is created on first access from the resource base name and this
                 // class's assembly, then returned from the cached field on every later call.
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Nevron.Nov.Diagram.Properties.Resources", typeof(bAEh).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Nevron.Nov.Diagram.Properties.Resources", typeof(DiagramPropertiesResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -49,7 +49,7 @@ namespace Nevron.Nov.Internal
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo GAEh {
+        internal static global::System.Globalization.CultureInfo Culture {
             get {
                 // Null unless set, which leaves lookups on the current UI culture; a value set
                 // here applies to every lookup made through this class.

@@ -1,10 +1,10 @@
 /*
  * Crash dialog that shows an exception's message with an error icon, an email box and three
- * buttons. pMpb stores the exception, sizes the window to its content and shows it modally. Save
- * writes the detailed report to a chosen file. Send checks the email and passes the report to
- * bnpb. bnpb skips reports already in the error log, sends
- * new ones through the licensing service, logs them and then runs an optional callback. When
- * sending fails, it tells the user to save to a file instead.
+ * buttons. ShowForException stores the exception, sizes the window to its content and shows it
+ * modally. Save writes the detailed report to a chosen file. Send checks the email and passes the
+ * report to SendCrashReport. SendCrashReport skips reports already in the error log, sends new
+ * ones through the licensing service, logs them and then runs an optional callback. When sending
+ * fails, it tells the user to save to a file instead.
  */
 using System;
 using System.Drawing;
@@ -15,10 +15,10 @@ using Nevron.Draw.Licensing;
 
 namespace Nevron.Nov.Internal
 {
-    internal class OMpb : Form
+    internal class NErrorDialogForm : Form
     {
         /// <summary>
-        /// Set by pMpb and read by both button handlers to build the report.
+        /// Set by ShowForException and read by both button handlers to build the report.
         /// </summary>
         private System.Exception exception;
         private System.Windows.Forms.Label messageLabel;
@@ -28,7 +28,7 @@ namespace Nevron.Nov.Internal
         private System.Windows.Forms.FlowLayoutPanel buttonPanel;
         private System.ComponentModel.IContainer components;
 
-        public OMpb()
+        public NErrorDialogForm()
         {
             this.InitializeComponent();
             base.Padding = new System.Windows.Forms.Padding(5);
@@ -46,7 +46,7 @@ namespace Nevron.Nov.Internal
             }
         }
 
-        public System.Windows.Forms.DialogResult pMpb(System.Exception exception)
+        public System.Windows.Forms.DialogResult ShowForException(System.Exception exception)
         {
             this.exception = exception;
             this.messageLabel.Text = exception.Message;
@@ -166,8 +166,8 @@ namespace Nevron.Nov.Internal
                 base.DialogResult = DialogResult.None;
                 return;
             }
-            string str = OMpb.GetCrashReport(this.exception);
-            OMpb.bnpb(this.emailTextBox.Text, str, () => base.DialogResult = DialogResult.OK);
+            string str = NErrorDialogForm.GetCrashReport(this.exception);
+            NErrorDialogForm.SendCrashReport(this.emailTextBox.Text, str, () => base.DialogResult = DialogResult.OK);
         }
 
         private void OnSaveToFileClick(object sender, EventArgs e)
@@ -178,7 +178,7 @@ namespace Nevron.Nov.Internal
             saveFileDialog.FileName = "MyDrawCrash_" + DateTime.UtcNow.ToString("yyyy_MM_dd_T_hh_mm_ss", CultureInfo.InvariantCulture) + ".err";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                string text = OMpb.GetCrashReport(this.exception);
+                string text = NErrorDialogForm.GetCrashReport(this.exception);
                 try
                 {
                     File.WriteAllText(saveFileDialog.FileName, text);
@@ -194,34 +194,34 @@ namespace Nevron.Nov.Internal
             // A cancelled or failed save leaves the dialog open.
         }
 
-        public static void bnpb(string Cnpb, string dnpb, Nevron.Nov.Function Enpb)
+        public static void SendCrashReport(string reportedBy, string crashReport, Nevron.Nov.Function onSent)
         {
             var licensingService = new Nevron.Draw.Licensing.NLicensing();
             Nevron.Nov.NErrorLog.hSUd().Then(
                 (string errorLog) =>
                 {
 				    // A report counts as sent when the error log text already contains it.
-				    if (errorLog != null && errorLog.Contains(dnpb))
+				    if (errorLog != null && errorLog.Contains(crashReport))
 				    {
 				        MessageBox.Show(
                             Nevron.Nov.NLoc.Get("This crash report has already been sent."),
 						    Nevron.Nov.NLoc.Get("Crash Report Already Sent"),
 						    MessageBoxButtons.OK, 
                             MessageBoxIcon.Asterisk);
-				        if (Enpb != null)
+				        if (onSent != null)
 				        {
-				            Enpb();
+				            onSent();
 				        }
 				        return;
 				    }
-				    string text = dnpb;
-				    if (!string.IsNullOrEmpty(Cnpb))
+				    string text = crashReport;
+				    if (!string.IsNullOrEmpty(reportedBy))
 				    {
 				        // The reporter's email is appended only to the text sent, after a
 				        // separator line.
 				        text = text + Environment.NewLine
 				            + "==================================================" + Environment.NewLine
-				            + "Reported by: " + Cnpb;
+				            + "Reported by: " + reportedBy;
 				    }
 				    try
 				    {
@@ -232,18 +232,18 @@ namespace Nevron.Nov.Internal
 				        // The log gets the report without the email, so the duplicate check
 				        // matches it later whatever email is given. It is written, and the
 				        // callback run, only after ReportError returns without throwing.
-				        Nevron.Nov.NErrorLog.LogError(dnpb);
-				        if (Enpb != null)
+				        Nevron.Nov.NErrorLog.LogError(crashReport);
+				        if (onSent != null)
 				        {
-				            Enpb();
+				            onSent();
 				        }
 				    }
 				    catch
 				    {
-				        OMpb.ShowSendFailedMessage();
+				        NErrorDialogForm.ShowSendFailedMessage();
 				    }
                 },
-                (ex) => OMpb.ShowSendFailedMessage()
+                (ex) => NErrorDialogForm.ShowSendFailedMessage()
             );
         }
         
