@@ -27,7 +27,7 @@ namespace Nevron.Nov.Internal
 
         public override bool WindowShouldClose(Foundation.NSObject sender)
         {
-            return ((сСв<кцп>)m_MainWindow.MainWidget).цСв();
+            return ((INMainWidget<NDiagramControl>)m_MainWindow.MainWidget).CanClose();
         }
 
         public override void DidBecomeKey(NSNotification notification)
@@ -73,7 +73,7 @@ namespace Nevron.Nov.Internal
 
         public override void Execute(NNode node, object commandExecutionContext)
         {
-            NSApplication.SharedApplication.Hide(NMacApplicationDelegate.фХс);
+            NSApplication.SharedApplication.Hide(NMacApplicationDelegate.KeyWindow);
         }
 
         #endregion
@@ -110,7 +110,7 @@ namespace Nevron.Nov.Internal
 
         public override void Execute(NNode node, object commandExecutionContext)
         {
-            NSApplication.SharedApplication.HideOtherApplications(NMacApplicationDelegate.фХс);
+            NSApplication.SharedApplication.HideOtherApplications(NMacApplicationDelegate.KeyWindow);
         }
 
         #endregion

@@ -11,10 +11,10 @@ namespace Nevron.Nov.Internal
 	/// place, the menu bar's menus, then the main widget's own native items. Each item runs its
 	/// command on the main widget's diagram control.
 	/// </summary>
-	internal abstract class ГЬс
+	internal abstract class NMacNativeMenuBuilder
 	{
 		#region Constructors
-		protected ГЬс(NMacPanelSwitcher owner)
+		protected NMacNativeMenuBuilder(NMacPanelSwitcher owner)
 		{
 			m_Owner = owner;
 		}
@@ -24,13 +24,13 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The application menu.
 		/// </summary>
-		internal abstract NMenu ЕЬс();
-		public void ЖЬс(NMenuBar menuBar)
+		internal abstract NMenu CreateAppMenu();
+		public void Build(NMenuBar menuBar)
 		{
 			NSMenu mainMenu = new NSMenu();
 			foreach (NMenuDropDown dropDown in menuBar.Items)
 			{
-				NMenu menu = dropDown.Name == NMacAppMenuBuilder.MenuAppName ? ЕЬс() : dropDown;
+				NMenu menu = dropDown.Name == NMacAppMenuBuilder.MenuAppName ? CreateAppMenu() : dropDown;
 				NSMenuItem menuItem = new NSMenuItem(dropDown.Text);
 				menuItem.Submenu = new NSMenu(dropDown.Text);
 				foreach (NMenuItemBase item in menu.Items)
@@ -40,7 +40,7 @@ namespace Nevron.Nov.Internal
 				}
 				mainMenu.AddItem(menuItem);
 			}
-			foreach (Mac.NMacMenuItem item in m_Owner.m_MenuBar.ЫЬс)
+			foreach (Mac.NMacMenuItem item in m_Owner.m_MenuBar.MenuItems)
 			{
 				mainMenu.AddItem(CreateNativeItem(item.Title, item.Command));
 			}
@@ -70,7 +70,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// The command bars of the diagram panel: the application menu and the file menu.
 	/// </summary>
-	internal class Гхп : NCommandBarUIBuilder
+	internal class NMacDiagramUIBuilder : NCommandBarUIBuilder
 	{
 		protected override void AddMenuDropDownBuilders(NCommandBuilderCollection<NMenuDropDownBuilder> menuDropDownBuilders)
 		{
@@ -82,7 +82,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// Opens the preferences window.
 	/// </summary>
-	internal abstract class ихп : NCommandAction
+	internal abstract class NOpenPreferencesCommandAction : NCommandAction
 	{
 		public override void Execute(NNode target, object parameter)
 		{
@@ -92,6 +92,6 @@ namespace Nevron.Nov.Internal
 			preferences.Open();
 		}
 
-		public static readonly NSchema ихпSchema = NSchema.Create(typeof(ихп), NCommandActionSchema);
+		public static readonly NSchema NOpenPreferencesCommandActionSchema = NSchema.Create(typeof(NOpenPreferencesCommandAction), NCommandActionSchema);
 	}
 }

@@ -15,18 +15,18 @@ using Nevron.Nov.Office.Draw;
 
 namespace Nevron.Nov.Internal
 {
-    class NMacMyDrawMenuBuilder : ГЬс
+    class NMacMyDrawMenuBuilder : NMacNativeMenuBuilder
     {
        public NMacMyDrawMenuBuilder(NMacPanelSwitcher panelSwitcher)
             : base(panelSwitcher)
         {
         }
 
-        internal override NMenu ЕЬс()
+        internal override NMenu CreateAppMenu()
         {
             NMenu cmAppMenu = new NMenu();
 
-            cmAppMenu.Items.Add(CreateMenuItem(null, кцп.юцп));
+            cmAppMenu.Items.Add(CreateMenuItem(null, NDiagramControl.AboutCommand));
             cmAppMenu.Items.Add(CreateMenuSeparator());
             cmAppMenu.Items.Add(CreateMenuItem(null, NMacDiagramControl.PreferencesCommand));
             cmAppMenu.Items.Add(CreateMenuSeparator());
@@ -39,7 +39,7 @@ namespace Nevron.Nov.Internal
         }
     }
 
-    class NMacDiagramControl : кцп
+    class NMacDiagramControl : NDiagramControl
     {
         #region Static
 
@@ -54,7 +54,7 @@ namespace Nevron.Nov.Internal
 
         #region Constructors
 
-        public NMacDiagramControl(жСв initArgs)
+        public NMacDiagramControl(NMainWidgetInitArgs initArgs)
             : base(initArgs)
         {
         }
@@ -77,7 +77,7 @@ namespace Nevron.Nov.Internal
                 NLoc.Get("Quit"),
                 new NShortcut(ENKeyCode.Q, ENModifierKeys.Control));
 
-            NMacDiagramControlSchema = NSchema.Create(typeof(NMacDiagramControl), кцп.кцпSchema);
+            NMacDiagramControlSchema = NSchema.Create(typeof(NMacDiagramControl), NDiagramControl.NDiagramControlSchema);
         }
 
         #endregion
@@ -97,20 +97,20 @@ namespace Nevron.Nov.Internal
             commander.AddChild(new NQuitCommandAction());
             NCommandAction viewAction = commander.GetCommandAction(NDrawingView.ViewPresentationCommand);
             commander.Remove(viewAction);
-            commander.Add(new UGx());
+            commander.Add(new NMacViewPresentationCommandAction());
         }
 
         #endregion
 
     }
 
-    class NMacMyDrawUIBuilder : Гхп
+    class NMacMyDrawUIBuilder : NMacDiagramUIBuilder
     {
-        NMacPanelSwitcher mmm;
+        NMacPanelSwitcher m_PanelSwitcher;
 
         internal NMacMyDrawUIBuilder(NMacPanelSwitcher panelSwitcher)
         {
-            mmm = panelSwitcher;
+            m_PanelSwitcher = panelSwitcher;
         }
 
         #region Builder Methods
@@ -130,7 +130,7 @@ namespace Nevron.Nov.Internal
             
             try
             {
-                new NMacMyDrawMenuBuilder(mmm).ЖЬс(nMenuBar);
+                new NMacMyDrawMenuBuilder(m_PanelSwitcher).Build(nMenuBar);
             }
             catch(Exception e)
             {

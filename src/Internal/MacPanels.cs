@@ -12,7 +12,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// The arguments that initialise a main widget and its diagram control.
 	/// </summary>
-	internal class жСв
+	internal class NMainWidgetInitArgs
 	{
 	}
 
@@ -20,27 +20,27 @@ namespace Nevron.Nov.Internal
 	/// A main widget with a diagram control: it creates the control and says whether its window
 	/// may close.
 	/// </summary>
-	internal interface сСв<TControl>
+	internal interface INMainWidget<TControl>
 	{
-		TControl ыСв(жСв initArgs);
-		bool цСв();
+		TControl CreateDiagramControl(NMainWidgetInitArgs initArgs);
+		bool CanClose();
 	}
 
 	/// <summary>
 	/// A main widget that adds native menu items to its menu bar.
 	/// </summary>
-	internal interface ЪЬс
+	internal interface INMacMenuBarOwner
 	{
-		void ХЬс(NMacMenuItem menuItem);
+		void AddMenuItem(NMacMenuItem menuItem);
 	}
 
 	/// <summary>
 	/// The diagram control: a drawing view and the commander that runs the commands on it.
 	/// </summary>
-	internal class кцп : NWidget
+	internal class NDiagramControl : NWidget
 	{
 		#region Constructors
-		public кцп(жСв initArgs)
+		public NDiagramControl(NMainWidgetInitArgs initArgs)
 		{
 			DrawingView = new NDrawView();
 			AddVisualChild(DrawingView);
@@ -73,48 +73,48 @@ namespace Nevron.Nov.Internal
 		{
 			public override NCommand GetCommand()
 			{
-				return юцп;
+				return AboutCommand;
 			}
 			public override void Execute(NNode target, object parameter)
 			{
-				((чхп)target.GetFirstAncestor(чхп.чхпSchema)).ShowAboutDialog();
+				((NMacMainWidget)target.GetFirstAncestor(NMacMainWidget.NMacMainWidgetSchema)).ShowAboutDialog();
 			}
 		}
 		#endregion
 
 		#region Static
-		public static readonly NCommand юцп = NCommand.Create(typeof(кцп), "About", NLoc.Get("About MyDraw"), null);
-		public static readonly NSchema кцпSchema = NSchema.Create(typeof(кцп), NNode.NNodeSchema);
+		public static readonly NCommand AboutCommand = NCommand.Create(typeof(NDiagramControl), "About", NLoc.Get("About MyDraw"), null);
+		public static readonly NSchema NDiagramControlSchema = NSchema.Create(typeof(NDiagramControl), NNode.NNodeSchema);
 		#endregion
 	}
 
 	/// <summary>
 	/// The native menu bar of a main widget: the menu items that it adds.
 	/// </summary>
-	internal class ЭЬс : NNode
+	internal class NMacMenuBar : NNode
 	{
-		public ЭЬс(кцп diagramControl)
+		public NMacMenuBar(NDiagramControl diagramControl)
 		{
 			DiagramControl = diagramControl;
 		}
 
-		public кцп DiagramControl { get; private set; }
-		public readonly System.Collections.Generic.List<NMacMenuItem> ЫЬс = new System.Collections.Generic.List<NMacMenuItem>();
+		public NDiagramControl DiagramControl { get; private set; }
+		public readonly System.Collections.Generic.List<NMacMenuItem> MenuItems = new System.Collections.Generic.List<NMacMenuItem>();
 	}
 
 	/// <summary>
 	/// The Mac program's main widget: a home screen panel (0) and a diagram panel (1), one of them
 	/// shown; it reaches its window through the window adapter.
 	/// </summary>
-	internal abstract class чхп : NOfficeWidget, сСв<кцп>
+	internal abstract class NMacMainWidget : NOfficeWidget, INMainWidget<NDiagramControl>
 	{
 		#region Constructors
-		protected чхп()
+		protected NMacMainWidget()
 		{
-			ыхп = new NSwitchPanel();
-			ыхп.VisibleIndexChanged += щхп;
-			AddVisualChild(ыхп);
-			уСв(new жСв());
+			m_SwitchPanel = new NSwitchPanel();
+			m_SwitchPanel.VisibleIndexChanged += OnVisibleIndexChanged;
+			AddVisualChild(m_SwitchPanel);
+			Initialize(new NMainWidgetInitArgs());
 		}
 		#endregion
 
@@ -130,16 +130,16 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// Creates the panels, the home screen and the diagram control, and the command bars.
 		/// </summary>
-		public virtual void уСв(жСв initArgs)
+		public virtual void Initialize(NMainWidgetInitArgs initArgs)
 		{
-			if (еаг == null)
+			if (m_DiagramControl == null)
 			{
-				еаг = ыСв(initArgs);
+				m_DiagramControl = CreateDiagramControl(initArgs);
 			}
-			ыхп.Add(new NLabel(NLoc.Get("Open a drawing or a library to start.")));
-			ыхп.Add(еаг);
-			еаг.DrawingView.DocumentChanged += OnDocumentChanged;
-			щСв().CreateMenuBar();
+			m_SwitchPanel.Add(new NLabel(NLoc.Get("Open a drawing or a library to start.")));
+			m_SwitchPanel.Add(m_DiagramControl);
+			m_DiagramControl.DrawingView.DocumentChanged += OnDocumentChanged;
+			CreateUIBuilder().CreateMenuBar();
 		}
 		/// <summary>
 		/// Sets the window that hosts the widget; the window joins the application's windows.
@@ -160,12 +160,12 @@ namespace Nevron.Nov.Internal
 			{
 				m_WindowAdapter.WindowState = s_LastWindowState;
 			}
-			ыхп.VisibleIndex = еаг.DrawingView.Document == null ? 0 : 1;
+			m_SwitchPanel.VisibleIndex = m_DiagramControl.DrawingView.Document == null ? 0 : 1;
 		}
 		/// <summary>
 		/// The window may close.
 		/// </summary>
-		public bool цСв()
+		public bool CanClose()
 		{
 			return true;
 		}
@@ -188,27 +188,27 @@ namespace Nevron.Nov.Internal
 		#endregion
 
 		#region Protected Overridable
-		protected abstract кцп ыСв(жСв initArgs);
-		protected virtual NCommandBarUIBuilder щСв()
+		protected abstract NDiagramControl CreateDiagramControl(NMainWidgetInitArgs initArgs);
+		protected virtual NCommandBarUIBuilder CreateUIBuilder()
 		{
 			return new NCommandBarUIBuilder();
 		}
 		/// <summary>
 		/// The shown panel changed.
 		/// </summary>
-		protected virtual void щхп(NValueChangeEventArgs args)
+		protected virtual void OnVisibleIndexChanged(NValueChangeEventArgs args)
 		{
 		}
 		protected override INDocumentView GetDocumentView()
 		{
-			return еаг.DrawingView;
+			return m_DiagramControl.DrawingView;
 		}
 		#endregion
 
 		#region Implementation
-		кцп сСв<кцп>.ыСв(жСв initArgs)
+		NDiagramControl INMainWidget<NDiagramControl>.CreateDiagramControl(NMainWidgetInitArgs initArgs)
 		{
-			return ыСв(initArgs);
+			return CreateDiagramControl(initArgs);
 		}
 		/// <summary>
 		/// A drawing opened: the window takes its title and the diagram shows.
@@ -216,7 +216,7 @@ namespace Nevron.Nov.Internal
 		private void OnDocumentChanged(NDrawingDocument document)
 		{
 			m_WindowAdapter.WindowTitle = document.Title ?? Path.GetFileNameWithoutExtension(document.FilePath);
-			ыхп.VisibleIndex = 1;
+			m_SwitchPanel.VisibleIndex = 1;
 		}
 		#endregion
 
@@ -224,17 +224,17 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The diagram control.
 		/// </summary>
-		protected кцп еаг;
+		protected NDiagramControl m_DiagramControl;
 		/// <summary>
 		/// Shows the home screen or the diagram.
 		/// </summary>
-		protected readonly NSwitchPanel ыхп;
+		protected readonly NSwitchPanel m_SwitchPanel;
 		private INDrawWindow m_WindowAdapter;
 		private static NWindowState s_LastWindowState;
 		#endregion
 
 		#region Schema
-		public static readonly NSchema чхпSchema = NSchema.Create(typeof(чхп), NNode.NNodeSchema);
+		public static readonly NSchema NMacMainWidgetSchema = NSchema.Create(typeof(NMacMainWidget), NNode.NNodeSchema);
 		#endregion
 	}
 }

@@ -145,12 +145,12 @@ namespace Draw.Tests
 			NMainWindow second = SendFile(Write(".ndx", "NOV Drawing\ntitle=Plan\n"));
 			Assert.Equal(new[] { 2, 2 }, new[] { first.MainWidget.WindowAmount, second.MainWidget.WindowAmount });
 
-			first.MainWidget.m_MenuBar.DiagramControl.Commander.Execute(кцп.юцп);
+			first.MainWidget.m_MenuBar.DiagramControl.Commander.Execute(NDiagramControl.AboutCommand);
 			Assert.IsType<NDrawAboutDialog>(NWindow.FocusedWindow);
 			try
 			{
 				MainClass.MacStore = true;
-				first.MainWidget.m_MenuBar.DiagramControl.Commander.Execute(кцп.юцп);
+				first.MainWidget.m_MenuBar.DiagramControl.Commander.Execute(NDiagramControl.AboutCommand);
 				Assert.Contains("write-review", Assert.IsType<NDrawStoreAboutDialog>(NWindow.FocusedWindow).ReviewUrl);
 			}
 			finally

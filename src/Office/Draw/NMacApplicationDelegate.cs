@@ -188,7 +188,7 @@ namespace Nevron.Nov.Office.Draw
 		/// <summary>
 		/// The window that the application's hide commands come from: the key window.
 		/// </summary>
-		internal static NSWindow фХс
+		internal static NSWindow KeyWindow
 		{
 			get
 			{

@@ -58,7 +58,7 @@ namespace Nevron.Nov.Office.Draw
 			NMenuBar nMenuBar = base.CreateMenuBar();
 			try
 			{
-				new NMacMyDrawMenuBuilder(m_HomeScreen).ЖЬс(nMenuBar);
+				new NMacMyDrawMenuBuilder(m_HomeScreen).Build(nMenuBar);
 			}
 			catch (Exception e)
 			{

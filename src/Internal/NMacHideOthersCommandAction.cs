@@ -21,25 +21,25 @@ using Foundation;
 
 namespace Nevron.Nov.Internal
 {
-	internal class YEx : NDrawingCommandAction
+	internal class NMacHideOthersCommandAction : NDrawingCommandAction
 	{
-		public static readonly NSchema YExSchema = NSchema.Create(typeof(YEx), NDrawingCommandAction.NDrawingCommandActionSchema);
+		public static readonly NSchema NMacHideOthersCommandActionSchema = NSchema.Create(typeof(NMacHideOthersCommandAction), NDrawingCommandAction.NDrawingCommandActionSchema);
 
-		public YEx()
+		public NMacHideOthersCommandAction()
 		{
 		}
 
 		public override NCommand GetCommand()
 		{
-			return NMacDiagramControl.HideCommand;
+			return NMacDiagramControl.HideOthersCommand;
 		}
 
 		public override void Execute(NNode target, object parameter)
 		{
-			AppKit.NSApplication.SharedApplication.Hide(AppKit.NSApplication.SharedApplication.KeyWindow);
+			AppKit.NSApplication.SharedApplication.HideOtherApplications(AppKit.NSApplication.SharedApplication.KeyWindow);
 		}
 
-		static YEx()
+		static NMacHideOthersCommandAction()
 		{
 		}
 	}

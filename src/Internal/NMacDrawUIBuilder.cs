@@ -21,9 +21,9 @@ using Foundation;
 
 namespace Nevron.Nov.Internal
 {
-	internal class QGx : Гхп
+	internal class NMacDrawUIBuilder : NMacDiagramUIBuilder
 	{
-		internal QGx(NMacPanelSwitcher owner)
+		internal NMacDrawUIBuilder(NMacPanelSwitcher owner)
 		{
 			m_Owner = owner;
 		}
@@ -44,7 +44,7 @@ namespace Nevron.Nov.Internal
 			try
 			{
 				NMacMyDrawMenuBuilder menuBuilder = new NMacMyDrawMenuBuilder(this.m_Owner);
-				menuBuilder.ЖЬс(menuBar);
+				menuBuilder.Build(menuBar);
 			}
 			catch (Exception ex)
 			{

@@ -7,10 +7,10 @@ using Nevron.Nov.Office.Draw;
 
 namespace Nevron.Nov.Internal
 {
-    class NMacPanelSwitcher : чхп, ЪЬс
+    class NMacPanelSwitcher : NMacMainWidget, INMacMenuBarOwner
     {
-        internal ЭЬс m_MenuBar;
-        internal Dom.NGenericDocument<ЭЬс> m_MenuBarDocument;
+        internal NMacMenuBar m_MenuBar;
+        internal Dom.NGenericDocument<NMacMenuBar> m_MenuBarDocument;
         public static readonly NSchema NMacPanelSwitcherSchema;
 
         public NMacPanelSwitcher()
@@ -19,31 +19,31 @@ namespace Nevron.Nov.Internal
 
         static NMacPanelSwitcher()
         {
-            NMacPanelSwitcherSchema = NSchema.Create(typeof(NMacPanelSwitcher), чхп.чхпSchema);
+            NMacPanelSwitcherSchema = NSchema.Create(typeof(NMacPanelSwitcher), NMacMainWidget.NMacMainWidgetSchema);
         }
 
-        public override void уСв(жСв initArgs)
+        public override void Initialize(NMainWidgetInitArgs initArgs)
         {
-            еаг = ((сСв<кцп>)this).ыСв(initArgs);
+            m_DiagramControl = ((INMainWidget<NDiagramControl>)this).CreateDiagramControl(initArgs);
 
-            m_MenuBarDocument = new NGenericDocument<ЭЬс>();
-            m_MenuBar = new ЭЬс(еаг);
+            m_MenuBarDocument = new NGenericDocument<NMacMenuBar>();
+            m_MenuBar = new NMacMenuBar(m_DiagramControl);
             m_MenuBarDocument.Content = m_MenuBar;
 
-            base.уСв(initArgs);
+            base.Initialize(initArgs);
         }
 
-        protected override кцп ыСв(жСв initArgs)
+        protected override NDiagramControl CreateDiagramControl(NMainWidgetInitArgs initArgs)
         {
             return new NMacDiagramControl(initArgs);
         }
 
-        protected override NCommandBarUIBuilder щСв()
+        protected override NCommandBarUIBuilder CreateUIBuilder()
         {
             return new NMacMyDrawUIBuilder(this);
         }
 
-        protected override void щхп(NValueChangeEventArgs args)
+        protected override void OnVisibleIndexChanged(NValueChangeEventArgs args)
         {
             if ((int)args.NewValue == 1)
             {
@@ -59,20 +59,20 @@ namespace Nevron.Nov.Internal
         {
             if (!args.Cancel)
             {
-                if (ыхп.VisibleIndex == 1)
-                    еаг.Commander.OnKeyDown(args);
+                if (m_SwitchPanel.VisibleIndex == 1)
+                    m_DiagramControl.Commander.OnKeyDown(args);
             }
 
             base.OnKeyDown(args);
         }
 
-        public void ХЬс(Nevron.Nov.Mac.NMacMenuItem menuItem)
+        public void AddMenuItem(Nevron.Nov.Mac.NMacMenuItem menuItem)
         {
-            m_MenuBar.ЫЬс.Add(menuItem);
+            m_MenuBar.MenuItems.Add(menuItem);
         }
     }
 
-    class NPreferencesCommandAction : ихп
+    class NPreferencesCommandAction : NOpenPreferencesCommandAction
     {
         public static readonly NSchema NPreferencesCommandActionSchema;
 
@@ -83,7 +83,7 @@ namespace Nevron.Nov.Internal
         static NPreferencesCommandAction()
         {
             // Register the type
-            NPreferencesCommandActionSchema = NSchema.Create(typeof(NPreferencesCommandAction), ихп.ихпSchema);
+            NPreferencesCommandActionSchema = NSchema.Create(typeof(NPreferencesCommandAction), NOpenPreferencesCommandAction.NOpenPreferencesCommandActionSchema);
         }
 
         public override NCommand GetCommand()

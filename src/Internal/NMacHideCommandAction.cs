@@ -21,25 +21,25 @@ using Foundation;
 
 namespace Nevron.Nov.Internal
 {
-	internal class Cfx : NDrawingCommandAction
+	internal class NMacHideCommandAction : NDrawingCommandAction
 	{
-		public static readonly NSchema CfxSchema = NSchema.Create(typeof(Cfx), NDrawingCommandAction.NDrawingCommandActionSchema);
+		public static readonly NSchema NMacHideCommandActionSchema = NSchema.Create(typeof(NMacHideCommandAction), NDrawingCommandAction.NDrawingCommandActionSchema);
 
-		public Cfx()
+		public NMacHideCommandAction()
 		{
 		}
 
 		public override NCommand GetCommand()
 		{
-			return NMacDiagramControl.HideOthersCommand;
+			return NMacDiagramControl.HideCommand;
 		}
 
 		public override void Execute(NNode target, object parameter)
 		{
-			AppKit.NSApplication.SharedApplication.HideOtherApplications(AppKit.NSApplication.SharedApplication.KeyWindow);
+			AppKit.NSApplication.SharedApplication.Hide(AppKit.NSApplication.SharedApplication.KeyWindow);
 		}
 
-		static Cfx()
+		static NMacHideCommandAction()
 		{
 		}
 	}

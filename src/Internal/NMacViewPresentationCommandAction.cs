@@ -25,11 +25,11 @@ using Foundation;
 
 namespace Nevron.Nov.Internal
 {
-	internal class UGx : NViewPresentationCommandAction
+	internal class NMacViewPresentationCommandAction : NViewPresentationCommandAction
 	{
-		public static readonly NSchema UGxSchema = NSchema.Create(typeof(UGx), NViewPresentationCommandAction.NViewPresentationCommandActionSchema);
+		public static readonly NSchema NMacViewPresentationCommandActionSchema = NSchema.Create(typeof(NMacViewPresentationCommandAction), NViewPresentationCommandAction.NViewPresentationCommandActionSchema);
 
-		public UGx()
+		public NMacViewPresentationCommandAction()
 		{
 		}
 
@@ -68,7 +68,7 @@ namespace Nevron.Nov.Internal
 			return presentationWindow;
 		}
 
-		static UGx()
+		static NMacViewPresentationCommandAction()
 		{
 		}
 	}
