@@ -146,7 +146,7 @@ namespace Nevron.Nov.Internal
         #endregion
     }
 
-    class NLicensingControl : бЩо
+    class NLicensingControl : NLicensingControlBase
     {
         #region Fields
 
@@ -185,44 +185,44 @@ namespace Nevron.Nov.Internal
         static NLicensingControl()
         {
             sProductKey = new NSString("N.APP.TEXTEDITOR.MAC");
-            NLicensingControlSchema = NSchema.Create(typeof(NLicensingControl), бЩо.бЩоSchema);
+            NLicensingControlSchema = NSchema.Create(typeof(NLicensingControl), NLicensingControlBase.NLicensingControlBaseSchema);
         }
 
         #endregion
 
         #region Doors_LicensingBaseControl_Implementation
 
-        protected override void гЩо()
+        protected override void GetCurrentLicense()
         {
-            String productVersion = вЩо();
+            String productVersion = GetRunningVersion();
             Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(ENEditionType.Purchase, productVersion);
             mLicensingSrvice.GetCurrentLicenseAsync(licenseParameters, System.Environment.MachineName);
         }
 
-        protected override void дЩо()
+        protected override void GetAvailableLicenses()
         {
-            mLicensingSrvice.GetAvailableLicensesAsync("<web-service-code>", Nevron.Draw.Licensing.ENProduct.MyDrawMac, пЭо);
+            mLicensingSrvice.GetAvailableLicensesAsync("<web-service-code>", Nevron.Draw.Licensing.ENProduct.MyDrawMac, UserName);
         }
 
-        protected override void еЩо(ENEditionType licenseType, string licenseInfoVersion)
+        protected override void Activate(ENEditionType licenseType, string licenseInfoVersion)
         {
             Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(licenseType, licenseInfoVersion);
             mLicensingSrvice.ActivateAsync(licenseParameters, System.Environment.MachineName);
         }
 
-        protected override void иЩо(ENEditionType licenseType, string licenseInfoVersion)
+        protected override void Deactivate(ENEditionType licenseType, string licenseInfoVersion)
         {
             Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(licenseType, licenseInfoVersion);
             mLicensingSrvice.DeactivateAsync(licenseParameters, System.Environment.MachineName);
         }
 
-        protected override void лЩо(ENEditionType licenseType)
+        protected override void CheckVersion(ENEditionType licenseType)
         {
-            Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(licenseType, вЩо());
+            Nevron.Draw.Licensing.NLicenseParameters licenseParameters = CreateNLicenseParameters(licenseType, GetRunningVersion());
             mLicensingSrvice.GetVersionsAsync(licenseParameters);
         }
 
-        protected override void нЩо()
+        protected override void CheckForUpdates()
         {
             mLicensingSrvice.GetLatestVersionAsync("<web-service-code>", Nevron.Draw.Licensing.ENProduct.MyDrawMac);
         }
@@ -231,8 +231,8 @@ namespace Nevron.Nov.Internal
         {
             Nevron.Draw.Licensing.NLicenseParameters licenseParameters = new Nevron.Draw.Licensing.NLicenseParameters();
             licenseParameters.SecurityCode = "<web-service-code>";
-            licenseParameters.UserName = пЭо;
-            licenseParameters.Password = рЭо;
+            licenseParameters.UserName = UserName;
+            licenseParameters.Password = Password;
             licenseParameters.MachineId = NLicenseManager.Instance.чУг;
             licenseParameters.Product = Nevron.Draw.Licensing.ENProduct.MyDrawMac;
             licenseParameters.VersionNumber = licenseInfoVersion;
@@ -245,25 +245,25 @@ namespace Nevron.Nov.Internal
         {
             if (e.Error != null)
             {
-                юЩо(ENActivationResult.NotActivated, e.Error);
+                ShowCurrentLicense(ENActivationResult.NotActivated, e.Error);
                 return;
             }
             ENActivationResult result = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
-            юЩо(result, e.Error);
+            ShowCurrentLicense(result, e.Error);
         }
 
         private void mLicensingSrvice_GetAvailableLicensesCompleted(object sender, Nevron.Draw.Licensing.GetAvailableLicensesCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                ВЩо(null, e.Error);
+                ShowAvailableLicenses(null, e.Error);
                 return;
             }
             Nevron.Draw.Licensing.NLicenseCounter[] items = e.Result;
-            ЛЭо[] nLicensingCounters =
+            NLicensingCounter[] nLicensingCounters =
                 items == null ? null :
-                items.Length == 0 ? new ЛЭо[0] :
-                new ЛЭо[items.Length];
+                items.Length == 0 ? new NLicensingCounter[0] :
+                new NLicensingCounter[items.Length];
 
             if (items != null)
             {
@@ -272,65 +272,65 @@ namespace Nevron.Nov.Internal
                     Nevron.Draw.Licensing.NLicenseCounter licenseInfo = items[i];
                     ENEditionType licenseType = (ENEditionType)Enum.Parse(typeof(ENEditionType), licenseInfo.LicenseType.ToString());
 
-                    nLicensingCounters[i] = new ЛЭо(
+                    nLicensingCounters[i] = new NLicensingCounter(
                         licenseType, licenseInfo.Version, licenseInfo.Count);
 
                 }
             }
 
-            ВЩо(nLicensingCounters, e.Error);
+            ShowAvailableLicenses(nLicensingCounters, e.Error);
         }
 
         private void mLicensingSrvice_ActivateCompleted(object sender, Nevron.Draw.Licensing.ActivateCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                ЕЩо(ENActivationResult.NotActivated, e.Error);
+                ShowActivation(ENActivationResult.NotActivated, e.Error);
                 return;
             }
             ENActivationResult result = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
-            ЕЩо(result, e.Error);
+            ShowActivation(result, e.Error);
         }
 
         private void mLicensingSrvice_DeactivateCompleted(object sender, Nevron.Draw.Licensing.DeactivateCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                ИЩо(ENActivationResult.NotActivated, e.Error);
+                ShowDeactivation(ENActivationResult.NotActivated, e.Error);
                 return;
             }
             ENActivationResult result = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
-            ИЩо(result, e.Error);
+            ShowDeactivation(result, e.Error);
         }
 
         private void mLicensingSrvice_GetVersionsCompleted(object sender, Nevron.Draw.Licensing.GetVersionsCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                ЛЩо(null, e.Error);
+                ShowVersions(null, e.Error);
                 return;
             }
 
             Nevron.Draw.Licensing.NVersion currentVersion = e.Result;
             if (currentVersion == null)
             {
-                ЛЩо(null, e.Error);
+                ShowVersions(null, e.Error);
                 return;
             }
 
             Nevron.Draw.Licensing.NVersion latestVersion = e.latestVersion;
             if (latestVersion == null)
             {
-                ЛЩо(null, e.Error);
+                ShowVersions(null, e.Error);
                 return;
             }
 
-            ВЭо licenseVersionInfo = new ВЭо(
+            NLicenseVersionInfo licenseVersionInfo = new NLicenseVersionInfo(
                 currentVersion.Name, latestVersion.Name, latestVersion.ReleaseDate);
-            licenseVersionInfo.ЙЭо = "https://downloads.vendor.example/setup/mac/Setup.pkg";
-            licenseVersionInfo.КЭо = "https://www.vendor.example/buy/upgrade";
+            licenseVersionInfo.DownloadLink = "https://downloads.vendor.example/setup/mac/Setup.pkg";
+            licenseVersionInfo.UpgradeLink = "https://www.vendor.example/buy/upgrade";
 
-            ЛЩо(licenseVersionInfo, e.Error);
+            ShowVersions(licenseVersionInfo, e.Error);
         }
 
         private void mLicensingSrvice_GetLatestVersionCompleted(object sender, Nevron.Draw.Licensing.GetLatestVersionCompletedEventArgs e)

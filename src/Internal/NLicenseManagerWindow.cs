@@ -18,7 +18,7 @@ namespace Nevron.Nov.Internal
 	/// <summary>
 	/// This window uses the Window's component as an activation window for the license manager for My Draw .NET
 	/// </summary>
-	internal class NLicenseManagerWindow : хЖо
+	internal class NLicenseManagerWindow : NLicenseManagerWindowBase
 	{
 		#region Constructor
 		/// <summary>
@@ -52,7 +52,7 @@ namespace Nevron.Nov.Internal
 		{
 			// The schema derives from the base window's schema, so this window keeps the
 			// properties the base class defines.
-			NLicenseManagerWindowSchema = NSchema.Create(typeof(NLicenseManagerWindow), хЖо.хЖоSchema);
+			NLicenseManagerWindowSchema = NSchema.Create(typeof(NLicenseManagerWindow), NLicenseManagerWindowBase.NLicenseManagerWindowBaseSchema);
 		}
 		#endregion
 
@@ -61,31 +61,31 @@ namespace Nevron.Nov.Internal
 		/// The current licence is asked for with Trial as the edition type and the computer's name
 		/// as the machine name.
 		/// </summary>
-		protected override void чЖо()
+		protected override void GetCurrentLicense()
 		{
 			NLicenseParameters lsParam = GetLicenseParameters(ENEditionType.Trial);
 
 			m_webServiceClient.GetCurrentLicenseAsync(lsParam, Environment.MachineName);
 		}
-		protected override void шЖо()
+		protected override void GetAvailableLicenses()
 		{
-            // Available licences are listed for the user name held in уЗо. No password or version
+            // Available licences are listed for the user name held in UserName. No password or version
             // is sent.
-            m_webServiceClient.GetAvailableLicensesAsync("YOUR_SECURITY_CODE", ENProduct.MyDrawWindows, base.уЗо);
+            m_webServiceClient.GetAvailableLicensesAsync("YOUR_SECURITY_CODE", ENProduct.MyDrawWindows, base.UserName);
 		}
-		protected override void щЖо(ENEditionType eEditionType)
+		protected override void Activate(ENEditionType eEditionType)
 		{
 			NLicenseParameters lsParam = GetLicenseParameters(eEditionType);
 
             m_webServiceClient.ActivateAsync(lsParam, Environment.MachineName);
 		}
-		protected override void ыЖо(ENEditionType eEditionType)
+		protected override void Deactivate(ENEditionType eEditionType)
 		{
 			NLicenseParameters lsParam = GetLicenseParameters(eEditionType);
 
             m_webServiceClient.DeactivateAsync(lsParam, Environment.MachineName);
 		}
-		protected override void эЖо()
+		protected override void CheckForUpdates()
 		{
             m_webServiceClient.GetLatestVersionAsync("YOUR_SECURITY_CODE", ENProduct.MyDrawWindows);
         }
@@ -98,13 +98,13 @@ namespace Nevron.Nov.Internal
 		{
             // The version number comes from the base class, so the service always receives the
             // running version.
-            string szVersionNumber = base.цЖо();
+            string szVersionNumber = base.GetRunningVersion();
             Enum.TryParse(eEditionType.ToString(), out ENLicenseType licenseType);
             NLicenseParameters param = new NLicenseParameters()
                 {
                     SecurityCode = "YOUR_SECURITY_CODE",
-                    UserName = base.уЗо,
-                    Password = base.фЗо,
+                    UserName = base.UserName,
+                    Password = base.Password,
                     MachineId = NLicenseManager.Instance.чУг,
                     Product = ENProduct.MyDrawWindows, 
                     VersionNumber = szVersionNumber,
@@ -129,7 +129,7 @@ namespace Nevron.Nov.Internal
                 // In the async completed pattern, reading e.Result after a failure throws, so the
                 // error is reported with NotActivated and the handler returns before touching
                 // Result.
-                base.ОЖо(ENActivationResult.NotActivated, e.Error);
+                base.ShowCurrentLicense(ENActivationResult.NotActivated, e.Error);
 				return;
 			}
 
@@ -137,7 +137,7 @@ namespace Nevron.Nov.Internal
 
             // e.Error is always null at this point, so the base class receives the service's own
             // result with no error.
-            base.ОЖо(eResult, e.Error);
+            base.ShowCurrentLicense(eResult, e.Error);
 		}
         /// <summary>
         /// Get available licenses completed
@@ -153,7 +153,7 @@ namespace Nevron.Nov.Internal
 			{
 				// A failure is reported with a null list, which keeps it apart from an empty list
 				// of licences.
-				base.ФЖо(null, e.Error);
+				base.ShowAvailableLicenses(null, e.Error);
 
 				return;
 			}
@@ -177,7 +177,7 @@ namespace Nevron.Nov.Internal
 				}
 			}
 
-            base.ФЖо(editionTypes, e.Error);
+            base.ShowAvailableLicenses(editionTypes, e.Error);
 		}
         /// <summary>
         /// Activate completed
@@ -191,13 +191,13 @@ namespace Nevron.Nov.Internal
 			//
             if (e.Error != null)
 			{
-                base.УЖо(ENActivationResult.NotActivated, e.Error);
+                base.ShowActivation(ENActivationResult.NotActivated, e.Error);
 				return;
 			}
 
             ENActivationResult eResult = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
 
-            base.УЖо(eResult, e.Error);
+            base.ShowActivation(eResult, e.Error);
 		}
         /// <summary>
         /// Deactivate completed
@@ -211,13 +211,13 @@ namespace Nevron.Nov.Internal
 			//
             if (e.Error != null)
 			{
-                base.ЩЖо(ENActivationResult.NotActivated, e.Error);
+                base.ShowDeactivation(ENActivationResult.NotActivated, e.Error);
 				return;
 			}
 
             ENActivationResult eResult = (ENActivationResult)Enum.Parse(typeof(ENActivationResult), e.Result.ToString());
 
-            base.ЩЖо(eResult, e.Error);
+            base.ShowDeactivation(eResult, e.Error);
 		}
         /// <summary>
         /// Get latest version completed
@@ -231,7 +231,7 @@ namespace Nevron.Nov.Internal
 			//
             if (e.Error != null)
 			{
-                base.ЫЖо(null, e.Error);
+                base.ShowLatestVersion(null, e.Error);
 				return;
 			}
 
@@ -240,17 +240,17 @@ namespace Nevron.Nov.Internal
 			// a null publication version.
 			if (version == null)
 			{
-                base.ЫЖо(null, e.Error);
+                base.ShowLatestVersion(null, e.Error);
 				return;
 			}
 
 			// a publication version is composed of three parts - the version, the release date and the link for download
-			хЖо.ЖЗо publicationVersion = new хЖо.ЖЗо(version.Name, version.ReleaseDate,
+			NLicenseManagerWindowBase.NPublicationVersion publicationVersion = new NLicenseManagerWindowBase.NPublicationVersion(version.Name, version.ReleaseDate,
 				"https://downloads.example/res/downloads/setup/MyDrawSetup.exe");
 
             // The publication version pairs the service's name and release date with a fixed
             // download location.
-            base.ЫЖо(publicationVersion, e.Error);
+            base.ShowLatestVersion(publicationVersion, e.Error);
 		}
 
 		#endregion

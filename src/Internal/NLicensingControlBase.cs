@@ -11,18 +11,18 @@ namespace Nevron.Nov.Internal
 	/// came back. The derived control makes the requests and reports each result through its
 	/// callback.
 	/// </summary>
-	internal abstract class бЩо : NStackPanel
+	internal abstract class NLicensingControlBase : NStackPanel
 	{
 		#region Constructors
-		protected бЩо()
+		protected NLicensingControlBase()
 		{
 			m_Fields.AddInputsTo(this);
-			Add(NLicensingFields.CreateButton(NLoc.Get("Current License"), гЩо));
-			Add(NLicensingFields.CreateButton(NLoc.Get("Available Licenses"), дЩо));
-			Add(NLicensingFields.CreateButton(NLoc.Get("Activate"), () => еЩо(m_Fields.Edition, вЩо())));
-			Add(NLicensingFields.CreateButton(NLoc.Get("Deactivate"), () => иЩо(m_Fields.Edition, вЩо())));
-			Add(NLicensingFields.CreateButton(NLoc.Get("Check Version"), () => лЩо(m_Fields.Edition)));
-			Add(NLicensingFields.CreateButton(NLoc.Get("Check for Updates"), нЩо));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Current License"), GetCurrentLicense));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Available Licenses"), GetAvailableLicenses));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Activate"), () => Activate(m_Fields.Edition, GetRunningVersion())));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Deactivate"), () => Deactivate(m_Fields.Edition, GetRunningVersion())));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Check Version"), () => CheckVersion(m_Fields.Edition)));
+			Add(NLicensingFields.CreateButton(NLoc.Get("Check for Updates"), CheckForUpdates));
 			m_Fields.AddAnswersTo(this);
 		}
 		#endregion
@@ -31,7 +31,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The user name that the user typed.
 		/// </summary>
-		protected string пЭо
+		protected string UserName
 		{
 			get
 			{
@@ -41,7 +41,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The password that the user typed.
 		/// </summary>
-		protected string рЭо
+		protected string Password
 		{
 			get
 			{
@@ -54,64 +54,64 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// Asks for the current licence.
 		/// </summary>
-		protected abstract void гЩо();
+		protected abstract void GetCurrentLicense();
 		/// <summary>
 		/// Asks for the licences available to the user.
 		/// </summary>
-		protected abstract void дЩо();
+		protected abstract void GetAvailableLicenses();
 		/// <summary>
 		/// Activates an edition of a version.
 		/// </summary>
-		protected abstract void еЩо(ENEditionType licenseType, string licenseInfoVersion);
+		protected abstract void Activate(ENEditionType licenseType, string licenseInfoVersion);
 		/// <summary>
 		/// Deactivates an edition of a version.
 		/// </summary>
-		protected abstract void иЩо(ENEditionType licenseType, string licenseInfoVersion);
+		protected abstract void Deactivate(ENEditionType licenseType, string licenseInfoVersion);
 		/// <summary>
 		/// Asks which version the edition may run and which is the latest.
 		/// </summary>
-		protected abstract void лЩо(ENEditionType licenseType);
+		protected abstract void CheckVersion(ENEditionType licenseType);
 		/// <summary>
 		/// Asks for the latest version.
 		/// </summary>
-		protected abstract void нЩо();
+		protected abstract void CheckForUpdates();
 		#endregion
 
 		#region Results
 		/// <summary>
 		/// The running version.
 		/// </summary>
-		protected string вЩо()
+		protected string GetRunningVersion()
 		{
 			return GetType().Assembly.GetName().Version.ToString();
 		}
-		protected void юЩо(ENActivationResult result, Exception error)
+		protected void ShowCurrentLicense(ENActivationResult result, Exception error)
 		{
 			m_Fields.ShowActivationResult(NLoc.Get("Current license"), result, error);
 		}
 		/// <summary>
 		/// Lists the available licences, or shows the error.
 		/// </summary>
-		protected void ВЩо(ЛЭо[] counters, Exception error)
+		protected void ShowAvailableLicenses(NLicensingCounter[] counters, Exception error)
 		{
 			m_Fields.ShowAvailableLicenses(counters == null ? null :
 				counters.Select(counter => counter.Count + " " + counter.LicenseType + " " + counter.Version).ToArray(), error);
 		}
-		protected void ЕЩо(ENActivationResult result, Exception error)
+		protected void ShowActivation(ENActivationResult result, Exception error)
 		{
 			m_Fields.ShowActivationResult(NLoc.Get("Activation"), result, error);
 		}
-		protected void ИЩо(ENActivationResult result, Exception error)
+		protected void ShowDeactivation(ENActivationResult result, Exception error)
 		{
 			m_Fields.ShowActivationResult(NLoc.Get("Deactivation"), result, error);
 		}
 		/// <summary>
 		/// Shows the versions with the download and upgrade links, or the error.
 		/// </summary>
-		protected void ЛЩо(ВЭо versionInfo, Exception error)
+		protected void ShowVersions(NLicenseVersionInfo versionInfo, Exception error)
 		{
 			m_Fields.ShowVersion(NLoc.Get("Version"), versionInfo == null ? null :
-				versionInfo.CurrentVersion + ", " + NLoc.Get("latest") + " " + versionInfo.LatestVersion + " (" + versionInfo.ReleaseDate.ToShortDateString() + ") " + versionInfo.ЙЭо + " " + versionInfo.КЭо, error);
+				versionInfo.CurrentVersion + ", " + NLoc.Get("latest") + " " + versionInfo.LatestVersion + " (" + versionInfo.ReleaseDate.ToShortDateString() + ") " + versionInfo.DownloadLink + " " + versionInfo.UpgradeLink, error);
 		}
 		#endregion
 
@@ -123,9 +123,9 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// How many licences of an edition and version are available.
 		/// </summary>
-		public class ЛЭо
+		public class NLicensingCounter
 		{
-			public ЛЭо(ENEditionType licenseType, string version, int count)
+			public NLicensingCounter(ENEditionType licenseType, string version, int count)
 			{
 				LicenseType = licenseType;
 				Version = version;
@@ -140,9 +140,9 @@ namespace Nevron.Nov.Internal
 		/// The version that the licence runs and the latest version, with the download and upgrade
 		/// links.
 		/// </summary>
-		public class ВЭо
+		public class NLicenseVersionInfo
 		{
-			public ВЭо(string currentVersion, string latestVersion, DateTime releaseDate)
+			public NLicenseVersionInfo(string currentVersion, string latestVersion, DateTime releaseDate)
 			{
 				CurrentVersion = currentVersion;
 				LatestVersion = latestVersion;
@@ -155,16 +155,16 @@ namespace Nevron.Nov.Internal
 			/// <summary>
 			/// The download link.
 			/// </summary>
-			public string ЙЭо;
+			public string DownloadLink;
 			/// <summary>
 			/// The upgrade link.
 			/// </summary>
-			public string КЭо;
+			public string UpgradeLink;
 		}
 		#endregion
 
 		#region Schema
-		public static readonly NSchema бЩоSchema = NSchema.Create(typeof(бЩо), NNode.NNodeSchema);
+		public static readonly NSchema NLicensingControlBaseSchema = NSchema.Create(typeof(NLicensingControlBase), NNode.NNodeSchema);
 		#endregion
 	}
 }

@@ -9,20 +9,20 @@ namespace Nevron.Nov.Internal
 	/// or deactivate, a button for each request and lines that show what came back. The derived
 	/// class makes the requests and reports each result through its callback.
 	/// </summary>
-	internal abstract class хЖо : NTopLevelWindow
+	internal abstract class NLicenseManagerWindowBase : NTopLevelWindow
 	{
 		#region Constructors
-		protected хЖо()
+		protected NLicenseManagerWindowBase()
 		{
 			Title = NLoc.Get("License Manager");
 
 			NStackPanel stack = new NStackPanel();
 			m_Fields.AddInputsTo(stack);
-			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Current License"), чЖо));
-			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Available Licenses"), шЖо));
-			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Activate"), () => щЖо(m_Fields.Edition)));
-			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Deactivate"), () => ыЖо(m_Fields.Edition)));
-			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Check for Updates"), эЖо));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Current License"), GetCurrentLicense));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Available Licenses"), GetAvailableLicenses));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Activate"), () => Activate(m_Fields.Edition)));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Deactivate"), () => Deactivate(m_Fields.Edition)));
+			stack.Add(NLicensingFields.CreateButton(NLoc.Get("Check for Updates"), CheckForUpdates));
 			m_Fields.AddAnswersTo(stack);
 			Content = stack;
 		}
@@ -32,7 +32,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The user name that the user typed.
 		/// </summary>
-		protected string уЗо
+		protected string UserName
 		{
 			get
 			{
@@ -42,7 +42,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// The password that the user typed.
 		/// </summary>
-		protected string фЗо
+		protected string Password
 		{
 			get
 			{
@@ -55,65 +55,65 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// Asks for the current licence.
 		/// </summary>
-		protected abstract void чЖо();
+		protected abstract void GetCurrentLicense();
 		/// <summary>
 		/// Asks for the licences available to the user.
 		/// </summary>
-		protected abstract void шЖо();
+		protected abstract void GetAvailableLicenses();
 		/// <summary>
 		/// Activates an edition.
 		/// </summary>
-		protected abstract void щЖо(ENEditionType eEditionType);
+		protected abstract void Activate(ENEditionType eEditionType);
 		/// <summary>
 		/// Deactivates an edition.
 		/// </summary>
-		protected abstract void ыЖо(ENEditionType eEditionType);
+		protected abstract void Deactivate(ENEditionType eEditionType);
 		/// <summary>
 		/// Asks for the latest version.
 		/// </summary>
-		protected abstract void эЖо();
+		protected abstract void CheckForUpdates();
 		#endregion
 
 		#region Results
 		/// <summary>
 		/// The running version.
 		/// </summary>
-		protected string цЖо()
+		protected string GetRunningVersion()
 		{
 			return GetType().Assembly.GetName().Version.ToString();
 		}
 		/// <summary>
 		/// Shows the current licence, or the error.
 		/// </summary>
-		protected void ОЖо(ENActivationResult eResult, Exception error)
+		protected void ShowCurrentLicense(ENActivationResult eResult, Exception error)
 		{
 			m_Fields.ShowActivationResult(NLoc.Get("Current license"), eResult, error);
 		}
 		/// <summary>
 		/// Lists the available licences, or shows the error.
 		/// </summary>
-		protected void ФЖо(ENEditionType[] editionTypes, Exception error)
+		protected void ShowAvailableLicenses(ENEditionType[] editionTypes, Exception error)
 		{
 			m_Fields.ShowAvailableLicenses(editionTypes == null ? null : Array.ConvertAll(editionTypes, editionType => editionType.ToString()), error);
 		}
 		/// <summary>
 		/// Shows the result of an activation, or the error.
 		/// </summary>
-		protected void УЖо(ENActivationResult eResult, Exception error)
+		protected void ShowActivation(ENActivationResult eResult, Exception error)
 		{
 			m_Fields.ShowActivationResult(NLoc.Get("Activation"), eResult, error);
 		}
 		/// <summary>
 		/// Shows the result of a deactivation, or the error.
 		/// </summary>
-		protected void ЩЖо(ENActivationResult eResult, Exception error)
+		protected void ShowDeactivation(ENActivationResult eResult, Exception error)
 		{
 			m_Fields.ShowActivationResult(NLoc.Get("Deactivation"), eResult, error);
 		}
 		/// <summary>
 		/// Shows the latest version, or the error.
 		/// </summary>
-		protected void ЫЖо(ЖЗо publicationVersion, Exception error)
+		protected void ShowLatestVersion(NPublicationVersion publicationVersion, Exception error)
 		{
 			m_Fields.ShowVersion(NLoc.Get("Latest version"), publicationVersion == null ? null :
 				publicationVersion.Name + " (" + publicationVersion.ReleaseDate.ToShortDateString() + ") " + publicationVersion.DownloadLink, error);
@@ -128,9 +128,9 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// A published version: its name, release date and download link.
 		/// </summary>
-		public class ЖЗо
+		public class NPublicationVersion
 		{
-			public ЖЗо(string name, DateTime releaseDate, string downloadLink)
+			public NPublicationVersion(string name, DateTime releaseDate, string downloadLink)
 			{
 				Name = name;
 				ReleaseDate = releaseDate;
@@ -144,7 +144,7 @@ namespace Nevron.Nov.Internal
 		#endregion
 
 		#region Schema
-		public static readonly NSchema хЖоSchema = NSchema.Create(typeof(хЖо), NNode.NNodeSchema);
+		public static readonly NSchema NLicenseManagerWindowBaseSchema = NSchema.Create(typeof(NLicenseManagerWindowBase), NNode.NNodeSchema);
 		#endregion
 	}
 }
