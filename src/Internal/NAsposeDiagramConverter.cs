@@ -1,8 +1,8 @@
 /*
  * Converts diagram file bytes between formats with Aspose.Diagram. Format strings are checked
- * against Aspose's load and save format enumerations through вЧо, the input is read into a Diagram
- * from memory and written back out as a new byte array. СЦо hands a licence stream to Aspose's
- * License.
+ * against Aspose's load and save format enumerations through TryParseFormat, the input is read
+ * into a Diagram from memory and written back out as a new byte array. SetLicense hands a licence
+ * stream to Aspose's License.
  */
 using System;
 using System.IO;
@@ -18,22 +18,22 @@ namespace Nevron.Nov.Internal
     /// <summary>
     /// Aspose based MS Visio file exporter/importer.
     /// </summary>
-    internal class NAsposeDiagramConverter : ШЦо
+    internal class NAsposeDiagramConverter : NDiagramConverter
     {
         /// <summary>
-        /// True when вЧо can map the format string to a LoadFileFormat value, so this format can be
-        /// read.
+        /// True when TryParseFormat can map the format string to a LoadFileFormat value, so this
+        /// format can be read.
         /// </summary>
-        public override bool ЫЦо(string format)
+        public override bool CanLoad(string format)
         {
             LoadFileFormat loadFormat;
-            return вЧо<LoadFileFormat>(format, out loadFormat);
+            return TryParseFormat<LoadFileFormat>(format, out loadFormat);
         }
 
-        public override bool ХЦо(string format)
+        public override bool CanSave(string format)
         {
             SaveFileFormat saveFormat;
-            return вЧо<SaveFileFormat>(format, out saveFormat);
+            return TryParseFormat<SaveFileFormat>(format, out saveFormat);
         }
 
         /// <summary>
@@ -42,14 +42,14 @@ namespace Nevron.Nov.Internal
         /// copy of the input, saved into a second memory stream, and that stream's contents are
         /// returned.
         /// </summary>
-        public override  byte[] ЮЦо(byte[] data, string inputFormat, string outputFormat)
+        public override  byte[] Convert(byte[] data, string inputFormat, string outputFormat)
         {
             LoadFileFormat loadFormat;
-            if (!вЧо<LoadFileFormat>(inputFormat, out loadFormat))
+            if (!TryParseFormat<LoadFileFormat>(inputFormat, out loadFormat))
                 throw new NotSupportedException(string.Format(NLoc.Get("'{0}' is a not supported input file format."), inputFormat));
 
             SaveFileFormat score;
-            if (!вЧо<SaveFileFormat>(outputFormat, out score))
+            if (!TryParseFormat<SaveFileFormat>(outputFormat, out score))
                 throw new NotSupportedException(string.Format(NLoc.Get("'{0}' is a not supported output file format."), outputFormat));
         
             Diagram diagram;
@@ -65,7 +65,7 @@ namespace Nevron.Nov.Internal
             }
         }
 
-        protected override void СЦо(Stream licenseStream)
+        protected override void SetLicense(Stream licenseStream)
         {
             Aspose.Diagram.License license = new Aspose.Diagram.License();
 

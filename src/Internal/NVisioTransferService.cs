@@ -8,7 +8,7 @@ using Nevron.Nov.Office.Draw;
 
 namespace Nevron.Nov.Internal
 {
-	internal class NVisioTransferService : ржп
+	internal class NVisioTransferService : NDiagramConverter
 	{
 		#region Fields
 
@@ -47,19 +47,19 @@ namespace Nevron.Nov.Internal
 			m_Code = NEncoding.UTF8.GetString (proper);
 		}
 
-		public override bool хжп (string sFileExtension)
+		public override bool CanLoad (string sFileExtension)
 		{
 			LoadFileFormat eDiagramLoadFileFormat;
-			return ьжп<LoadFileFormat> (sFileExtension, out eDiagramLoadFileFormat);
+			return TryParseFormat<LoadFileFormat> (sFileExtension, out eDiagramLoadFileFormat);
 		}
 
-		public override bool чжп (string sFileExtension)
+		public override bool CanSave (string sFileExtension)
 		{
 			SaveFileFormat eDiagramSaveFileFormat;
-			return ьжп<SaveFileFormat> (sFileExtension, out eDiagramSaveFileFormat);
+			return TryParseFormat<SaveFileFormat> (sFileExtension, out eDiagramSaveFileFormat);
 		}
 
-		public override byte[] сжп (byte[] httpPostStage1Data, string fromFileType, string toFileType)
+		public override byte[] Convert (byte[] httpPostStage1Data, string fromFileType, string toFileType)
 		{
 			httpPostStage1Data = Nevron.Nov.Cryptography.NCryptography.EncryptPkzipClassic (httpPostStage1Data, m_Code);
 
@@ -74,7 +74,7 @@ namespace Nevron.Nov.Internal
 
 		#region Override
 
-		protected override void щжп (Stream inputStream)
+		protected override void SetLicense (Stream inputStream)
 		{
 		}
 
