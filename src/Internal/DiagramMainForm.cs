@@ -60,8 +60,7 @@ namespace Nevron.Nov.Internal
 
 		protected override Nevron.Nov.UI.NTopLevelWindow CreateLicenseWindow()
 		{
-			Nevron.Nov.UI.NWindow focusedWindowIfNull = Nevron.Nov.UI.NWindow.GetFocusedWindowIfNull(this.MainWidget.DisplayWindow);
-			return Nevron.Nov.UI.NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(focusedWindowIfNull);
+			return Nevron.Nov.UI.NApplication.CreateTopLevelWindow<NLicenseManagerWindow>(Nevron.Nov.UI.NWindow.GetFocusedWindowIfNull(this.MainWidget.DisplayWindow));
 		}
 
 		protected override string GetIconResourceName()
@@ -71,8 +70,7 @@ namespace Nevron.Nov.Internal
 
 		protected override string GetHelpFilePath()
 		{
-			NPath current = NPath.Current;
-			return current.Combine(
+			return NPath.Current.Combine(
 				Application.StartupPath,
 				"MyDraw.chm");
 		}
@@ -127,7 +125,7 @@ namespace Nevron.Nov.Internal
 			Nevron.Nov.Office.Draw.NDrawMainWidget mainView = (Nevron.Nov.Office.Draw.NDrawMainWidget)this.MainWidget;
 			Nevron.Nov.Diagram.NLibraryFileSection nLibraryFileSection = mainView.m_LibraryBrowser.AddLibrarySection(libraryView);
 			mainView.m_LibraryBrowser.ExpandedLibrarySection = nLibraryFileSection;
-			((Nevron.Nov.Office.NOfficeMainWidget<Nevron.Nov.Office.Draw.NDrawDrawingView>)mainView).DocumentView.EnsureVisible();
+			mainView.DocumentView.EnsureVisible();
 		}
 
 		private void OnHostDragOver(object sender, System.Windows.Forms.DragEventArgs e)
@@ -141,10 +139,9 @@ namespace Nevron.Nov.Internal
 			// Copy anywhere, and an image gets Copy only over a drawing view. An image dropped
 			// elsewhere stops the loop with the effect left as it was. Files with unknown
 			// extensions are skipped.
-			for (int i = 0; i < (int)array.Length; i++)
+			for (int i = 0; i < array.Length; i++)
 			{
-				string str = array[i];
-				string extension = NPath.Current.GetExtension(str);
+				string extension = NPath.Current.GetExtension(array[i]);
 				DiagramMainForm.FileKind fileKind;
 				if (DiagramMainForm.fileKinds.TryGet(
                     extension, 
@@ -158,7 +155,7 @@ namespace Nevron.Nov.Internal
 							e.X,
 							e.Y);
 						NPoint nPoint;
-						if (!((Nevron.Nov.Dom.NVisual)this.MainWidget).TryScreenToLocal(
+						if (!this.MainWidget.TryScreenToLocal(
                             devicePoint, 
                             out nPoint))
 						{
@@ -198,7 +195,7 @@ namespace Nevron.Nov.Internal
 				    {
 					    if (docFile.Format is NDrawingFormat)
 					    {
-						    ((NDrawingView)this.MainWidget.DocumentView).LoadFromFileAsync(docFile.FileName, null, null, false, true);
+						    this.MainWidget.DocumentView.LoadFromFileAsync(docFile.FileName, null, null, false, true);
 					    }
 					    else if (docFile.Format is NLibraryFormat)
 					    {
@@ -217,7 +214,7 @@ namespace Nevron.Nov.Internal
 							e.X,
 							e.Y);
 					    NPoint pagePoint;
-					    NDrawingView drawingView = (NDrawingView)this.MainWidget.DocumentView;
+					    NDrawingView drawingView = this.MainWidget.DocumentView;
 					    // The drop point is converted into the active page's coordinates; if that
 					    // fails, nothing is inserted.
 					    if (!drawingView.ActivePage.TryScreenToLocal(
@@ -231,7 +228,7 @@ namespace Nevron.Nov.Internal
 					    // moves down by the image height plus 6. With startX 100 and a 200-wide
 					    // image, the next image goes at X 306.
 					    double startX = pagePoint.X;
-					    for (int i = 0; i < (int)fileNames.Length; i++)
+					    for (int i = 0; i < fileNames.Length; i++)
 					    {
 						    // A file that throws while starting its insert is skipped and the
 						    // remaining files are still tried; rejected inserts are ignored as
@@ -305,7 +302,7 @@ namespace Nevron.Nov.Internal
 				// An empty or missing file list gets a null promise too.
 				if (fileNames == null || fileNames.Length == 0)
 				{
-					promise.Fulfill((DroppedFile)null);
+					promise.Fulfill(null);
 					return promise;
 				}
 				int filesChecked = 0;
@@ -328,9 +325,9 @@ namespace Nevron.Nov.Internal
                                         documentFormat));
 								    formatFound = true;
 							    }
-							    else if (filesChecked == (int)fileNames.Length)
+							    else if (filesChecked == fileNames.Length)
 							    {
-								    promise.Fulfill((DroppedFile)null);
+								    promise.Fulfill(null);
 							    }
                             }
 					});
@@ -340,7 +337,7 @@ namespace Nevron.Nov.Internal
 			else
 			{
 				Nevron.Nov.NPromise<DroppedFile> promise = new Nevron.Nov.NPromise<DroppedFile>();
-				promise.Fulfill((DroppedFile)null);
+				promise.Fulfill(null);
 				return promise;
 			}
 		}
@@ -400,10 +397,10 @@ namespace Nevron.Nov.Internal
 
 		private static void AddFileKinds(Nevron.Nov.DataStructures.NMap<string, DiagramMainForm.FileKind> map, Nevron.Nov.UI.NFileDialogFileType[] fileTypes, DiagramMainForm.FileKind kind)
 		{
-			for (int i = 0; i < (int)fileTypes.Length; i++)
+			for (int i = 0; i < fileTypes.Length; i++)
 			{
 				string[] extensions = fileTypes[i].Extensions;
-				for (int j = 0; j < (int)extensions.Length; j++)
+				for (int j = 0; j < extensions.Length; j++)
 				{
 					map.Set(extensions[j], kind);
 				}

@@ -114,8 +114,7 @@ namespace Nevron.Nov.Internal
 			string text = error;
 			if (!string.IsNullOrEmpty(userNameOrEmail))
 			{
-				string text2 = text;
-				text = text2 + Environment.NewLine + "==================================================" + Environment.NewLine + "Reported by: " + userNameOrEmail;
+				text = text + Environment.NewLine + "==================================================" + Environment.NewLine + "Reported by: " + userNameOrEmail;
 			}
 			try
 			{

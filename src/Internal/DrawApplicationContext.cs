@@ -1,6 +1,6 @@
 /*
- * Start-up and error handling for the main form, built on NApplicationContextBase with product
- * group 2 and the license flag. Unhandled exceptions passed to HandleException go to the program's
+ * Start-up and error handling for the main form, built on NApplicationContextBase with the MyDraw
+ * product group and the license flag. Unhandled exceptions passed to HandleException go to the program's
  * error dialog. On start-up, OnStartUp ends the thread when NApplication.hISb is set. Otherwise it
  * installs two services and starts loading the family tree library before the base start-up
  * continues.
@@ -14,7 +14,7 @@ namespace Nevron.Nov.Internal
         public DrawApplicationContext(System.Windows.Forms.Form mainForm)
             : base(
                 mainForm,
-                (Nevron.Nov.ENProductGroup)2,
+                Nevron.Nov.ENProductGroup.MyDraw,
                 updateLicenseState
             ) { }
 

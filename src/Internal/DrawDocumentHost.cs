@@ -60,9 +60,7 @@ namespace Nevron.Nov.Internal
 
 		protected override void OnLoad(EventArgs e)
 		{
-			string text2 = (NOfficeApplication.Instance.CmdLineFileName);
-
-			((NDrawMainWidget)this.MainWidget).m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(text2);
+			((NDrawMainWidget)this.MainWidget).m_bStartWithSelectTemplateDialog = string.IsNullOrEmpty(NOfficeApplication.Instance.CmdLineFileName);
 
 			base.OnLoad(e);
 		}

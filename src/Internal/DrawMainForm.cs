@@ -107,11 +107,11 @@ namespace Nevron.Nov.Internal
 					librarySection.SetHeaderTitleFromLibrary();
 				}
 
-				((NDrawDrawingView)appWidget.DocumentView).RejectNewDocumentPromise(null);
-				((NDrawDrawingView)appWidget.DocumentView).EnsureVisible();
+				appWidget.DocumentView.RejectNewDocumentPromise(null);
+				appWidget.DocumentView.EnsureVisible();
 			}, (ex) => {
-				((NDrawDrawingView)appWidget.DocumentView).RejectNewDocumentPromise(null);
-				((NDrawDrawingView)appWidget.DocumentView).EnsureVisible();
+				appWidget.DocumentView.RejectNewDocumentPromise(null);
+				appWidget.DocumentView.EnsureVisible();
 				return;
 			});
 		}
@@ -171,7 +171,7 @@ namespace Nevron.Nov.Internal
 						return;
 
 					NPoint point = ToDipPoint(e.X, e.Y);
-					NDrawingView drawingView = (NDrawingView)MainWidget.DocumentView;
+					NDrawingView drawingView = MainWidget.DocumentView;
 					NPoint pagePoint;
 					if (!drawingView.ActivePage.TryScreenToLocal(point, out pagePoint))
 						return;
@@ -203,7 +203,7 @@ namespace Nevron.Nov.Internal
 						}
 					}
 
-					((NDrawDrawingView)MainWidget.DocumentView).EnsureVisible();
+					MainWidget.DocumentView.EnsureVisible();
 				}
 				return;
 			});

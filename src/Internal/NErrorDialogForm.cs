@@ -37,7 +37,7 @@ namespace Nevron.Nov.Internal
             // The title names the edition only when NApplication.Instance exists.
             if (Nevron.Nov.UI.NApplication.Instance != null)
             {
-                string edition = Nevron.Nov.NLicenseManager.GetProductGroupFriendlyText((Nevron.Nov.ENProductGroup)2);
+                string edition = Nevron.Nov.NLicenseManager.GetProductGroupFriendlyText(Nevron.Nov.ENProductGroup.MyDraw);
                 base.Text = "MyDraw " + edition + " Crashed Unexpectedly";
             }
             else
@@ -166,8 +166,7 @@ namespace Nevron.Nov.Internal
                 base.DialogResult = DialogResult.None;
                 return;
             }
-            string str = NErrorDialogForm.GetCrashReport(this.exception);
-            NErrorDialogForm.SendCrashReport(this.emailTextBox.Text, str, () => base.DialogResult = DialogResult.OK);
+            NErrorDialogForm.SendCrashReport(this.emailTextBox.Text, NErrorDialogForm.GetCrashReport(this.exception), () => base.DialogResult = DialogResult.OK);
         }
 
         private void OnSaveToFileClick(object sender, EventArgs e)
@@ -265,8 +264,8 @@ namespace Nevron.Nov.Internal
             // with the product edition and the platform name.
             if (Nevron.Nov.UI.NApplication.Instance == null)
             {
-                string edition = Nevron.Nov.NLicenseManager.GetProductGroupFriendlyText((Nevron.Nov.ENProductGroup)2);
-                text = text.Replace("NOV Application", "MyDraw " + edition + " for " + ((Nevron.Nov.ENIntegrationPlatform)1).ToString());
+                string edition = Nevron.Nov.NLicenseManager.GetProductGroupFriendlyText(Nevron.Nov.ENProductGroup.MyDraw);
+                text = text.Replace("NOV Application", "MyDraw " + edition + " for " + Nevron.Nov.ENIntegrationPlatform.WinForms.ToString());
             }
             return text;
         }

@@ -43,8 +43,7 @@ namespace Nevron.Nov.Internal
 			NMenuBar menuBar = base.CreateMenuBar();
 			try
 			{
-				NMacMyDrawMenuBuilder menuBuilder = new NMacMyDrawMenuBuilder(this.m_Owner);
-				menuBuilder.Build(menuBar);
+				new NMacMyDrawMenuBuilder(this.m_Owner).Build(menuBar);
 			}
 			catch (Exception ex)
 			{

@@ -40,7 +40,7 @@ namespace Nevron.Nov.Office.Draw
 
 		public override void Execute(NNode target, object parameter)
 		{
-			new NQuitRequest(((NDrawView)(object)GetDrawingView(target)).Application);
+			new NQuitRequest(((NDrawView)GetDrawingView(target)).Application);
 		}
 	}
 
@@ -122,15 +122,15 @@ namespace Nevron.Nov.Office.Draw
 			{
 				case ENAlertButton.SaveToFile:
 				{
-					NSSavePanel nSSavePanel = NSSavePanel.SavePanel;
-					nSSavePanel.Title = "Save Crash Report to File";
-					nSSavePanel.NameFieldStringValue = "MyDrawCrash_" + DateTime.UtcNow.ToString("yyyy_MM_dd_T_hh_mm_ss", CultureInfo.InvariantCulture) + ".err";
-					nSSavePanel.AllowedFileTypes = new string[1] { "err" };
-					if (nSSavePanel.RunModal() == 1)
+					NSSavePanel savePanel = NSSavePanel.SavePanel;
+					savePanel.Title = "Save Crash Report to File";
+					savePanel.NameFieldStringValue = "MyDrawCrash_" + DateTime.UtcNow.ToString("yyyy_MM_dd_T_hh_mm_ss", CultureInfo.InvariantCulture) + ".err";
+					savePanel.AllowedFileTypes = new string[1] { "err" };
+					if (savePanel.RunModal() == 1)
 					{
 						try
 						{
-							File.WriteAllText(nSSavePanel.Url.Path, crashReport);
+							File.WriteAllText(savePanel.Url.Path, crashReport);
 						}
 						catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
 						{
