@@ -27,7 +27,7 @@ namespace Nevron.Nov.Internal
         {
             if (updateLicenseState)
             {
-                Nevron.Nov.UI.NApplication.Instance.ActivationManager.ArUd(Nevron.Nov.UI.NApplication.hISb);
+                Nevron.Nov.UI.NApplication.Instance.jvnb.ArUd(Nevron.Nov.UI.NApplication.hISb);
             }
             if (Nevron.Nov.UI.NApplication.hISb)
             {

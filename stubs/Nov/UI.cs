@@ -36,6 +36,7 @@ namespace Nevron.Nov.UI
 		}
 
 		public NActivationManager ActivationManager { get; private set; }
+		public NActivationManager jvnb { get { return ActivationManager; } }
 
 		/// <summary>Raised when a crash report is requested: the user's email and the report.</summary>
 		public event Action<string, string> SendExceptionReport;
