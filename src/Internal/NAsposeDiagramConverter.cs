@@ -48,8 +48,8 @@ namespace Nevron.Nov.Internal
             if (!TryParseFormat<LoadFileFormat>(inputFormat, out loadFormat))
                 throw new NotSupportedException(string.Format(NLoc.Get("'{0}' is a not supported input file format."), inputFormat));
 
-            SaveFileFormat score;
-            if (!TryParseFormat<SaveFileFormat>(outputFormat, out score))
+            SaveFileFormat saveFormat;
+            if (!TryParseFormat<SaveFileFormat>(outputFormat, out saveFormat))
                 throw new NotSupportedException(string.Format(NLoc.Get("'{0}' is a not supported output file format."), outputFormat));
         
             Diagram diagram;
@@ -59,7 +59,7 @@ namespace Nevron.Nov.Internal
             using (MemoryStream ms = new MemoryStream())
             {
 
-                diagram.Save(ms, score); 
+                diagram.Save(ms, saveFormat); 
 
                 return ms.ToArray();
             }

@@ -11,7 +11,7 @@ using System;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Office.Draw.Licensing;
 
-using Cryptlib = Nevron.Nov.Office.Draw.Licensing.NLicensing;
+using LicensingClient = Nevron.Nov.Office.Draw.Licensing.NLicensing;
 
 namespace Nevron.Nov.Internal
 {
@@ -29,7 +29,7 @@ namespace Nevron.Nov.Internal
 			//
 			// Create web service client
 			//
-            m_webServiceClient = new Cryptlib();
+            m_webServiceClient = new LicensingClient();
             //
             // attach event handlers
 			//
@@ -260,7 +260,7 @@ namespace Nevron.Nov.Internal
 		/// <summary>
 		/// Created in the constructor and shared by every request the window makes.
 		/// </summary>
-		Cryptlib m_webServiceClient;
+		LicensingClient m_webServiceClient;
 
 		#endregion
 
