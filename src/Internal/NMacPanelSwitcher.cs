@@ -24,7 +24,7 @@ namespace Nevron.Nov.Internal
 
         public override void Initialize(NMainWidgetInitArgs initArgs)
         {
-            m_DiagramControl = CreateDiagramControl(initArgs);
+            m_DiagramControl = ((INMainWidget<NDiagramControl>)this).CreateDiagramControl(initArgs);
 
             m_MenuBarDocument = new NGenericDocument<NMacMenuBar>();
             m_MenuBar = new NMacMenuBar(m_DiagramControl);
